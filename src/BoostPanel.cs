@@ -1,0 +1,165 @@
+using UnityEngine;
+
+/// <summary>
+/// Pre-level boost switches; all four start on, so the initial total is 700.
+/// </summary>
+public class BoostPanel : MonoBehaviour {
+	public UISprite switch1;
+	public UISprite switch2;
+	public UISprite switch3;
+	public UISprite switch4;
+	
+	public UILabel totalPriceLabel;
+	
+	private static BoostPanel _instnace;
+	
+	private bool _scoreFactorSelected = true;
+	private bool _10SecondsSelected = true;
+	private bool _brushSelected = true;
+	private bool _bombSelected = true;
+	
+	private int price1 = 200;
+	private int price2 = 200;
+	private int price3 = 150;
+	private int price4 = 150;
+	
+	// Use this for initialization
+	void Start () {
+		_instnace = this;
+		UpdateSwitchStatus();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Sums the prices of the selected boosts: 200, 200, 150, 150; returns 0 when none is selected.
+	/// </summary>
+	public int TotalPrice
+	{
+		get
+		{
+			int price = 0;
+			
+			if (_scoreFactorSelected)
+			{
+				price += price1;
+			}
+			if (_10SecondsSelected)
+			{
+				price += price2;
+			}
+			if (_brushSelected)
+			{
+				price += price3;
+			}
+			if (_bombSelected)
+			{
+				price += price4;
+			}
+			
+			return price;
+		}
+	}
+	
+	public bool ScoreFactorSelected
+	{
+		get{ return _scoreFactorSelected; }
+	}
+	
+	public bool MoreSecondsSelected
+	{
+		get{ return _10SecondsSelected; }
+	}
+	
+	public bool BrushSelected
+	{
+		get{ return _brushSelected; }
+	}
+	
+	public bool BombSelected
+	{
+		get{ return _bombSelected; }
+	}
+	
+	public static BoostPanel GetInstance()
+	{
+		return _instnace;
+	}
+	
+	/// <summary>
+	/// Index 1 to 4 toggles one boost; any other value changes nothing but still refreshes and
+	/// plays the sound.
+	/// </summary>
+	public void NotifySwitchClick(int index)
+	{
+		switch(index)
+		{
+		case 1:
+			_scoreFactorSelected = !_scoreFactorSelected;
+			break;
+		case 2:
+			_10SecondsSelected = !_10SecondsSelected;
+			break;
+		case 3:
+			_brushSelected = !_brushSelected;
+			break;
+		case 4:
+			_bombSelected = !_bombSelected;
+			break;
+		}
+				
+		UpdateSwitchStatus();
+		
+		MusicManager.GetInstance().PlaySE(19, 2, 1);
+	}
+	
+	private void UpdateSwitchStatus()
+	{
+		if (_scoreFactorSelected)
+		{
+			switch1.spriteName = "switchOn";
+		}
+		else
+		{
+			switch1.spriteName = "switchOff";
+		}
+		
+		if (_10SecondsSelected)
+		{
+			switch2.spriteName = "switchOn";
+		}
+		else
+		{
+			switch2.spriteName = "switchOff";
+		}
+		
+		if (_brushSelected)
+		{
+			switch3.spriteName = "switchOn";
+		}
+		else
+		{
+			switch3.spriteName = "switchOff";
+		}
+		
+		if (_bombSelected)
+		{
+			switch4.spriteName = "switchOn";
+		}
+		else
+		{
+			switch4.spriteName = "switchOff";
+		}
+		
+		// Sprites are marked changed so NGUI redraws them with the new sprite name.
+		switch1.MarkAsChanged();
+		switch2.MarkAsChanged();
+		switch3.MarkAsChanged();
+		switch4.MarkAsChanged();
+		
+		totalPriceLabel.text = TotalPrice.ToString();
+	}
+}
