@@ -376,8 +376,8 @@ public partial class GameEngine : MonoBehaviour
 		}
 
 	
-		_draggedCubeX = xCo;
-		_draggedCubeY = yCo;
+		_lastDragX = xCo;
+		_lastDragY = yCo;
 		ResetBackgroundBlockFlags();
 
 		GameHint.GetInstance().Hide();

@@ -186,6 +186,7 @@ public class MessageWindow : MonoBehaviour {
 	public const  int MESSAGE_WINDOW_QUIT_GAME = 8;
 	public const  int MESSAGE_WINDOW_GIVE_UP_GAME = 9;
 	public const  int MESSAGE_WINDOW_FACEBOOK_LOGIN = 10;
+	public const  int MESSAGE_CLICK_CLOSE = 8;	// "Quit game?": MessageOKButton quits on type 8
 
 
 
