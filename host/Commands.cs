@@ -110,14 +110,32 @@ public static class Commands
 	public static void Show(TextWriter output, string under)
 	{
 		output.WriteLine("views: " + string.Join(", ", Scene.ActiveViews()));
+		ShowBoard(output);
 		foreach (var t in ActiveObjects())
 		{
 			string path = PathOf(t);
-			if (under != null && !path.Contains(under) || !OnScreen(t)) continue;
+			if (under != null && !path.Contains(under) || !OnScreen(t) || path.Contains("/Board/")) continue;
 			var label = t.GetComponent(typeof(UILabel)) as UILabel;
 			if (label != null && label.alpha > 0 && label.text != "") output.WriteLine("label  " + path + ": " + label.text.Replace("\n", " / "));
 			var sprite = t.GetComponent(typeof(UISprite)) as UISprite;
 			if (sprite != null && sprite.alpha > 0 && sprite.spriteName != "") output.WriteLine("sprite " + path + ": " + sprite.spriteName);
+		}
+	}
+
+	// The board's cubes by type code, top row first (the X of a swap is the row, Y the column).
+	static void ShowBoard(TextWriter output)
+	{
+		if (Scene.CubeAt(Scene.Engine.CurrentWindowStartRow, 0) == null && Scene.CubeAt(Scene.Engine.CurrentWindowStartRow, 1) == null) return;
+		output.WriteLine("board (type of each cube, . for none; X is the row, Y the column):");
+		for (int x = Scene.Engine.CurrentWindowStartRow + 8; x >= Scene.Engine.CurrentWindowStartRow; x--)
+		{
+			var cells = new List<string>();
+			for (int y = 0; y < Scene.Engine.colum; y++)
+			{
+				GameObject cube = Scene.CubeAt(x, y);
+				cells.Add(cube == null ? "." : (cube.GetComponent(typeof(GameCube)) as GameCube).GetCubeType().ToString());
+			}
+			output.WriteLine("  X=" + x + ": " + string.Join(" ", cells.Select(c => c.PadLeft(3))));
 		}
 	}
 

@@ -20,6 +20,7 @@ public static partial class Scene
 		// The five board objects share one parent and unit scale (GameStart moves them together).
 		var board = Kit.Obj(view, "Board").transform;
 		board.localPosition = new Vector3(-320, -410, 0);
+		// The inspector's board size; each stage's data sets its own.
 		Engine.row = 9;
 		Engine.colum = 8;
 		Engine._backgroundTilePanel = Panel(board, "BackgroundTilePanel");
