@@ -6,7 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// The typed commands that stand in for touches and a screen: frames N, click PATH,
-/// swap X Y DIR, key escape, show [PATH], quit. A wrong path or cell prints an error line.
+/// swap X Y DIR, tap X Y (touch a cube without a drag), key escape, show [PATH], quit. A wrong
+/// path or cell prints an error line.
 /// </summary>
 public static class Commands
 {
@@ -37,6 +38,12 @@ public static class Commands
 				if (cube == null) return Error(output, "no cube at " + x + " " + y);
 				Touch(cube, drag);
 				break;
+			case "tap":
+				if (words.Length < 3 || !int.TryParse(words[1], out x) || !int.TryParse(words[2], out y)) return Error(output, "tap takes X Y");
+				cube = Scene.CubeAt(x, y);
+				if (cube == null) return Error(output, "no cube at " + x + " " + y);
+				Touch(cube, Vector2Zero);
+				break;
 			case "key":
 				if (words.Length < 2 || words[1].ToLowerInvariant() != "escape") return Error(output, "key takes escape");
 				EngineLoop.PressKey(KeyCode.Escape);
@@ -48,7 +55,7 @@ public static class Commands
 			case "quit":
 				return false;
 			default:
-				return Error(output, "unknown command '" + words[0] + "' (frames N, click PATH, swap X Y DIR, key escape, show [PATH], quit)");
+				return Error(output, "unknown command '" + words[0] + "' (frames N, click PATH, swap X Y DIR, tap X Y, key escape, show [PATH], quit)");
 		}
 		foreach (var e in EngineLoop.Errors) output.WriteLine("error in the game: " + e);
 		EngineLoop.Errors.Clear();
@@ -125,7 +132,10 @@ public static class Commands
 	// The board's cubes by type code, top row first (the X of a swap is the row, Y the column).
 	static void ShowBoard(TextWriter output)
 	{
-		if (Scene.CubeAt(Scene.Engine.CurrentWindowStartRow, 0) == null && Scene.CubeAt(Scene.Engine.CurrentWindowStartRow, 1) == null) return;
+		// Shown while any cell of the nine visible rows holds a cube.
+		if (Scene.Engine == null) return;
+		int bottom = Scene.Engine.CurrentWindowStartRow, cols = Scene.Engine.colum;
+		if (!Enumerable.Range(0, 9 * cols).Any(i => Scene.CubeAt(bottom + i / cols, i % cols) != null)) return;
 		output.WriteLine("board (type of each cube, . for none; X is the row, Y the column):");
 		for (int x = Scene.Engine.CurrentWindowStartRow + 8; x >= Scene.Engine.CurrentWindowStartRow; x--)
 		{

@@ -37,7 +37,7 @@ public static partial class Scene
 		Engine._fruitNumDraggedBgSprite.alpha = 0;
 		Engine._fruitsNumDraggedLabel = Kit.Label(game, "NOTfruitsNumDraggedLabel");
 		Engine._fruitsNumDraggedLabel.alpha = 0;
-		// The hammer: GameCubeBackground moves it onto a tile of the panels' frame; parked away.
+		// The hammer: GameCubeBackground moves it onto the pressed cube's corner; parked away.
 		Kit.Sprite(game, "NOTChui", "Chui", typeof(ChuiScript)).transform.localPosition = new Vector3(10000, 10000, -2);
 
 		Engine.bottomArrowObj = Kit.Sprite(board, "BottomArrow", "ArrowDown").gameObject;
@@ -147,6 +147,9 @@ public static partial class Scene
 			var boost = Kit.Sprite(banner, "boost" + i, "Boost" + i);
 			boost.transform.localPosition = new Vector3(-256 + 128 * (i - 1), 0, 0);
 			Kit.Label(boost.transform, "countLabel").transform.localPosition = new Vector3(30, -30, -1);
+			var message = Kit.Add<UIButtonMessage>(boost.gameObject);
+			message.target = banner.gameObject;
+			message.functionName = "OnBoostClick";
 		}
 	}
 

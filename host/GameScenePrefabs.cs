@@ -13,7 +13,7 @@ public static partial class Scene
 	{
 		GameEngine e = Engine;
 		e.cubePrefab = CubePrefab();
-		e.cubeBackgroundPrefab = Kit.SpritePrefab("CubeBackground", typeof(GameCubeBackground)).gameObject;
+		e.cubeBackgroundPrefab = Kit.SpritePrefab("CubeBackground").gameObject;
 		e.cubeTestPrefab = Kit.Label(Kit.Prefabs, "CubeTest", "", typeof(CubeTestScript)).gameObject;
 		e.cubePowerPrefab = Kit.SpritePrefab("CubePower").gameObject;
 		e.cubePowerPiecePrefab = PiecePrefab("CubePowerPieceObj", typeof(CubePowerPieceScript));
@@ -27,7 +27,10 @@ public static partial class Scene
 		e.superPowerPiecePrefab = Kit.Prefab("SuperPowerPiece", typeof(SuperPowerScript));
 		e.prop3BulletPrefab = ChildPrefab("Prop3Bullet", "background", typeof(Props3PowerScript2));
 		e.butterFlyBulletPrefab = ChildPrefab("ButterFlyBullet", "background", typeof(ButterFlyBulletScript));
+		e.booster2Prefab = Kit.SpritePrefab("Booster2", typeof(BoostLineBulletScript)).gameObject;
 		e.booster3Prefab = Kit.Prefab("Booster3", typeof(Boost3BulletScript));
+		e.booster4Prefab = Kit.SpritePrefab("Booster4", typeof(BoostLineBulletScript)).gameObject;
+		Kit.Get<BoostLineBulletScript>(e.booster4Prefab).colum = true;
 		e.bombSplashPrefab = Kit.Prefab("BombSplash", typeof(BombPowerScript));
 		foreach (var n in new[] { "Sprite (powerLight1)", "Sprite (powerLight3)", "ring" })
 			Kit.Sprite(e.bombSplashPrefab.transform, n, "");
@@ -58,7 +61,8 @@ public static partial class Scene
 
 	static GameObject CubePrefab()
 	{
-		var cube = Kit.Prefab("Cube", typeof(GameCube));
+		// GameCubeBackground's hammer strike hands its own object to the engine as the cube.
+		var cube = Kit.Prefab("Cube", typeof(GameCube), typeof(GameCubeBackground));
 		Kit.Sprite(cube.transform, "Background", "").transform.localScale = new Vector3(70, 70, 1);
 		Kit.Label(cube.transform, "Label");
 		var g = Kit.Get<GameCube>(cube);

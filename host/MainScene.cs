@@ -43,6 +43,16 @@ public static partial class Scene
 		Kit.Label(stagePass.transform, "chapterLabel", "", typeof(ChapterLabel)).transform.localPosition = new Vector3(0, -150, 0);
 		Kit.Label(stagePass.transform, "congratulations", "Congratulations!", typeof(CongratulationsLabel)).transform.localPosition = new Vector3(0, 250, 0);
 		Kit.Sprite(stagePass.transform, "homeButton", "HomeButton", typeof(StagePassHomeButtonScript)).transform.localPosition = new Vector3(0, -300, 0);
+		// The three star places; a star copy scales in onto each (StarScaleInEffect).
+		var passPanel = Kit.Get<StagePassPanel>(stagePass);
+		passPanel.stars = new UISprite[3];
+		for (int i = 0; i < 3; i++)
+		{
+			passPanel.stars[i] = Kit.Sprite(stagePass.transform, "star" + (i + 1), "Star");
+			passPanel.stars[i].transform.localPosition = new Vector3(-120 + 120 * i, 100, 0);
+			passPanel.stars[i].transform.localScale = new Vector3(100, 100, 1);
+		}
+		passPanel.starScaleInPrefab = Kit.Sprite(Kit.Prefabs, "StarScaleIn", "Star", typeof(StarScaleInEffect)).gameObject;
 
 		// The top bar: lives, coins, diamonds, the limited-time offer and the title.
 		var top = Kit.Obj(main, "Top");
@@ -65,12 +75,13 @@ public static partial class Scene
 		offer.timeLabel = Kit.Label(offer.iconObj.transform, "timeLabel");
 		Kit.Sprite(top.transform, "title", "Title", typeof(GameTitle)).transform.localPosition = new Vector3(0, -90, 0);
 
-		// The bottom bar: the settings button and the menu it slides in.
+		// The bottom bar: the settings button at the right edge and the menu it slides in; hidden,
+		// the menu lies off screen (SettingButton.HIDE_OFFSET_X to the right).
 		var bottom = Kit.Obj(main, "Bottom");
 		bottom.transform.localPosition = new Vector3(0, -420, 0);
 		Kit.Obj(bottom.transform, "settingBlank", typeof(SettingBlankButton)).transform.localPosition = new Vector3(0, 400, 0);
 		var setting = Kit.Sprite(bottom.transform, "settingButton", "SettingButton", typeof(SettingButton));
-		setting.transform.localPosition = new Vector3(-250, 0, 0);
+		setting.transform.localPosition = new Vector3(250, 0, 0);
 		var music = Kit.Sprite(setting.transform, "musicButton", "MapMuteBGMOn", typeof(MuteButtonClick));
 		Kit.Get<MuteButtonClick>(music.gameObject)._forMusic = true;
 		var sound = Kit.Sprite(setting.transform, "soundButton", "MapMuteSEOn", typeof(MuteButtonClick));

@@ -20,7 +20,7 @@ public static class Program
 		}
 		Scene.Build(settings);
 		EngineLoop.RunFrames(60);
-		Console.WriteLine("Game started. Commands: frames N, click PATH, swap X Y up|down|left|right, key escape, show [PATH], quit");
+		Console.WriteLine("Game started. Commands: frames N, click PATH, swap X Y up|down|left|right, tap X Y, key escape, show [PATH], quit");
 		string line;
 		while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
 			if (!Commands.Run(line, Console.Out)) break;

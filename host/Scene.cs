@@ -20,8 +20,8 @@ public static partial class Scene
 	public static void Build(Settings settings)
 	{
 		EngineLoop.Reset();
-		ReloadStatics();
 		settings.Apply();
+		ReloadStatics();
 		UIRoot = Kit.Obj(null, "UI Root", typeof(UICamera));
 		var holder = Kit.Obj(null, "Prefabs");
 		holder.SetActive(false);

@@ -81,7 +81,10 @@ public static partial class Scene
 		Wire(Button(w, "giveUpButton"), "GiveUp");
 		mw.pauseWindowPrefab = w;
 
-		mw.reviewWindowPrefab = Window("ReviewWindow", "CloseReviewWindow");
+		// The rate button opens the store (MessageOKButton, type 6) and closes the window.
+		w = Window("ReviewWindow", "CloseReviewWindow");
+		Wire(Button(w, "reviewButton", typeof(MessageOKButton)), "CloseReviewWindow");
+		mw.reviewWindowPrefab = w;
 
 		w = Window("BoostPurchaseWindow", "CloseBoostPurchaseWindow", "price-Label");
 		Kit.Sprite(w.transform, "boostIcon", "");

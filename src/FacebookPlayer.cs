@@ -48,6 +48,13 @@ public class FacebookPlayer : MonoBehaviour
 		MapPanel.GetInstance().UpdateStageStatus(_targetStage);
 		UIManager.GetInstance().TweenToNextStageFlag = false;
 		MainView.GetInstance().ShowStageView();
+		// The first stage of a chapter (ChapterIcon's (stage + 2) / 8 goes up): the chapter just
+		// completed is shown over its panel.
+		if ((_targetStage + 2) % 8 == 0)
+		{
+			MainView.GetInstance().ShowStagePassView();
+			StagePassPanel.GetInstance().ShowStars();
+		}
 	}
 
 	public void SetToStagePosIm(int stage)

@@ -17,6 +17,8 @@ public class GameBottomBannerView : MonoBehaviour
 	public float tweenTime = 0.6f;
 
 	private float origShowPosY;
+	// The booster (2 to 4) waiting for a tap on a cube; 0 for none.
+	private int _selectedBoost;
 	private int[] _boostCounts = new int[BOOST_NUM + 1];
 	private UISprite[] _boostIcons = new UISprite[BOOST_NUM + 1];
 	private UILabel[] _boostLabels = new UILabel[BOOST_NUM + 1];
@@ -58,6 +60,7 @@ public class GameBottomBannerView : MonoBehaviour
 
 	public void ShowWindow()
 	{
+		ResetAllBoosters();
 		iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(transform.localPosition.x, ShowPosY(), transform.localPosition.z), "time", tweenTime, "islocal", true));
 	}
 
@@ -91,10 +94,75 @@ public class GameBottomBannerView : MonoBehaviour
 	public void ResetAllBoosters()
 	{
 		GameEngine.GetInstance().ChuiMode = false;
+		_selectedBoost = 0;
 		for (int i = 1; i <= BOOST_NUM; i++)
 		{
 			_boostIcons[i].color = new Color(1f, 1f, 1f, 1f);
 		}
+	}
+
+	void Update()
+	{
+		// The hammer marker is on the board only in hammer mode.
+		if (!GameEngine.GetInstance().ChuiMode)
+		{
+			ChuiScript.GetInstance().transform.localPosition = new Vector3(10000f, 10000f, -2f);
+		}
+	}
+
+	/// <summary>
+	/// A tap on boostN (its UIButtonMessage): 5 adds moves at once, 1 starts hammer mode (each
+	/// strike costs coins), 2 to 4 wait for a tap on a cube. A booster that cannot be paid for
+	/// opens its purchase window.
+	/// </summary>
+	void OnBoostClick(GameObject button)
+	{
+		int i = int.Parse(button.name.Substring(5));
+		// The booster hint asks for this tap.
+		MessageWindow.GetInstance().CloseBoostTrainingWindow();
+		if (i == 1 ? PlayerPrefs.GetInt(UserManager.CORNS_RECORD, 0) < UserManager.GetInstance().CHUI_COST_CORNS : _boostCounts[i] <= 0)
+		{
+			MessageWindow.GetInstance().ShowBoostPurchaseWindow(i);
+			return;
+		}
+		ResetAllBoosters();
+		if (i == 5)
+		{
+			UseBoost(5);
+			GameEngine.GetInstance().InvokeMagicBoosterAt(5, 0, 0);
+			GameTopBannerView.GetInstance().UpdateMoves();
+			return;
+		}
+		_boostIcons[i].color = new Color(0.5f, 0.5f, 0.5f, 1f);
+		if (i == 1)
+		{
+			GameEngine.GetInstance().ChuiMode = true;
+			GameEngine.GetInstance().ChuiX = -1;
+			return;
+		}
+		_selectedBoost = i;
+		GameEngine.GetInstance().ShowGameBackgroundParticle();
+		MessageWindow.GetInstance().ShowTouchToUseWindow();
+	}
+
+	/// <summary>
+	/// Fires the selected booster at the tapped cube; false when none is selected.
+	/// </summary>
+	public bool InvokeSelectedBoostAt(GameCube cube)
+	{
+		int i = _selectedBoost;
+		if (i == 0)
+		{
+			return false;
+		}
+		_selectedBoost = 0;
+		// InvokeMagicBoosterAt spends booster 3 itself.
+		if (i != 3)
+		{
+			UseBoost(i);
+		}
+		GameEngine.GetInstance().InvokeMagicBoosterAt(i, cube.GetCOX(), cube.GetCOY(), cube.GetCubeType());
+		return true;
 	}
 
 	/// <summary>

@@ -195,6 +195,11 @@ public partial class GameCube : MonoBehaviour
 			_dragSent = false;
 			_dragX = 0;
 			_dragY = 0;
+			// A booster selected on the bottom banner takes the tap, and no swap follows it.
+			if (GameBottomBannerView.GetInstance().InvokeSelectedBoostAt(this)) {
+				_dragSent = true;
+				return;
+			}
 			GameEngine.GetInstance().NotifyCubePress(_xCo, _yCo, this, transform.localPosition);
 		} else {
 			GameEngine.GetInstance().NotifyCubeRelease(_xCo, _yCo);

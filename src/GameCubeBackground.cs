@@ -52,6 +52,8 @@ public class GameCubeBackground : MonoBehaviour {
 			_yCo,
 			true
 		);
+		// As every other caller of NotifyCubeDestroyed, the cube object goes too.
+		Destroy(gameObject);
 	}
 	
 }

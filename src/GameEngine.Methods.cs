@@ -8,8 +8,14 @@ public partial class GameEngine : MonoBehaviour
 	/// behind a volution exit, falls into it and its old cell is refilled the same way; past the
 	/// top row a new cube is born. A wall, fixed, chained, masked or dying cube stops the fall.
 	/// </summary>
-	private void FallOneLevel(int xCo, int yCo)
+	private void FallOneLevel(int xCo, int yCo, System.Collections.Generic.HashSet<int> filled = null)
 	{
+		// The cells this fall has filled: a volution feeding its own column ends the fall where it comes round.
+		if (filled == null)
+		{
+			filled = new System.Collections.Generic.HashSet<int>();
+		}
+		filled.Add(xCo * 100 + yCo);
 		int sx = xCo;
 		int sy = yCo;
 		while (true)
@@ -30,7 +36,7 @@ public partial class GameEngine : MonoBehaviour
 				BirthCubeAt(xCo, yCo);
 				return;
 			}
-			if (StageManager.GetInstance().BackgroundBlockWall(sx, sy) || IsCubeFixed(sx, sy))
+			if (filled.Contains(sx * 100 + sy) || StageManager.GetInstance().BackgroundBlockWall(sx, sy) || IsCubeFixed(sx, sy))
 			{
 				return;
 			}
@@ -60,7 +66,7 @@ public partial class GameEngine : MonoBehaviour
 			{
 				AddFalling(cube);
 			}
-			FallOneLevel(sx, sy);
+			FallOneLevel(sx, sy, filled);
 			return;
 		}
 	}
@@ -156,6 +162,8 @@ public partial class GameEngine : MonoBehaviour
 		_gamePause = false;
 		_pendingCheckIfCanSwitch = _pendingCheckEmpty = _pendingCheckFruitsMoveFlag = _checkTraningPending = false;
 		_pendingGameLose = _pendingGameVictory = _splashTime = destroyingCubesFlag = false;
+		// The victory window's next button can end the game while leftover moves still fly.
+		StopCoroutine("FireSplashBullets");
 		_gameReinitFlaging = _gameNewReinitFlaging = _viewWindowSlipping = false;
 		ToState(0);
 		int childCount = _gamePanel.transform.childCount;
@@ -207,6 +215,8 @@ public partial class GameEngine : MonoBehaviour
 	{
 		_pendingGameVictory = true;
 		_pendingFrameCount = 0;
+		// Bullets torn down by an earlier GameDestroy never landed to count themselves off.
+		splashBulletNum = 0;
 		if (AutoTest)
 		{
 			StartCoroutine("NextTestStageCo");

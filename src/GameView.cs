@@ -35,10 +35,11 @@ public class GameView : MonoBehaviour
 
 	/// <summary>
 	/// End of the out-of-moves sequence: the out-of-moves window offers the last chance before the
-	/// lose dialog (GameEngine.ShowLoseDialog closes it).
+	/// lose dialog (GameEngine.ShowLoseDialog closes it). The loss counts as a play, as a give-up does.
 	/// </summary>
 	public void StageLose()
 	{
+		StageManager.GetInstance().RecordStageLose(Stage);
 		MessageWindow.GetInstance().ShowOutMovesWindow();
 	}
 }

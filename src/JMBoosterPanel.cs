@@ -20,6 +20,12 @@ public class JMBoosterPanel : MonoBehaviour
 		_instance = this;
 	}
 
+	// The switches change in the boosters view while the stage panel stays open behind it.
+	void Update()
+	{
+		UpdateAllBoosterStatus();
+	}
+
 	public bool IsBoostEnable(int index)
 	{
 		switch (index)

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class LevelDataAutoGen
+public partial class LevelDataAutoGen
 {
     private static LevelDataAutoGen _instance;
     private const int STAGE_TO_USE_WASHER = 34;
@@ -371,10 +371,13 @@ public class LevelDataAutoGen
             int randomPos = UnityEngine.Random.Range(0, row * colum);
             int xCo = randomPos / colum;
             int yCo = randomPos % colum;
-            // Walks forward to the next non-wall cell. Nothing wraps here, but walls never fill
-            // the grid, and a walk that stepped past the last cell would land in the info rows.
+            // Walks forward to the next non-wall cell, wrapping as the other placements do, so a
+            // wall never lands in the info rows; walls never fill the grid.
             while (_data[xCo, yCo] == 1) {
                 randomPos++;
+                if (randomPos >= row * colum) {
+                    randomPos = 0;
+                }
                 xCo = randomPos / colum;
                 yCo = randomPos % colum;
             }
@@ -1119,8 +1122,8 @@ public class LevelDataAutoGen
     }
     /// <summary>
     /// First looks straight down the same column for a non-fixed cell. Otherwise it tries each
-    /// column once from a random offset and takes the first non-fixed cell of a column whose top is
-    /// blocked, skipping the last row and cells already paired.
+    /// other column once from a random offset and takes the first non-fixed cell of a column
+    /// whose top is blocked, skipping the last row and cells already paired.
     /// </summary>
     bool FindAVolutionInCube(int xCo, int yCo, out int inX, out int inY)
     {
@@ -1136,6 +1139,10 @@ public class LevelDataAutoGen
         int k = 0;
         for (int i = 0; i < colum; i++) {
             k = (i + randomColumn) % colum;
+            // The own column was searched above; a source below the cell would feed it in a loop.
+            if (k == yCo) {
+                continue;
+            }
             int j;
             for (j = 0; j < row; j++) {
                 if (!IsCubeFixed(j, k)) {

@@ -401,6 +401,8 @@ public class LifeManager : MonoBehaviour
 			{
 				this.currentLives = this.maxLivesCount;
 			}
+			PlayerPrefs.SetInt("LifeCountRecord", this.currentLives);
+			PlayerPrefs.Save();
 		}
 		this.noLifeLimit = PlayerPrefs.GetInt("NoLifeLimitRecord", 0);
 		this.firstFailed = PlayerPrefs.GetInt("FirstFailedRecord", 0);

@@ -24,7 +24,8 @@ public class MapPanel : MonoBehaviour {
 	
 	int magicMapYOffset;
 	
-	float yOffMax = 24520;
+	// 37120 - yOffMin, as InitMaps sets it: Start's GoStage runs before InitMaps.
+	float yOffMax = 37062;
 	float yOffMin = 58;
 	
 	bool _initFlag = false;

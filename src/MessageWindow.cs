@@ -738,6 +738,7 @@ private int magicStepIndex;
 			return;
 		
 		Hide();
+		_type = MESSAGE_WINDOW_CUSTOMER_REVIEW;
 		_reviewWindow = (GameObject)Object.Instantiate(reviewWindowPrefab);
 		_reviewWindow.transform.parent = gameObject.transform;
 		_reviewWindow.transform.localScale = new Vector3(0.7f,0.7f,1);
@@ -3816,7 +3817,7 @@ private int magicStepIndex;
 	}
 
 	/// <summary>
-	/// The type of the last warning, message, failed or purchase window shown. It is not reset on
+	/// The type of the last warning, message, review, failed or purchase window shown. It is not reset on
 	/// close.
 	/// </summary>
 	public int Type

@@ -11,8 +11,16 @@ public class MusicManager
 	public const int SE_BUTTON_CLICK = 1;
 	public const int VOLUME_ON = 60;
 
-	private static int _bgmVolume = SettingManager.GetInstance().IsBGMEnable() ? VOLUME_ON : 0;
-	private static int _soundVolume = SettingManager.GetInstance().IsSEEnable() ? VOLUME_ON : 0;
+	private static int _bgmVolume;
+	private static int _soundVolume;
+
+	// Read when the first sound is asked for, not in a static initializer, so each start reads its
+	// own saved settings.
+	private MusicManager()
+	{
+		_bgmVolume = SettingManager.GetInstance().IsBGMEnable() ? VOLUME_ON : 0;
+		_soundVolume = SettingManager.GetInstance().IsSEEnable() ? VOLUME_ON : 0;
+	}
 
 	public static MusicManager GetInstance()
 	{

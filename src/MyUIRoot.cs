@@ -48,7 +48,8 @@ public class MyUIRoot
 	/// </summary>
 	public void ResetGameEnginePos()
 	{
-		Transform t = GameEngine.GetInstance().transform;
+		// The engine's board: the parent its panels share (GameStart places them inside it).
+		Transform t = GameEngine.GetInstance()._gamePanel.transform.parent;
 		if (!_engineOrigSet)
 		{
 			_engineOrigY = t.localPosition.y;

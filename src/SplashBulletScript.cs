@@ -36,5 +36,7 @@ public class SplashBulletScript : MonoBehaviour {
 			power = Random.Range(GameCubeEnum.PWER_NORMAL, GameCubeEnum.PWER_HYBRID + 1);
 		}
 		CubeScript.ChangeToPowerCube(power, false);
+		// Made to go off: the splash phase's InvokeAllPowerCubes must not see it as new this step.
+		CubeScript.PowerFruitsLiveOneStepFlag = true;
 	}
 }

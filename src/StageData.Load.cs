@@ -40,7 +40,14 @@ public partial class StageData {
 		{
 			// Stage 0 has no case: every layer goes back to its default before the generator sets its own.
 			GetStageDataArray(0);
-			LevelDataAutoGen.GetInstance().GetStageDataAutoGen(stage);
+			// Drawn from the stage's own seed, so a stage is one board at every load; play goes on from the game's draws.
+			int next = UnityEngine.Random.Range(0, int.MaxValue);
+			UnityEngine.Random.seed = stage;
+			if (LevelDataAutoGen.IsTrainingStage(stage))
+				LevelDataAutoGen.GetInstance().GetStageDataTraining(stage);
+			else
+				LevelDataAutoGen.GetInstance().GetStageDataAutoGen(stage);
+			UnityEngine.Random.seed = next;
 		}
 
 		CopyLayer(_data, data);

@@ -97,6 +97,7 @@ public class VictoryWindow : MonoBehaviour {
 		
 		StageManager.SetStageStars( UserManager.GetInstance().Stage, GameTopBannerView.GetInstance().GetStageStars() );			
 		rewardCoinsLabel.text = rewardCoinsValue.ToString();
+		UserManager.GetInstance().AddCorns(rewardCoinsValue);
 		
 		totalPlayedValue = StageManager.GetInstance().GetStagePlayedTimes( UserManager.GetInstance().Stage );
 		totalPlayedLabel.text = totalPlayedValue.ToString();

@@ -50,6 +50,8 @@ namespace UnityEngine
 		{
 			get
 			{
+				// A failed request has no picture: the callers' null check is their error path.
+				if (error != null) return null;
 				var t = new Texture2D(2, 2);
 				t.LoadImage(bytes);
 				return t;

@@ -1,0 +1,26 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+	[Fact]
+	public void The_scene_comes_up_on_the_map_with_stage_1_open_the_rest_locked_and_five_lives()
+	{
+		TestGame.Start();
+		Assert.Empty(EngineLoop.Errors);
+		Assert.NotNull(MainView.GetInstance());
+		Assert.NotNull(MapPanel.GetInstance());
+		Assert.NotNull(LifeManager.GetInstance());
+		Assert.NotNull(DailyBonusManager.GetInstance());
+		Assert.NotNull(AdBannerManager.GetInstance());
+		Assert.NotNull(MessageWindow.GetInstance());
+
+		string shown = TestGame.Run("show");
+		Assert.Contains("views: map (1), window DailyBonusWindow(Clone)", shown);
+		// An unplayed open stage reads one star (StageManager.InitRecords).
+		Assert.Contains("Stage1/stageBg: StageStar1", shown);
+		Assert.Contains("Stage2/stageBg: StageOff", shown);
+		Assert.Contains("Stage5/stageBg: StageOff", shown);
+		Assert.Contains("livesLabel: 5", shown);
+	}
+}
