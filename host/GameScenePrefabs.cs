@@ -78,7 +78,10 @@ public static partial class Scene
 	// A flying piece whose script finds its sprite in the child "CubePowerPiece".
 	static GameObject PiecePrefab(string name, Type script)
 	{
-		return ChildPrefab(name, "CubePowerPiece", script);
+		var go = ChildPrefab(name, "CubePowerPiece", script);
+		// A beam a cube thick, as the cube sprite: the pieces thin it each frame and end when it is gone.
+		go.transform.Find("CubePowerPiece").localScale = new Vector3(70, 70, 1);
+		return go;
 	}
 
 	static GameObject ChildPrefab(string name, string child, Type script)

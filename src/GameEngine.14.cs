@@ -45,8 +45,9 @@ public partial class GameEngine : MonoBehaviour
 			this.speedFactor = 2.4f;
 		}
 		// If the cell at xCo - 1 is open, the cube has not really landed. Rows count down toward
-		// _currentWindowStartRow, and the cube is not written into this cell.
-		if (this.gameInitFinished && xCo > this._currentWindowStartRow && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo) && !this.IsCubeFixed(xCo - 1, yCo) && !this.HaveCubeWithTarget(xCo - 1, yCo) && this._data[xCo - 1, yCo] == 0)
+		// _currentWindowStartRow, and the cube is not written into this cell. A swapped cube
+		// neither falls on nor slides: both must land on the swapped cells to end the swap.
+		if (this.gameInitFinished && !this._switching && xCo > this._currentWindowStartRow && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo) && !this.IsCubeFixed(xCo - 1, yCo) && !this.HaveCubeWithTarget(xCo - 1, yCo) && this._data[xCo - 1, yCo] == 0)
 		{
 			int num = 0;
 			// Walks down through consecutive open cells, stopping at a filled cell, a wall, a
@@ -67,7 +68,7 @@ public partial class GameEngine : MonoBehaviour
 				return;
 			}
 		}
-		if (this.gameInitFinished && this.slideFlag)
+		if (this.gameInitFinished && !this._switching && this.slideFlag)
 		{
 			bool flag2;
 			// Random.Range with int arguments excludes the upper bound, so this yields 1 or 2.
@@ -330,6 +331,7 @@ public partial class GameEngine : MonoBehaviour
 					this._userDragFlag = false;
 					this.ResetCubesOutputNums();
 					StageManager.GetInstance().StageMoves--;
+					GameTopBannerView.GetInstance().UpdateMoves();
 					GameTopBannerView.GetInstance().UpdateStars(0);
 					this._movesUsed++;
 					this.UpdateUFOLives();
@@ -344,6 +346,7 @@ public partial class GameEngine : MonoBehaviour
 					this._userDragFlag = false;
 					this.ResetCubesOutputNums();
 					StageManager.GetInstance().StageMoves--;
+					GameTopBannerView.GetInstance().UpdateMoves();
 					GameTopBannerView.GetInstance().UpdateStars(0);
 					this._movesUsed++;
 					this.UpdateUFOLives();
@@ -636,6 +639,7 @@ public partial class GameEngine : MonoBehaviour
 						this._userDragFlag = false;
 						this.ResetCubesOutputNums();
 						StageManager.GetInstance().StageMoves--;
+						GameTopBannerView.GetInstance().UpdateMoves();
 						GameTopBannerView.GetInstance().UpdateStars(0);
 						this._movesUsed++;
 						this._checkFruitsMovingFlag = true;

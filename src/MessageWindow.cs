@@ -1579,7 +1579,8 @@ private int magicStepIndex;
 	public bool IsStageTrained(int t)
 	{
 		int d = PlayerPrefs.GetInt(STAGE_TRAINED_RECORD_PREFIX+t.ToString(),0);
-		return d==1;
+		// The auto test has no one to follow a tutorial, as it has no one for the review window.
+		return d==1||GameEngine.GetInstance().AutoTest;
 	}
 	
 	/// <summary>

@@ -53,7 +53,10 @@ namespace UnityEngine
 		// No renderer: the screenshot is an empty placeholder file.
 		public static void CaptureScreenshot(string filename)
 		{
-			File.WriteAllBytes(Path.Combine(dataPath, filename), new byte[0]);
+			string path = Path.Combine(dataPath, filename);
+			// The auto test names a subfolder (Snaps/); the capture must not throw into its coroutine.
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			File.WriteAllBytes(path, new byte[0]);
 			Debug.Log("Application.CaptureScreenshot: " + filename + " (no renderer: empty file)");
 		}
 	}

@@ -27,11 +27,12 @@ public static class TestGame
 		return settings.DataDir;
 	}
 
-	// Runs typed commands and returns what the program printed.
+	// Runs typed commands and returns what the program printed; an exception in a game script fails the test.
 	public static string Run(params string[] commands)
 	{
 		var output = new StringWriter();
 		foreach (var c in commands) Commands.Run(c, output);
+		Assert.DoesNotContain("error in the game", output.ToString());
 		return output.ToString();
 	}
 }
