@@ -27,6 +27,8 @@ public static class Commands
 				if (words.Length < 2) return Error(output, "click takes a scene path");
 				GameObject target = Find(string.Join(" ", words.Skip(1)));
 				if (target == null) return Error(output, "no active object at '" + string.Join(" ", words.Skip(1)) + "'");
+				// NGUI's camera only hits what is on the screen.
+				if (!OnScreen(target.transform)) return Error(output, "'" + PathOf(target.transform) + "' is not on the screen");
 				Touch(target, Vector2Zero);
 				break;
 			case "swap":
@@ -117,7 +119,7 @@ public static class Commands
 	public static void Show(TextWriter output, string under)
 	{
 		output.WriteLine("views: " + string.Join(", ", Scene.ActiveViews()));
-		ShowBoard(output);
+		if (under == null || under == "board") ShowBoard(output);
 		foreach (var t in ActiveObjects())
 		{
 			string path = PathOf(t);

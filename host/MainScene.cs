@@ -140,7 +140,8 @@ public static partial class Scene
 	{
 		var mapRoot = Kit.Obj(main, "MapRoot");
 		var mapObj = Kit.Obj(mapRoot.transform, "MapPanel", typeof(UIPanel));
-		Kit.Sprite(mapObj.transform, "mapBg", "MapBg", typeof(MapSecScript));
+		// The map's drag area stays behind the stages on screen while the map moves.
+		Kit.Sprite(mapRoot.transform, "mapBg", "MapBg", typeof(MapSecScript));
 		var wrapper = Kit.Obj(mapObj.transform, "AAATempO");
 		var player = Kit.Obj(wrapper.transform, "Player-Obj", typeof(FacebookPlayer));
 		Kit.Get<FacebookPlayer>(player)._playerMDefault = new Material(Shader.Find("Unlit/Transparent Colored"));

@@ -158,6 +158,8 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public void GameDestroy()
 	{
+		// A tutorial banner points at the board that goes; closed first, while the board stands.
+		MessageWindow.GetInstance().CloseTrainingBanner();
 		_gamePlaying = false;
 		_gamePause = false;
 		_pendingCheckIfCanSwitch = _pendingCheckEmpty = _pendingCheckFruitsMoveFlag = _checkTraningPending = false;

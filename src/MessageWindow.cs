@@ -1336,6 +1336,9 @@ private int magicStepIndex;
 
 		CloseDialog();
 
+		// A tutorial stage shows no target banner, whose close finishes the startup: the first
+		// guided move does it here.
+		GameEngine.GetInstance().CheckStartupViewWindowMove();
 		// Called last so a pending tutorial step can open a new banner. _trainingWindow is already
 		// null by then, so the Show methods' duplicate guard lets it through.
 		GameEngine.GetInstance().CheckTrainingPending();

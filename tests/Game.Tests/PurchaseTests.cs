@@ -37,7 +37,7 @@ public class PurchaseTests
 		{
 			Assert.Contains("WarningWindow(Clone)/Message-Label: " + Busy, TestGame.Run("click coins300Button", "frames 90", "show"));
 			TestGame.Run("click WarningWindow(Clone)/closeButton", "frames 60");
-			Assert.Contains("WarningWindow(Clone)/Message-Label: " + Busy, TestGame.Run("click Bottom/settingButton/restoreButton", "frames 90", "show"));
+			Assert.Contains("WarningWindow(Clone)/Message-Label: " + Busy, TestGame.Run("click settingButton", "frames 60", "click restoreButton", "frames 90", "show"));
 			TestGame.Run("click WarningWindow(Clone)/closeButton", "frames 60");
 
 			UIManager.GetInstance().ShowView(UIManager.VIEW_SHOP);
