@@ -587,21 +587,7 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public GameObject GetAButterFlyCube(out int xCo, out int yCo)
 	{
-		xCo = yCo = 0;
-		int start = UnityEngine.Random.Range(0, 9) * colum;
-		for (int i = 0; i < allCubes.Count; i++)
-		{
-			GameObject cube = allCubes[(i + start) % allCubes.Count] as GameObject;
-			GameCube cubeScript = cube.GetComponent(typeof(GameCube)) as GameCube;
-			if (cubeScript.IsPowerButterFly() && !cubeScript.ButterflyTargeted && !cubeScript.IsDestroying()
-				&& cubeScript.GetCOX() >= CurrentWindowStartRow && cubeScript.GetCOX() < CurrentWindowStartRow + 9)
-			{
-				xCo = cubeScript.GetCOX();
-				yCo = cubeScript.GetCOY();
-				return cube;
-			}
-		}
-		return null;
+		return VisibleCubeFromRandomPlace(c => c.IsPowerButterFly() && !c.ButterflyTargeted && !c.IsDestroying(), out xCo, out yCo);
 	}
 
 	/// <summary>
@@ -609,14 +595,18 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public GameObject GetACubeByTypeForButtonFly(int cubeType, out int xCo, out int yCo)
 	{
+		return VisibleCubeFromRandomPlace(c => IsTheSameType(c.GetCubeType(), cubeType) && !c.IsNonButterFlyCanTargetCube() && !c.ButterflyTargeted, out xCo, out yCo);
+	}
+
+	private GameObject VisibleCubeFromRandomPlace(System.Func<GameCube, bool> fits, out int xCo, out int yCo)
+	{
 		xCo = yCo = 0;
 		int start = UnityEngine.Random.Range(0, 9) * colum;
 		for (int i = 0; i < allCubes.Count; i++)
 		{
 			GameObject cube = allCubes[(i + start) % allCubes.Count] as GameObject;
 			GameCube cubeScript = cube.GetComponent(typeof(GameCube)) as GameCube;
-			if (IsTheSameType(cubeScript.GetCubeType(), cubeType) && !cubeScript.IsNonButterFlyCanTargetCube() && !cubeScript.ButterflyTargeted
-				&& cubeScript.GetCOX() >= CurrentWindowStartRow && cubeScript.GetCOX() < CurrentWindowStartRow + 9)
+			if (fits(cubeScript) && cubeScript.GetCOX() >= CurrentWindowStartRow && cubeScript.GetCOX() < CurrentWindowStartRow + 9)
 			{
 				xCo = cubeScript.GetCOX();
 				yCo = cubeScript.GetCOY();
@@ -632,32 +622,7 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public GameObject GetARandomFruit(out int xCo, out int yCo)
 	{
-		xCo = yCo = 0;
-		for (int j = 0; j < 1000; j++)
-		{
-			xCo = UnityEngine.Random.Range(_currentWindowStartRow, _currentWindowStartRow + 9);
-			yCo = UnityEngine.Random.Range(0, colum);
-			if (_cubeData[xCo, yCo] == null)
-			{
-				continue;
-			}
-			GameCube cubeScript = _cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
-			if (!cubeScript.IsNonNormalTargetCube() && !cubeScript.IsPowerCube())
-			{
-				return _cubeData[xCo, yCo];
-			}
-		}
-		foreach (GameObject fruit in allCubes)
-		{
-			GameCube cubeScript = fruit.GetComponent(typeof(GameCube)) as GameCube;
-			if (!cubeScript.IsNonNormalTargetCube() && !cubeScript.IsPowerCube())
-			{
-				xCo = cubeScript.GetCOX();
-				yCo = cubeScript.GetCOY();
-				return fruit;
-			}
-		}
-		return null;
+		return RandomCube(c => !c.IsNonNormalTargetCube() && !c.IsPowerCube(), out xCo, out yCo);
 	}
 
 	/// <summary>
@@ -665,17 +630,17 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public GameObject GetARandomFruitForMusk(out int xCo, out int yCo)
 	{
+		return RandomCube(c => !c.IsNonMuskCanMoveCube(), out xCo, out yCo);
+	}
+
+	private GameObject RandomCube(System.Func<GameCube, bool> fits, out int xCo, out int yCo)
+	{
 		xCo = yCo = 0;
 		for (int j = 0; j < 1000; j++)
 		{
 			xCo = UnityEngine.Random.Range(_currentWindowStartRow, _currentWindowStartRow + 9);
 			yCo = UnityEngine.Random.Range(0, colum);
-			if (_cubeData[xCo, yCo] == null)
-			{
-				continue;
-			}
-			GameCube cubeScript = _cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
-			if (!cubeScript.IsNonMuskCanMoveCube())
+			if (_cubeData[xCo, yCo] != null && fits(_cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube))
 			{
 				return _cubeData[xCo, yCo];
 			}
@@ -683,7 +648,7 @@ public partial class GameEngine : MonoBehaviour
 		foreach (GameObject fruit in allCubes)
 		{
 			GameCube cubeScript = fruit.GetComponent(typeof(GameCube)) as GameCube;
-			if (!cubeScript.IsNonMuskCanMoveCube())
+			if (fits(cubeScript))
 			{
 				xCo = cubeScript.GetCOX();
 				yCo = cubeScript.GetCOY();

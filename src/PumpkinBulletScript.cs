@@ -1,45 +1,14 @@
-using UnityEngine;
-
 /// <summary>
 /// A pumpkin's bean: flies to a fruit and turns it into the type-7 fruit the pumpkin stages gather.
 /// </summary>
-public class PumpkinBulletScript : MonoBehaviour {
-	private const int FLY_FRAMES = 20;
-	private int _frames;
-	private int _bulletType;
-	private GameCube _targetCube;
-
-	public void SetBulletType(int t) {
-		_bulletType = t;
-	}
-
-	public void SetTargetCube(GameCube cube) {
-		_targetCube = cube;
+public class PumpkinBulletScript : CubeTypeBulletScript {
+	public override void SetTargetCube(GameCube cube) {
+		base.SetTargetCube(cube);
 		// Marked so GetARandomFruitForBeans passes it over while this bean is on its way.
 		_targetCube.PumpkinTarget = true;
 	}
 
-	void Update () {
-		_frames++;
-		// The target is followed where it falls; one gone before impact ends the flight at once.
-		if (_targetCube != null && _frames < FLY_FRAMES) {
-			Vector3 p = transform.localPosition;
-			Vector3 t = _targetCube.transform.localPosition;
-			int n = FLY_FRAMES - _frames;
-			transform.localPosition = new Vector3(p.x + (t.x - p.x) / n, p.y + (t.y - p.y) / n, p.z);
-			return;
-		}
-		Destroy(gameObject);
-		// Matches the FlyingBeansNum += 1 made at launch.
-		GameEngine.GetInstance().FlyingBeansNum -= 1;
-		if (_targetCube == null) {
-			return;
-		}
+	protected override void ClearMark() {
 		_targetCube.PumpkinTarget = false;
-		if (_targetCube.IsDestroying()) {
-			return;
-		}
-		_targetCube.SetCubeType(_bulletType);
-		GameEngine.GetInstance().NotifyCubeTypeChanged(_targetCube.GetCOX(), _targetCube.GetCOY(), _bulletType, _targetCube);
 	}
 }
