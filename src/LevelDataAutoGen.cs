@@ -1122,8 +1122,8 @@ public partial class LevelDataAutoGen
     }
     /// <summary>
     /// First looks straight down the same column for a non-fixed cell. Otherwise it tries each
-    /// other column once from a random offset and takes the first non-fixed cell of a column
-    /// whose top is blocked, skipping the last row and cells already paired.
+    /// column once from a random offset and takes the first non-fixed cell of a column whose top is
+    /// blocked, skipping the last row and cells already paired.
     /// </summary>
     bool FindAVolutionInCube(int xCo, int yCo, out int inX, out int inY)
     {
@@ -1139,17 +1139,15 @@ public partial class LevelDataAutoGen
         int k = 0;
         for (int i = 0; i < colum; i++) {
             k = (i + randomColumn) % colum;
-            // The own column was searched above; a source below the cell would feed it in a loop.
-            if (k == yCo) {
-                continue;
-            }
             int j;
             for (j = 0; j < row; j++) {
                 if (!IsCubeFixed(j, k)) {
                     break;
                 }
             }
-            if (j > 0 && j < row - 1 && _dataVolution[j - 1, k] == 0) {
+            // The source must lie above the cell: one below it would lift cubes, and slides past
+            // fixed cubes can bring them back round to the source, so they circle forever.
+            if (j > xCo && j < row - 1 && _dataVolution[j - 1, k] == 0) {
                 inX = j;
                 inY = k;
                 return true;

@@ -102,8 +102,8 @@ public class GeneratedLevelsTests
 			for (int x = 0; x < r; x++)
 				for (int y = 0; y < 8; y++)
 				{
-					// A volution exit takes its cubes from (-v / 100, -v % 100): never from under itself in its own column.
-					if (v[x, y] < 0) Assert.False(-v[x, y] % 100 == y && -v[x, y] / 100 < x, "stage " + stage + " volution at " + x + "," + y);
+					// A volution exit takes its cubes from (-v / 100, -v % 100): never from a row under the cell it feeds (x - 1).
+					if (v[x, y] < 0) Assert.False(-v[x, y] / 100 < x, "stage " + stage + " volution at " + x + "," + y);
 					bool fed = x == r - 1 || v[x + 1, y] < 0 || v[x + 1, y] == StageData.FRAME_VOLUTION_MAGIC
 						|| !isBlocked(x + 1, y) || !isBlocked(x + 1, y - 1) || !isBlocked(x + 1, y + 1);
 					Assert.True(sd._data[x, y] != 0 || fed, "stage " + stage + " cell " + x + "," + y);
