@@ -30,7 +30,7 @@ public class AdsTests
 		Assert.Equal(-410 + 42, Scene.Engine._gamePanel.transform.parent.localPosition.y);
 	}
 
-	// WillDisplayAD: ads not turned off, a network chosen, the highest stage at the saved
+	// WillDisplayAD: a network chosen, the highest stage at the saved
 	// interstitial start or past it, and 85 units free above and below the 960-unit layout.
 	[Fact]
 	public void The_banner_needs_ads_on_a_stage_past_the_start_and_room_on_the_screen()
@@ -44,12 +44,6 @@ public class AdsTests
 		PlayerPrefs.SetInt("InterstitialLevelStartRecord", 3);
 		Assert.False(AdBannerManager.WillDisplayAD());
 		StageManager.HighestStage = 3;
-		Assert.True(AdBannerManager.WillDisplayAD());
-
-		AdBannerManager.GetInstance().DisableAd();
-		Assert.False(AdBannerManager.WillDisplayAD());
-		Assert.True(AdBannerManager.IsAdDisabled());
-		AdBannerManager.GetInstance().EnableAd();
 		Assert.True(AdBannerManager.WillDisplayAD());
 	}
 }

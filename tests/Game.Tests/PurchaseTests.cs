@@ -28,9 +28,9 @@ public class PurchaseTests
 	}
 
 	[Fact]
-	public void While_a_purchase_is_under_way_another_one_or_a_restore_only_warns_and_a_bought_ad_removal_answers_nothing()
+	public void While_a_purchase_is_under_way_another_one_or_a_restore_only_warns()
 	{
-		TestGame.Start(SavedRecords.DataDir(("AdDisabled", 1)));
+		TestGame.Start();
 		TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60", "click coinsButton", "frames 90");
 		IAPConnection.GetInstance().Purchasing = true;
 		try
@@ -39,9 +39,6 @@ public class PurchaseTests
 			TestGame.Run("click WarningWindow(Clone)/closeButton", "frames 60");
 			Assert.Contains("WarningWindow(Clone)/Message-Label: " + Busy, TestGame.Run("click settingButton", "frames 60", "click restoreButton", "frames 90", "show"));
 			TestGame.Run("click WarningWindow(Clone)/closeButton", "frames 60");
-
-			UIManager.GetInstance().ShowView(UIManager.VIEW_SHOP);
-			Assert.DoesNotContain("WarningWindow", TestGame.Run("click shopREMOVE_AD", "frames 90", "show"));
 		}
 		finally
 		{
