@@ -15,7 +15,7 @@ public class StartTests
 		Assert.NotNull(AdBannerManager.GetInstance());
 		Assert.NotNull(MessageWindow.GetInstance());
 
-		string shown = TestGame.Run("show");
+		string shown = TestGame.Run("frames 300", "show");
 		Assert.Contains("views: map (1), window DailyBonusWindow(Clone)", shown);
 		// An unplayed open stage reads one star (StageManager.InitRecords).
 		Assert.Contains("Stage1/stageBg: StageStar1", shown);
