@@ -147,9 +147,7 @@ public static partial class Scene
 			var boost = Kit.Sprite(banner, "boost" + i, "Boost" + i);
 			boost.transform.localPosition = new Vector3(-256 + 128 * (i - 1), 0, 0);
 			Kit.Label(boost.transform, "countLabel").transform.localPosition = new Vector3(30, -30, -1);
-			var message = Kit.Add<UIButtonMessage>(boost.gameObject);
-			message.target = banner.gameObject;
-			message.functionName = "OnBoostClick";
+			Wire(boost.gameObject, "OnBoostClick", banner.gameObject);
 		}
 	}
 

@@ -145,10 +145,11 @@ public static partial class Scene
 		return w;
 	}
 
-	static GameObject Wire(GameObject button, string function)
+	// A button wired, as NGUI's button message does, to a method of the target (the Windows object by default).
+	static GameObject Wire(GameObject button, string function, GameObject target = null)
 	{
 		var message = Kit.Add<UIButtonMessage>(button);
-		message.target = WindowsObj;
+		message.target = target ?? WindowsObj;
 		message.functionName = function;
 		return button;
 	}

@@ -20,13 +20,6 @@ public class GatherGeneralBulletScript : MonoBehaviour {
 			return;
 		}
 		Destroy(gameObject);
-		StageManager.GetInstance().AddGatherNum(GatherType);
-		for (int i = 1; i <= 4; i++) {
-			if (StageManager.GetInstance().GetGatherType(i) == GatherType) {
-				GameTopBannerView.GetInstance().ShowGatherEffect(i);
-				break;
-			}
-		}
-		GameTopBannerView.GetInstance().UpdateTargetObj();
+		GatherToBannerScript.CountGathered(GatherType);
 	}
 }

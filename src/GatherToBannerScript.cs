@@ -35,9 +35,14 @@ public class GatherToBannerScript : MonoBehaviour {
 		}
 		Destroy(gameObject);
 		Arrived();
-		StageManager.GetInstance().AddGatherNum(cubeType);
+		CountGathered(cubeType);
+	}
+
+	// A piece of this type reached the banner: its target counts down and its slot flashes.
+	public static void CountGathered(int type) {
+		StageManager.GetInstance().AddGatherNum(type);
 		for (int i = 1; i <= 4; i++) {
-			if (StageManager.GetInstance().GetGatherType(i) == cubeType) {
+			if (StageManager.GetInstance().GetGatherType(i) == type) {
 				GameTopBannerView.GetInstance().ShowGatherEffect(i);
 				break;
 			}

@@ -15,6 +15,7 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task task;
+		readonly string url;
 		byte[] _bytes = new byte[0];
 		string _error;
 
@@ -40,7 +41,6 @@ namespace UnityEngine
 		// A yield on the request waits for it within the frame, so frame counts repeat from run to run.
 		internal void Wait() { try { task.Wait(); } catch (AggregateException) { } }
 
-		public string url { get; private set; }
 		public bool isDone { get { return task.IsCompleted; } }
 		public string error { get { return isDone ? _error : null; } }
 		public byte[] bytes { get { return isDone ? _bytes : new byte[0]; } }
@@ -137,6 +137,5 @@ namespace UnityEngine
 	{
 		public float startWidth;
 		public float endWidth;
-		public float time;
 	}
 }

@@ -154,8 +154,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { EngineLoop.StopCoroutines(this, methodName); }
-
-		public void StopAllCoroutines() { EngineLoop.StopCoroutines(this, null); }
 	}
 
 	public class YieldInstruction { }

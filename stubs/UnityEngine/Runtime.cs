@@ -16,14 +16,11 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return 1f / 60; } }
-		public static float time { get { return (float)EngineLoop.time; } }
-		public static int frameCount { get { return EngineLoop.FrameCount; } }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { EngineLoop.Write(message); }
-		public static void LogWarning(object message) { EngineLoop.Write("Warning: " + message); }
 		public static void LogError(object message) { EngineLoop.Write("Error: " + message); }
 	}
 
@@ -82,7 +79,7 @@ namespace UnityEngine
 						var p = line.Split('\t');
 						if (p.Length != 3) continue;
 						string key = Unescape(p[0]), v = Unescape(p[2]);
-						values[key] = p[1] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : p[1] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+						values[key] = p[1] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : (object)v;
 					}
 				return values;
 			}
@@ -103,21 +100,15 @@ namespace UnityEngine
 
 		public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static float GetFloat(string key, float defaultValue) { return Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
 		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Values[key] = value; }
-		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value; }
-		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 
 		public static void Save()
 		{
 			Directory.CreateDirectory(EngineLoop.DataDir);
-			var lines = Values.Select(kv => Escape(kv.Key) + "\t" + (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t"
+			var lines = Values.Select(kv => Escape(kv.Key) + "\t" + (kv.Value is int ? "i" : "s") + "\t"
 				+ Escape(Convert.ToString(kv.Value, CultureInfo.InvariantCulture)));
 			File.WriteAllLines(FilePath, lines);
 		}
@@ -234,7 +225,7 @@ namespace UnityEngine
 		internal static void StopCoroutines(MonoBehaviour owner, string name)
 		{
 			foreach (var co in coroutines)
-				if (co.owner == owner && (name == null || co.methodName == name)) co.done = true;
+				if (co.owner == owner && co.methodName == name) co.done = true;
 		}
 
 		static void Step(Coroutine co)
