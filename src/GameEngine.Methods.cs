@@ -215,7 +215,8 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public void NotifyVictoryWindowShowed()
 	{
-		_pendingGameVictory = true;
+		// _gamePendingV keeps GameVictoryPending from recording the win again while the rest plays out.
+		_pendingGameVictory = _gamePendingV = true;
 		_pendingFrameCount = 0;
 		// Bullets torn down by an earlier GameDestroy never landed to count themselves off.
 		splashBulletNum = 0;

@@ -38,7 +38,8 @@ public class GatherToBannerScript : MonoBehaviour {
 		CountGathered(cubeType);
 	}
 
-	// A piece of this type reached the banner: its target counts down and its slot flashes.
+	// A piece of this type reached the banner: its target counts down and its slot flashes. The
+	// last one to arrive over a board at rest wins the stage, as a landing cube does (CubeAtPosition).
 	public static void CountGathered(int type) {
 		StageManager.GetInstance().AddGatherNum(type);
 		for (int i = 1; i <= 4; i++) {
@@ -48,5 +49,8 @@ public class GatherToBannerScript : MonoBehaviour {
 			}
 		}
 		GameTopBannerView.GetInstance().UpdateTargetObj();
+		if (StageManager.GetInstance().CheckVictory() && !GameEngine.GetInstance().HaveMovingCubes()) {
+			GameEngine.GetInstance().GameVictoryPending();
+		}
 	}
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A leftover move at victory: flies from the moves counter to a fruit and makes it a power cube,
-/// which the splash phase sets off once no moves are left.
+/// A leftover move at victory: flies from the moves counter to a fruit and makes it a power cube
+/// that goes off at once.
 /// </summary>
 public class SplashBulletScript : MonoBehaviour {
 	public Vector3 TargetPos;
@@ -36,7 +36,8 @@ public class SplashBulletScript : MonoBehaviour {
 			power = Random.Range(GameCubeEnum.PWER_NORMAL, GameCubeEnum.PWER_HYBRID + 1);
 		}
 		CubeScript.ChangeToPowerCube(power, false);
-		// Made to go off: the splash phase's InvokeAllPowerCubes must not see it as new this step.
+		// As a butterfly's target: it goes off now, so the next round finds fruits again.
 		CubeScript.PowerFruitsLiveOneStepFlag = true;
+		CubeScript.DestroyMeBySuperPower(false);
 	}
 }

@@ -62,13 +62,36 @@ public class WinTests
 
 		Assert.Equal(2, GameView.GetInstance().Stage);
 		MeetTargets(sm);
-		sm.StageMoves = 4;
+		sm.StageMoves = 8;
 		PlayAMatch(sm);
 		WaitFor("StageVictoryWindow(Clone)");
 		int score = GameView.GetInstance().Score;
 		for (int i = 0; i < 150 && StageManager.StageScore(2) == 0; i++) TestGame.Run("frames 10");
 		Assert.Contains("movesLabel: 0", TestGame.Run("show movesLabel"));
 		Assert.True(StageManager.StageScore(2) > score);
+	}
+
+	[Fact]
+	public void A_win_counts_one_play_whatever_the_leftover_moves_clear_behind_the_window()
+	{
+		var sm = PlayStage1();
+		MeetTargets(sm);
+		PlayAMatch(sm);
+		WaitFor("StageVictoryWindow(Clone)");
+		TestGame.Run("frames 900");
+		Assert.Equal(1, sm.GetStagePlayedTimes(1));
+	}
+
+	[Fact]
+	public void The_last_target_met_over_a_board_at_rest_wins_without_another_swap()
+	{
+		var sm = PlayStage1(("UserCornsRecord", 300));
+		sm.AddGatherNum(sm.GetGatherType(1), sm.GetGatherTarget(1) - 1);
+		// The hammer clears a cube on mud; the board settles before the mud reaches the banner.
+		TestGame.Run("frames 150", "click boost1", "tap 7 5", "tap 7 5", "frames 50");
+		Assert.False(Scene.Engine.HaveMovingCubes());
+		Assert.True(sm.GetGatherNum(1) < sm.GetGatherTarget(1));
+		WaitFor("StageVictoryWindow(Clone)");
 	}
 
 	[Fact]
