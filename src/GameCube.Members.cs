@@ -50,8 +50,9 @@ public partial class GameCube : MonoBehaviour
 			}
 			return;
 		}
-		// A cube waiting to become a power cube stays until the power-gen pieces have landed.
-		if (_pendingDestroy && !PowerToBeFlag && _destroyDelay-- <= 0) {
+		// A cube waiting to become a power cube stays until the power-gen pieces have landed; one
+		// being swapped until it has landed, as the swap's combos take both swapped cubes' landings.
+		if (_pendingDestroy && !PowerToBeFlag && !(_moving && _moveMode == MOVE_SWITCH) && _destroyDelay-- <= 0) {
 			DestroyNow();
 			return;
 		}

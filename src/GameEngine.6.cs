@@ -776,6 +776,9 @@ public partial class GameEngine : MonoBehaviour {
 
         if (y1 < 0 || y1 >= colum)
             return;
+        // No cube is left for it (all going or taken by other butterflies): it is spent.
+        if (cube == null)
+            return;
 
         GameObject flyObj;
         GameCube cubeScript;

@@ -134,4 +134,33 @@ public class SpecialPiecesTests
 		Assert.Contains(outside, All());
 		Assert.Equal("64", SavedRecords.Text("movesLabel"));
 	}
+
+	[Fact]
+	public void A_butterfly_with_no_cube_left_to_fly_to_is_spent_and_play_goes_on()
+	{
+		PowerInALine(GameCubeEnum.PWER_BUTTERFLY);
+		// Every cube is already taken by another butterfly.
+		foreach (GameObject c in All()) (c.GetComponent(typeof(GameCube)) as GameCube).ButterflyTargeted = true;
+		var matched = new[] { At(4, 0), At(4, 1), At(3, 2) };
+		TestGame.Run("swap 3 2 up", "frames 300");
+		Assert.Empty(All().Intersect(matched));
+		Assert.Equal("64", SavedRecords.Text("movesLabel"));
+	}
+
+	[Fact]
+	public void Two_swapped_butterflies_fire_together_even_when_one_is_hit_on_its_way()
+	{
+		TestBoard.Play();
+		TestBoard.Cube(3, 2).ChangeToPowerCube(GameCubeEnum.PWER_BUTTERFLY, false);
+		TestBoard.Cube(4, 2).ChangeToPowerCube(GameCubeEnum.PWER_BUTTERFLY, false);
+		var pair = new[] { At(3, 2), At(4, 2) };
+		TestGame.Run("swap 3 2 up", "frames 2");
+		// A butterfly that took aim before the swap reaches its moving target.
+		GameCube hit = pair[0].GetComponent(typeof(GameCube)) as GameCube;
+		hit.PowerFruitsLiveOneStepFlag = true;
+		hit.DestroyMeBySuperPower(false);
+		TestGame.Run("frames 300");
+		Assert.Empty(All().Intersect(pair));
+		Assert.Equal("64", SavedRecords.Text("movesLabel"));
+	}
 }
