@@ -902,6 +902,8 @@ public partial class GameEngine : MonoBehaviour
             _gamePlaying = false;
             _pendingCheckIfCanSwitch = false;
             GameEngine.GetInstance().GameDestroy();
+            // The failure counts as a play, as a loss on moves or a give-up does.
+            StageManager.GetInstance().RecordStageLose(UserManager.GetInstance().Stage);
             MessageWindow.GetInstance().StageFailed(true);
             return;
         }

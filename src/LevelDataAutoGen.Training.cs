@@ -1,6 +1,7 @@
 /// <summary>
-/// The tutorial stages, whose cubes GameEngine colours from its 9 x 8 stageN tables (Update): a
-/// board of 9 rows whose scripted cells hold cubes, so the walls, bugs, mushrooms, empty tiles,
+/// The tutorial stages, whose cubes GameEngine colours from its 9 x 8 stageN tables, or on stage 3
+/// turns into the two power cubes of its guided swap (Update): a board of 9 rows whose scripted
+/// cells hold cubes, so the walls, bugs, mushrooms, empty tiles,
 /// chains and portals the generator scatters are left out; the goals are counted again on what
 /// stays.
 /// </summary>
@@ -8,7 +9,7 @@ public partial class LevelDataAutoGen
 {
 	public static bool IsTrainingStage(int stage)
 	{
-		return stage == 1 || stage == 2 || stage == 4 || stage == 6 || stage == 14 || stage == 21 || stage == 27 || stage == 381;
+		return stage == 1 || stage == 2 || stage == 3 || stage == 4 || stage == 6 || stage == 14 || stage == 21 || stage == 27 || stage == 381;
 	}
 
 	public void GetStageDataTraining(int stage)

@@ -40,9 +40,10 @@ public partial class StageData {
 		{
 			// Stage 0 has no case: every layer goes back to its default before the generator sets its own.
 			GetStageDataArray(0);
-			// Drawn from the stage's own seed, so a stage is one board at every load; play goes on from the game's draws.
+			// Drawn from the stage's own seed and its plays so far, so its panel and its play show one
+			// board and each play after a win or a failure is dealt the next; play goes on from the game's draws.
 			int next = UnityEngine.Random.Range(0, int.MaxValue);
-			UnityEngine.Random.seed = stage;
+			UnityEngine.Random.seed = stage + 1000 * UnityEngine.PlayerPrefs.GetInt(StageManager.STAGE_PLAY_TIMES_RECORD + stage, 0);
 			if (LevelDataAutoGen.IsTrainingStage(stage))
 				LevelDataAutoGen.GetInstance().GetStageDataTraining(stage);
 			else

@@ -95,7 +95,7 @@ public partial class StageManager {
 	private const float STAR_3_LEVEL = 0.85f;
 	private const float STAR_2_LEVEL = 0.70f;
 	
-	private const string STAGE_PLAY_TIMES_RECORD = "SPT";
+	public const string STAGE_PLAY_TIMES_RECORD = "SPT";
 	private const string STAGE_PLAY_BEST_MOVES = "SPB";
 	
 	private const string HIGHEST_STAGE_RECORD_PREFIX = "HighestStageRecord";

@@ -54,6 +54,19 @@ public class GeneratedLevelsTests
 		}
 	}
 
+	// Stage 37's first board has no move: ten reshuffles fail it, as GameReinitNew says.
+	[Fact]
+	public void A_stage_failed_for_want_of_moves_is_dealt_another_board_at_its_next_play()
+	{
+		TestGame.Start(UpTo(37));
+		TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60", "click Stage37", "frames 120", "click PlayButtonObj", "frames 1800");
+		Assert.Contains("window StageFailedWindow(Clone)", Scene.ActiveViews());
+		Assert.Equal(1, StageManager.GetInstance().GetStagePlayedTimes(37));
+		TestGame.Run("click StageFailedWindow(Clone)/closeButton", "frames 100", "click Stage37", "frames 120", "click PlayButtonObj", "frames 1800");
+		Assert.Contains("views: game (2)", TestGame.Run("show Windows"));
+		Assert.DoesNotContain("window StageFailedWindow(Clone)", Scene.ActiveViews());
+	}
+
 	[Fact]
 	public void Generated_stages_follow_the_generators_rules_for_their_number()
 	{

@@ -34,6 +34,18 @@ public class TutorialTests
 	}
 
 	[Fact]
+	public void Stage_3_teaches_the_swap_of_two_power_cubes_on_its_first_play()
+	{
+		TestGame.Start(GeneratedLevelsTests.UpTo(3));
+		string shown = TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60", "click Stage3", "frames 120", "click PlayButtonObj", "frames 300", "show Windows");
+		Assert.Contains("TrainingWindow(Clone)/message: 任意两个带能量的小动物交换可以产生更大的能量。", shown);
+		Assert.True(Cube(3, 3).IsPowerCube() && Cube(3, 4).IsPowerCube());
+		shown = TestGame.Run("swap 3 3 right", "frames 300", "show Windows");
+		Assert.Contains("TrainingWindowEx(Clone)/message: 干得好，继续收集需要的小动物来完成这个关卡！", shown);
+		Assert.False(Cube(0, 0).Covered);
+	}
+
+	[Fact]
 	public void On_stage_12_the_target_banner_closes_itself_and_the_review_prompt_opens_the_store()
 	{
 		TestGame.Start(SavedRecords.DataDir(("StageLockRecord12", 0), ("HighestStageRecord", 11)));
