@@ -183,6 +183,7 @@ public partial class GameCube : MonoBehaviour
 		GameEngine.GetInstance().CurrentDiamondNum--;
 		DestroyStart(0, false);
 	}
+
 	#endregion
 
 	#region Input
@@ -226,6 +227,7 @@ public partial class GameCube : MonoBehaviour
 		}
 		GameEngine.GetInstance().NotifyCubeDragged(_xCo, _yCo, direction, gameObject);
 	}
+
 	#endregion
 
 	#region Destroying
@@ -426,6 +428,7 @@ public partial class GameCube : MonoBehaviour
 			GameEngine.GetInstance().GatherWithType(transform.position, t);
 		}
 	}
+
 	#endregion
 
 	#region Chains, musks and the number label
@@ -460,15 +463,50 @@ public partial class GameCube : MonoBehaviour
 		}
 	}
 
-	public void EnableChain1() { SetChain(StageData.BACKGROUND_CHAIN_1); }
-	public void EnableChain2() { SetChain(StageData.BACKGROUND_CHAIN_2); }
-	public void EnableChain3() { SetChain(StageData.BACKGROUND_CHAIN_3); }
-	public void EnableChain4() { SetChain(StageData.BACKGROUND_CHAIN_4); }
-	public void EnableChain5() { SetChain(StageData.BACKGROUND_CHAIN_5); }
-	public void EnableChainCloud1() { SetChain(StageData.BACKGROUND_CLOUD_CHAIN_1); }
-	public void EnableChainCloud2() { SetChain(StageData.BACKGROUND_CLOUD_CHAIN_2); }
-	public void EnableChainCloud3() { SetChain(StageData.BACKGROUND_CLOUD_CHAIN_3); }
-	public void EnableChainHoney() { SetChain(StageData.BACKGROUND_HONEY); }
+	public void EnableChain1()
+	{
+		SetChain(StageData.BACKGROUND_CHAIN_1);
+	}
+
+	public void EnableChain2()
+	{
+		SetChain(StageData.BACKGROUND_CHAIN_2);
+	}
+
+	public void EnableChain3()
+	{
+		SetChain(StageData.BACKGROUND_CHAIN_3);
+	}
+
+	public void EnableChain4()
+	{
+		SetChain(StageData.BACKGROUND_CHAIN_4);
+	}
+
+	public void EnableChain5()
+	{
+		SetChain(StageData.BACKGROUND_CHAIN_5);
+	}
+
+	public void EnableChainCloud1()
+	{
+		SetChain(StageData.BACKGROUND_CLOUD_CHAIN_1);
+	}
+
+	public void EnableChainCloud2()
+	{
+		SetChain(StageData.BACKGROUND_CLOUD_CHAIN_2);
+	}
+
+	public void EnableChainCloud3()
+	{
+		SetChain(StageData.BACKGROUND_CLOUD_CHAIN_3);
+	}
+
+	public void EnableChainHoney()
+	{
+		SetChain(StageData.BACKGROUND_HONEY);
+	}
 
 	void SetMusk(int t)
 	{
@@ -476,11 +514,30 @@ public partial class GameCube : MonoBehaviour
 		_muskSprite = t == 0 ? RemoveOverlay(_muskSprite) : Overlay(_muskSprite, "Musk", t == 4 ? "CubeDMusk" : "CubeMusk" + t, 19);
 	}
 
-	public void EnableMusk1() { SetMusk(1); }
-	public void EnableMusk2() { SetMusk(2); }
-	public void EnableMusk3() { SetMusk(3); }
-	public void EnableDMusk() { SetMusk(4); }
-	public void DisableMusk() { SetMusk(0); }
+	public void EnableMusk1()
+	{
+		SetMusk(1);
+	}
+
+	public void EnableMusk2()
+	{
+		SetMusk(2);
+	}
+
+	public void EnableMusk3()
+	{
+		SetMusk(3);
+	}
+
+	public void EnableDMusk()
+	{
+		SetMusk(4);
+	}
+
+	public void DisableMusk()
+	{
+		SetMusk(0);
+	}
 
 	public void EnableMuskSpreadIce()
 	{
@@ -564,6 +621,7 @@ public partial class GameCube : MonoBehaviour
 		}
 		Label().text = text;
 	}
+
 	#endregion
 
 	#region Powers and effects
@@ -648,9 +706,20 @@ public partial class GameCube : MonoBehaviour
 		_animTotal = _animFrames = 8 * times;
 	}
 
-	public void SniffSelectJump() { Nudge(0, 8, 1); }
-	public void SniffStageJump() { Nudge(0, 20, 1); }
-	public void ShowHint() { Nudge(0, 6, 2); }
+	public void SniffSelectJump()
+	{
+		Nudge(0, 8, 1);
+	}
+
+	public void SniffStageJump()
+	{
+		Nudge(0, 20, 1);
+	}
+
+	public void ShowHint()
+	{
+		Nudge(0, 6, 2);
+	}
 
 	// Directions as GameEngine's DIRECTION_*: 1 left, 2 right, 3 up (row + 1), 4 down.
 	public void ShowHintSniff(int direction, int times)
@@ -669,6 +738,7 @@ public partial class GameCube : MonoBehaviour
 		transform.localPosition = new Vector3(p.x + (more ? (frame % 2 == 0 ? gap : -gap) : 0), p.y, p.z);
 		return more;
 	}
+
 	#endregion
 
 	#region Overlay sprites (copies of kingRowPowerDisplayPrefab, as ChangeToPowerCube makes them)
@@ -724,5 +794,6 @@ public partial class GameCube : MonoBehaviour
 		}
 		return pieces;
 	}
+
 	#endregion
 }

@@ -10,7 +10,10 @@ using UnityEngine;
 /// </summary>
 public partial class StageManager {
 
-	public int CurrentStage { get { return _currentStage; } }
+	public int CurrentStage
+	{
+		get { return _currentStage; }
+	}
 
 	// Loads the stage as the constructor does, its goals started afresh.
 	public void ReInitStageData(int stage)
@@ -55,13 +58,31 @@ public partial class StageManager {
 		checkLoseFlag = false;
 	}
 
-	public bool IsBirthBall() { return _stageData[row + 1, colum - 1] == StageData.BACKGROUND_BALL; }
-	public int GetToppestRow() { return StageData.GetInstance().GetToppestRow(); }
-	public int GetBottomRow() { return StageData.GetInstance().GetBottomRow(); }
-	public int GetStageKeyNum() { return StageData.GetInstance().GetStageKeyNum(); }
+	public bool IsBirthBall()
+	{
+		return _stageData[row + 1, colum - 1] == StageData.BACKGROUND_BALL;
+	}
+
+	public int GetToppestRow()
+	{
+		return StageData.GetInstance().GetToppestRow();
+	}
+
+	public int GetBottomRow()
+	{
+		return StageData.GetInstance().GetBottomRow();
+	}
+
+	public int GetStageKeyNum()
+	{
+		return StageData.GetInstance().GetStageKeyNum();
+	}
 
 	// The type slot i gathers, 0 for a slot not in use.
-	public int GetGatherType(int i) { return GatherTargetEnable(i) ? _stageData[row + 2, i] : 0; }
+	public int GetGatherType(int i)
+	{
+		return GatherTargetEnable(i) ? _stageData[row + 2, i] : 0;
+	}
 
 	public int GetGatherTarget(int i)
 	{
@@ -127,9 +148,15 @@ public partial class StageManager {
 	}
 
 	// The banner shows the slots in use.
-	public bool NeedUpdateTargetObjs(int i) { return GatherTargetEnable(i); }
+	public bool NeedUpdateTargetObjs(int i)
+	{
+		return GatherTargetEnable(i);
+	}
 
-	private bool Gathers(int t) { return Gathers(t, t); }
+	private bool Gathers(int t)
+	{
+		return Gathers(t, t);
+	}
 
 	private bool Gathers(int lo, int hi)
 	{
@@ -138,7 +165,11 @@ public partial class StageManager {
 		return false;
 	}
 
-	private bool Unfinished(int lo, int hi) { int num, target; return Unfinished(lo, hi, out num, out target); }
+	private bool Unfinished(int lo, int hi)
+	{
+		int num, target;
+		return Unfinished(lo, hi, out num, out target);
+	}
 
 	// The first slot gathering a type in lo..hi whose target is not met yet, with its count and target.
 	private bool Unfinished(int lo, int hi, out int num, out int target)
@@ -154,11 +185,30 @@ public partial class StageManager {
 		return false;
 	}
 
-	public bool IsGatherCubeTypeAndNotFinished(int t, out int num, out int target) { return Unfinished(t, t, out num, out target); }
-	public bool IsCubeTypeInGather(int t) { return Gathers(t); }
-	public bool CubeTypeInGather(int t) { return Gathers(t); }
-	public int GetGatherPaoNum() { return GetGatherNum(GatherSlot(StageData.BACKGROUND_PAO_TARGET)); }
-	public int GetGatherPaoTarget() { return GetGatherTarget(GatherSlot(StageData.BACKGROUND_PAO_TARGET)); }
+	public bool IsGatherCubeTypeAndNotFinished(int t, out int num, out int target)
+	{
+		return Unfinished(t, t, out num, out target);
+	}
+
+	public bool IsCubeTypeInGather(int t)
+	{
+		return Gathers(t);
+	}
+
+	public bool CubeTypeInGather(int t)
+	{
+		return Gathers(t);
+	}
+
+	public int GetGatherPaoNum()
+	{
+		return GetGatherNum(GatherSlot(StageData.BACKGROUND_PAO_TARGET));
+	}
+
+	public int GetGatherPaoTarget()
+	{
+		return GetGatherTarget(GatherSlot(StageData.BACKGROUND_PAO_TARGET));
+	}
 
 	private int GatherSlot(int t)
 	{
@@ -182,56 +232,255 @@ public partial class StageManager {
 		return 0;
 	}
 
-	public bool IsGather5Power() { return Gathers(StageData.BACKGROUND_TARGET_5_POWER); }
-	public bool IsGatherBall() { return Gathers(StageData.BACKGROUND_BALL); }
-	public bool IsGatherBallAndNotFinished() { return Unfinished(StageData.BACKGROUND_BALL, StageData.BACKGROUND_BALL); }
-	public bool IsGatherBear() { return Gathers(StageData.BACKGROUND_BEAR); }
-	public bool IsGatherBird() { return Gathers(StageData.BACKGROUND_EGG_1, StageData.BACKGROUND_EGG_4); }
-	public bool IsGatherBirdAndNotFinished() { return Unfinished(StageData.BACKGROUND_EGG_1, StageData.BACKGROUND_EGG_4); }
-	public bool IsGatherBowling() { return Gathers(StageData.BACKGROUND_BOWLING); }
-	public bool IsGatherBowlingAndNotFinished() { return Unfinished(StageData.BACKGROUND_BOWLING, StageData.BACKGROUND_BOWLING); }
-	public bool IsGatherCandy() { return Gathers(StageData.BACKGROUND_CANDY); }
-	public bool IsGatherCandyAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_CANDY, out num, out target); }
-	public bool IsGatherChain() { return Gathers(StageData.BACKGROUND_TARGET_CHAIN); }
-	public bool IsGatherCube6() { return Gathers(6); }
-	public bool IsGatherCube7AndNotFinished() { return Unfinished(7, 7); }
-	public bool IsGatherDiamond() { return Gathers(StageData.BACKGROUND_KEY); }
-	public bool IsGatherEggy() { return Gathers(StageData.BACKGROUND_EGGY_4); }
-	public bool IsGatherEggyAndNotFinished() { return Unfinished(StageData.BACKGROUND_EGGY_4, StageData.BACKGROUND_EGGY_4); }
-	public bool IsGatherEnemy() { return Gathers(StageData.BACKGROUND_FRUIT_ENEMY_1, StageData.BACKGROUND_FRUIT_ENEMY_3); }
-	public bool IsGatherEnemyAndNotFinished(out int num, out int target) { return Unfinished(StageData.BACKGROUND_FRUIT_ENEMY_1, StageData.BACKGROUND_FRUIT_ENEMY_3, out num, out target); }
-	public bool IsGatherFlower() { return Gathers(StageData.BACKGROUND_FLOWER_1, StageData.BACKGROUND_FLOWER_3); }
-	public bool IsGatherFlowerAndNotFinished(out int num, out int target) { return Unfinished(StageData.BACKGROUND_FLOWER_1, StageData.BACKGROUND_FLOWER_3, out num, out target); }
-	public bool IsGatherFoam() { return Gathers(StageData.BACKGROUND_FOAMBLOCK_1_1); }
-	public bool IsGatherFoamAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_FOAMBLOCK_1_1, out num, out target); }
-	public bool IsGatherFoamFix() { return Gathers(StageData.BACKGROUND_FOAMBLOCK_FIX_1); }
-	public bool IsGatherHat() { return Gathers(StageData.BACKGROUND_HAT); }
-	public bool IsGatherHatAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_HAT, out num, out target); }
-	public bool IsGatherHoneyAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_HONEY, out num, out target); }
-	public bool IsGatherMud() { return Gathers(StageData.BACKGROUND_MUD_1); }
-	public bool IsGatherMushroom() { return Gathers(StageData.BACKGROUND_MUSHROOM_1, StageData.BACKGROUND_MUSHROOM_5); }
-	public bool IsGatherMushroomAndNotFinished() { return Unfinished(StageData.BACKGROUND_MUSHROOM_1, StageData.BACKGROUND_MUSHROOM_5); }
-	public bool IsGatherMushroomAndNotFinished(out int num, out int target) { return Unfinished(StageData.BACKGROUND_MUSHROOM_1, StageData.BACKGROUND_MUSHROOM_5, out num, out target); }
-	public bool IsGatherMusk() { return Gathers(StageData.BACKGROUND_MUSK_1, StageData.BACKGROUND_D_MUSK); }
-	public bool IsGatherMuskAndNotFinished(out int num, out int target) { return Unfinished(StageData.BACKGROUND_MUSK_1, StageData.BACKGROUND_D_MUSK, out num, out target); }
-	public bool IsGatherPan() { return Gathers(StageData.BACKGROUND_PAN); }
-	public bool IsGatherPanAndNotFinished() { return Unfinished(StageData.BACKGROUND_PAN, StageData.BACKGROUND_PAN); }
-	public bool IsGatherPanAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_PAN, out num, out target); }
-	public bool IsGatherPao() { return Gathers(StageData.BACKGROUND_PAO_TARGET); }
-	public bool IsGatherPiggy() { return Gathers(StageData.BACKGROUND_PIGGY_1); }
-	public bool IsGatherPiggyAndNotFinished() { return Unfinished(StageData.BACKGROUND_PIGGY_1, StageData.BACKGROUND_PIGGY_1); }
-	public bool IsGatherRescue() { return Gathers(StageData.BACKGROUND_BLANK_TRAPPED_FRUIT); }
-	public bool IsGatherRescueInMud() { return Gathers(StageData.BACKGROUND_BLANK_TRAPPED_INMUD_FRUIT); }
-	public bool IsGatherSand() { return Gathers(StageData.FRAME_SAND_1); }
-	public bool IsGatherSandAndNotFinished() { return Unfinished(StageData.FRAME_SAND_1, StageData.FRAME_SAND_1); }
-	public bool IsGatherSpreadIce() { return Gathers(StageData.BACKGROUND_SPREAD_ICE); }
-	public bool IsGatherSpreadIceAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_SPREAD_ICE, out num, out target); }
-	public bool IsGatherTrapped() { return Gathers(StageData.BACKGROUND_BLANK_TRAPPED_FRUIT, StageData.BACKGROUND_BLANK_TRAPPED_INMUD_FRUIT); }
-	public bool IsGatherUFO() { return Gathers(StageData.BACKGROUND_UFO_2); }
-	public bool IsGatherUFOAndNotFinished() { return Unfinished(StageData.BACKGROUND_UFO_2, StageData.BACKGROUND_UFO_2); }
-	public bool IsGatherUFOAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_UFO_2, out num, out target); }
-	public bool IsGatherWindmill() { return Gathers(StageData.BACKGROUND_WINDMILL); }
-	public bool IsGatherWindmillAndNotFinished(out int num, out int target) { return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_WINDMILL, out num, out target); }
+	public bool IsGather5Power()
+	{
+		return Gathers(StageData.BACKGROUND_TARGET_5_POWER);
+	}
+
+	public bool IsGatherBall()
+	{
+		return Gathers(StageData.BACKGROUND_BALL);
+	}
+
+	public bool IsGatherBallAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_BALL, StageData.BACKGROUND_BALL);
+	}
+
+	public bool IsGatherBear()
+	{
+		return Gathers(StageData.BACKGROUND_BEAR);
+	}
+
+	public bool IsGatherBird()
+	{
+		return Gathers(StageData.BACKGROUND_EGG_1, StageData.BACKGROUND_EGG_4);
+	}
+
+	public bool IsGatherBirdAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_EGG_1, StageData.BACKGROUND_EGG_4);
+	}
+
+	public bool IsGatherBowling()
+	{
+		return Gathers(StageData.BACKGROUND_BOWLING);
+	}
+
+	public bool IsGatherBowlingAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_BOWLING, StageData.BACKGROUND_BOWLING);
+	}
+
+	public bool IsGatherCandy()
+	{
+		return Gathers(StageData.BACKGROUND_CANDY);
+	}
+
+	public bool IsGatherCandyAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_CANDY, out num, out target);
+	}
+
+	public bool IsGatherChain()
+	{
+		return Gathers(StageData.BACKGROUND_TARGET_CHAIN);
+	}
+
+	public bool IsGatherCube6()
+	{
+		return Gathers(6);
+	}
+
+	public bool IsGatherCube7AndNotFinished()
+	{
+		return Unfinished(7, 7);
+	}
+
+	public bool IsGatherDiamond()
+	{
+		return Gathers(StageData.BACKGROUND_KEY);
+	}
+
+	public bool IsGatherEggy()
+	{
+		return Gathers(StageData.BACKGROUND_EGGY_4);
+	}
+
+	public bool IsGatherEggyAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_EGGY_4, StageData.BACKGROUND_EGGY_4);
+	}
+
+	public bool IsGatherEnemy()
+	{
+		return Gathers(StageData.BACKGROUND_FRUIT_ENEMY_1, StageData.BACKGROUND_FRUIT_ENEMY_3);
+	}
+
+	public bool IsGatherEnemyAndNotFinished(out int num, out int target)
+	{
+		return Unfinished(StageData.BACKGROUND_FRUIT_ENEMY_1, StageData.BACKGROUND_FRUIT_ENEMY_3, out num, out target);
+	}
+
+	public bool IsGatherFlower()
+	{
+		return Gathers(StageData.BACKGROUND_FLOWER_1, StageData.BACKGROUND_FLOWER_3);
+	}
+
+	public bool IsGatherFlowerAndNotFinished(out int num, out int target)
+	{
+		return Unfinished(StageData.BACKGROUND_FLOWER_1, StageData.BACKGROUND_FLOWER_3, out num, out target);
+	}
+
+	public bool IsGatherFoam()
+	{
+		return Gathers(StageData.BACKGROUND_FOAMBLOCK_1_1);
+	}
+
+	public bool IsGatherFoamAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_FOAMBLOCK_1_1, out num, out target);
+	}
+
+	public bool IsGatherFoamFix()
+	{
+		return Gathers(StageData.BACKGROUND_FOAMBLOCK_FIX_1);
+	}
+
+	public bool IsGatherHat()
+	{
+		return Gathers(StageData.BACKGROUND_HAT);
+	}
+
+	public bool IsGatherHatAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_HAT, out num, out target);
+	}
+
+	public bool IsGatherHoneyAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_HONEY, out num, out target);
+	}
+
+	public bool IsGatherMud()
+	{
+		return Gathers(StageData.BACKGROUND_MUD_1);
+	}
+
+	public bool IsGatherMushroom()
+	{
+		return Gathers(StageData.BACKGROUND_MUSHROOM_1, StageData.BACKGROUND_MUSHROOM_5);
+	}
+
+	public bool IsGatherMushroomAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_MUSHROOM_1, StageData.BACKGROUND_MUSHROOM_5);
+	}
+
+	public bool IsGatherMushroomAndNotFinished(out int num, out int target)
+	{
+		return Unfinished(StageData.BACKGROUND_MUSHROOM_1, StageData.BACKGROUND_MUSHROOM_5, out num, out target);
+	}
+
+	public bool IsGatherMusk()
+	{
+		return Gathers(StageData.BACKGROUND_MUSK_1, StageData.BACKGROUND_D_MUSK);
+	}
+
+	public bool IsGatherMuskAndNotFinished(out int num, out int target)
+	{
+		return Unfinished(StageData.BACKGROUND_MUSK_1, StageData.BACKGROUND_D_MUSK, out num, out target);
+	}
+
+	public bool IsGatherPan()
+	{
+		return Gathers(StageData.BACKGROUND_PAN);
+	}
+
+	public bool IsGatherPanAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_PAN, StageData.BACKGROUND_PAN);
+	}
+
+	public bool IsGatherPanAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_PAN, out num, out target);
+	}
+
+	public bool IsGatherPao()
+	{
+		return Gathers(StageData.BACKGROUND_PAO_TARGET);
+	}
+
+	public bool IsGatherPiggy()
+	{
+		return Gathers(StageData.BACKGROUND_PIGGY_1);
+	}
+
+	public bool IsGatherPiggyAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_PIGGY_1, StageData.BACKGROUND_PIGGY_1);
+	}
+
+	public bool IsGatherRescue()
+	{
+		return Gathers(StageData.BACKGROUND_BLANK_TRAPPED_FRUIT);
+	}
+
+	public bool IsGatherRescueInMud()
+	{
+		return Gathers(StageData.BACKGROUND_BLANK_TRAPPED_INMUD_FRUIT);
+	}
+
+	public bool IsGatherSand()
+	{
+		return Gathers(StageData.FRAME_SAND_1);
+	}
+
+	public bool IsGatherSandAndNotFinished()
+	{
+		return Unfinished(StageData.FRAME_SAND_1, StageData.FRAME_SAND_1);
+	}
+
+	public bool IsGatherSpreadIce()
+	{
+		return Gathers(StageData.BACKGROUND_SPREAD_ICE);
+	}
+
+	public bool IsGatherSpreadIceAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_SPREAD_ICE, out num, out target);
+	}
+
+	public bool IsGatherTrapped()
+	{
+		return Gathers(StageData.BACKGROUND_BLANK_TRAPPED_FRUIT, StageData.BACKGROUND_BLANK_TRAPPED_INMUD_FRUIT);
+	}
+
+	public bool IsGatherUFO()
+	{
+		return Gathers(StageData.BACKGROUND_UFO_2);
+	}
+
+	public bool IsGatherUFOAndNotFinished()
+	{
+		return Unfinished(StageData.BACKGROUND_UFO_2, StageData.BACKGROUND_UFO_2);
+	}
+
+	public bool IsGatherUFOAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_UFO_2, out num, out target);
+	}
+
+	public bool IsGatherWindmill()
+	{
+		return Gathers(StageData.BACKGROUND_WINDMILL);
+	}
+
+	public bool IsGatherWindmillAndNotFinished(out int num, out int target)
+	{
+		return IsGatherCubeTypeAndNotFinished(StageData.BACKGROUND_WINDMILL, out num, out target);
+	}
 
 	/// <summary>
 	/// The stage's goal by its mode. A board still being built is never won.
@@ -277,6 +526,13 @@ public partial class StageManager {
 		return true;
 	}
 
-	public bool CheckLoseDo() { return StageMoves <= 0 && !CheckVictory(); }
-	public bool IsPendingCheckLose() { return checkLoseFlag; }
+	public bool CheckLoseDo()
+	{
+		return StageMoves <= 0 && !CheckVictory();
+	}
+
+	public bool IsPendingCheckLose()
+	{
+		return checkLoseFlag;
+	}
 }

@@ -13,7 +13,8 @@ public class ProgressRecordsTests
 		WinTests.PlayAMatch(sm);
 		while (Commands.Find("nextButton") == null) TestGame.Run("frames 30");
 		int stars = StageManager.StageStars(1);
-		TestGame.Run("click nextButton", "frames 120");
+		// The leftover moves clear cubes behind the window; the win stays one play.
+		TestGame.Run("frames 900", "click nextButton", "frames 120");
 
 		TestGame.Start(dir);
 		string shown = TestGame.Run("show AAATempO");

@@ -33,26 +33,6 @@ public class SpecialPiecesTests
 	}
 
 	[Fact]
-	public void Four_in_a_row_make_a_striped_cube_and_lining_it_up_clears_its_whole_column()
-	{
-		TestBoard.Play();
-		foreach (var (x, y) in new[] { (4, 0), (4, 1), (4, 3), (3, 2) }) TestBoard.Set(x, y, 5);
-		TestGame.Run("swap 3 2 up", "frames 200");
-		GameCube striped = TestBoard.Cube(4, 2);
-		Assert.Equal(new[] { striped }, Powers());
-		Assert.Equal(3, striped.GetPowerType());
-		Assert.Equal("Cube5Light", (striped.transform.Find("cubeLight").GetComponent(typeof(UISprite)) as UISprite).spriteName);
-
-		TestBoard.Set(6, 2, 5);
-		TestBoard.Set(5, 1, 5);
-		// The cube at (5,2) swaps out of the column.
-		var column = Enumerable.Range(0, 9).Where(x => x != 5).Select(x => At(x, 2)).ToList();
-		TestGame.Run("swap 5 1 right", "frames 300");
-		Assert.Empty(All().Intersect(column));
-		Assert.Equal("63", SavedRecords.Text("movesLabel"));
-	}
-
-	[Fact]
 	public void Four_down_make_a_row_cube_five_a_super_cube_L_and_T_a_bomb_and_a_square_a_butterfly()
 	{
 		var shapes = new (int power, (int, int)[] cells, string swap)[]

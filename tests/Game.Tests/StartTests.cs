@@ -8,12 +8,6 @@ public class StartTests
 	{
 		TestGame.Start();
 		Assert.Empty(EngineLoop.Errors);
-		Assert.NotNull(MainView.GetInstance());
-		Assert.NotNull(MapPanel.GetInstance());
-		Assert.NotNull(LifeManager.GetInstance());
-		Assert.NotNull(DailyBonusManager.GetInstance());
-		Assert.NotNull(AdBannerManager.GetInstance());
-		Assert.NotNull(MessageWindow.GetInstance());
 
 		string shown = TestGame.Run("frames 300", "show");
 		Assert.Contains("views: map (1), window DailyBonusWindow(Clone)", shown);

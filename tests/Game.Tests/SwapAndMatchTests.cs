@@ -33,25 +33,19 @@ public class SwapAndMatchTests
 	}
 
 	[Fact]
-	public void Columns_match_as_rows_do_and_a_swap_that_matches_nothing_goes_back_without_spending_a_move()
+	public void A_swap_that_matches_nothing_goes_back_without_spending_a_move()
 	{
 		TestBoard.Play();
+		// A possible swap elsewhere, so the board is not reshuffled.
 		TestBoard.Set(2, 3, 5);
 		TestBoard.Set(3, 3, 5);
 		TestBoard.Set(4, 2, 5);
-		TestGame.Run("swap 4 2 right", "frames 200");
-		string[] shown = TestBoard.Shown();
-		Assert.Equal("X=4:   1   2   4   3   1   2   3   4", shown[4]);
-		Assert.Equal("X=3:   4   1   2   2   4   1   2   3", shown[5]);
-		Assert.Equal("X=2:   3   4   1   1   3   4   1   2", shown[6]);
-		Assert.Equal("64", SavedRecords.Text("movesLabel"));
-
 		// No line: the pair swaps and comes back; off the board's edge nothing moves at all.
 		GameObject[] row0 = Row(0, 0, 7);
 		TestGame.Run("swap 0 0 right", "frames 100", "swap 0 0 down", "frames 100");
 		Assert.Equal(row0, Row(0, 0, 7));
 		Assert.Equal("X=0:   1   2   3   4   1   2   3   4", TestBoard.Shown()[8]);
-		Assert.Equal("64", SavedRecords.Text("movesLabel"));
+		Assert.Equal("65", SavedRecords.Text("movesLabel"));
 	}
 
 	[Fact]

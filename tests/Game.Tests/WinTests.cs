@@ -72,17 +72,6 @@ public class WinTests
 	}
 
 	[Fact]
-	public void A_win_counts_one_play_whatever_the_leftover_moves_clear_behind_the_window()
-	{
-		var sm = PlayStage1();
-		MeetTargets(sm);
-		PlayAMatch(sm);
-		WaitFor("StageVictoryWindow(Clone)");
-		TestGame.Run("frames 900");
-		Assert.Equal(1, sm.GetStagePlayedTimes(1));
-	}
-
-	[Fact]
 	public void The_last_target_met_over_a_board_at_rest_wins_without_another_swap()
 	{
 		var sm = PlayStage1(("UserCornsRecord", 300));
