@@ -40,9 +40,10 @@ public class DailyBonusManager : MonoBehaviour {
 			// recomputed on each Start.
 			bonusItemsStatus [i] = PlayerPrefs.GetInt(BONUS_ITEM_STATUS_RECORD_PREFIX + i.ToString(), 0);
 			string s = PlayerPrefs.GetString(BONUS_ITEM_CHECK_TIME_PREFIX + i.ToString(), string.Empty);
-			// With no stored time, the day keeps the default DateTime.
-			if (!s.Equals(string.Empty)) {
-				bonusItemsCheckTime[i] = DateTime.Parse(s);
+			// With no stored time, or one that cannot be read, the day keeps the default DateTime.
+			DateTime parsed;
+			if (!s.Equals(string.Empty) && DateTime.TryParse(s, out parsed)) {
+				bonusItemsCheckTime[i] = parsed;
 			}
 		}
 	}
