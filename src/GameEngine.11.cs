@@ -647,10 +647,10 @@ public partial class GameEngine : MonoBehaviour {
         for (int cXCo = xCo - 1; cXCo <= xCo + 1; cXCo++) {
             for (int cYCo = yCo - 1; cYCo <= yCo + 1; cYCo++) {
                 if (cXCo < _currentWindowStartRow || cXCo >= _currentWindowStartRow + 9) {
-                    return;
+                    continue;
                 }
                 if (cYCo < 0 || cYCo >= colum) {
-                    return;
+                    continue;
                 }
 
                 // A negative entry in cubesTypeReflection marks a cell with no cube to affect, and
