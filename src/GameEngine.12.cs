@@ -259,9 +259,9 @@ public partial class GameEngine : MonoBehaviour
 			int num11 = UnityEngine.Random.Range(0, 9);
 			for (int num12 = this.CurrentWindowStartRow; num12 < this.CurrentWindowStartRow + 9; num12++)
 			{
-				// The row is taken modulo 9 after adding the random offset. Any coordinate outside
-				// the window is still rejected by the window check further down.
-				int num13 = (num12 + num11) % 9;
+				// The row offset inside the window is taken modulo 9 after adding the random offset.
+				// Any coordinate outside the window is still rejected by the window check further down.
+				int num13 = this.CurrentWindowStartRow + (num12 - this.CurrentWindowStartRow + num11) % 9;
 				for (int num14 = 0; num14 < this.colum; num14++)
 				{
 					if (StageManager.GetInstance().BackgroundMudAll(num13, num14))
@@ -298,7 +298,7 @@ public partial class GameEngine : MonoBehaviour
 			int num15 = UnityEngine.Random.Range(0, 9);
 			for (int num16 = this.CurrentWindowStartRow; num16 < this.CurrentWindowStartRow + 9; num16++)
 			{
-				int num17 = (num16 + num15) % 9;
+				int num17 = this.CurrentWindowStartRow + (num16 - this.CurrentWindowStartRow + num15) % 9;
 				for (int num18 = 0; num18 < this.colum; num18++)
 				{
 					if (StageManager.GetInstance().BackgroundFrameSandAll(num17, num18))
@@ -561,7 +561,7 @@ public partial class GameEngine : MonoBehaviour
 				int num35 = UnityEngine.Random.Range(0, 9);
 				for (int num36 = this.CurrentWindowStartRow; num36 < this.CurrentWindowStartRow + 9; num36++)
 				{
-					int num37 = (num36 + num35) % 9;
+					int num37 = this.CurrentWindowStartRow + (num36 - this.CurrentWindowStartRow + num35) % 9;
 					for (int num38 = 0; num38 < this.colum; num38++)
 					{
 						if (StageManager.GetInstance().BackgroundFramePaoAll(num37, num38))
