@@ -1041,6 +1041,11 @@ public partial class GameEngine : MonoBehaviour
         {
             for (int j = yCo - 1; j <= yCo + 1; ++j)
             {
+                if (i < 0 || i >= row || j < 0 || j >= colum)
+                {
+                    continue;
+                }
+
                 if (StageManager.GetInstance().BackgroundWallSingle(i, j))
                 {
                     continue;
