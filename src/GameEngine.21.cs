@@ -275,6 +275,7 @@ public partial class GameEngine : MonoBehaviour
         int i = 0;
         foreach (GameObject gameObj in allCubes)
         {
+            if (gameObj == null) continue;
             script = gameObj.GetComponent(typeof(GameCube)) as GameCube;
             if (script.IsPiggyCube()) i++;
         }
