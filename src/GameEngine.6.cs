@@ -224,7 +224,7 @@ public partial class GameEngine : MonoBehaviour {
                         HighlightTileByMatch(i, yCo, type);
                     }
                 } else {
-                    i = 100;
+                    i = xCo;
                 }
             }
 
@@ -253,7 +253,7 @@ public partial class GameEngine : MonoBehaviour {
                     if (IsCubeOfType(i, yCo, type)) {
                         PowerGenBulletFromTo(i, yCo, cubeScript);
                     } else {
-                        i = 100;
+                        i = xCo;
                     }
                 }
                 for (i = xCo - 1; i >= 0; i--) {
@@ -278,7 +278,7 @@ public partial class GameEngine : MonoBehaviour {
             }
 
             // 往左
-            for (i = xCo - 1; i >= 0; i--) {
+            for (i = xCo - 1; i >= _currentWindowStartRow; i--) {
                 if ((IsCubeOfTypeExDestroying(i, yCo, type))) {
                     if (hitEnemy && _data[xCo, yCo] != 4) {
                         InvokeSkillMagic(i, yCo, _data[xCo, yCo]);
@@ -478,7 +478,7 @@ public partial class GameEngine : MonoBehaviour {
                 } else {
                     HighlightTileByMatch(xCo, yCo, type);
                 }
-            } else {
+            } else if (cubeScript != null) {
                 cubeScript.PowerToBeFlag = true;
                 cubeScript.PowerToBeType = powerGenType;
                 if (powerGenType > 0) {
