@@ -293,12 +293,12 @@ public partial class GameEngine : MonoBehaviour
 		return false;
 	}
 	/// <summary>
-	/// The count starts at 0, so the cell itself is not counted. Three matching neighbours are
-	/// needed, which means a run of 4 cells.
+	/// The count starts at 1 to include the cell itself, so a run of 3 or longer cells along the
+	/// row index is a match.
 	/// </summary>
 	private bool FormColumMatch(int xCo,int yCo)
 	{		
-		int rowMaxNum = 0;
+		int rowMaxNum = 1;
 		int i;
 		bool logFlag = false;
 		if( logFlag )
