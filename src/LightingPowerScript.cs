@@ -74,6 +74,7 @@ public class LightingPowerScript : MonoBehaviour
 		this._sprite.depth = 200;
 		if (this.targetTransform == null)
 		{
+			base.enabled = false;
 			UnityEngine.Object.Destroy(base.gameObject);
 			return;
 		}
