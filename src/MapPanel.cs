@@ -6,7 +6,7 @@ public class MapPanel : MonoBehaviour {
 	GameObject playerObj;
 	/// <summary>
 	/// STAGE_NUM caps the stages the map works with, while stageNum sets how many nodes Start looks
-	/// up. The lookups in UpdateStageVisibility assume STAGE_NUM is no greater than stageNum.
+	/// up. The lookups in UpdateStageVisibility stop at whichever of the two is smaller.
 	/// </summary>
 	public static int STAGE_NUM = 320;
 	public int stageNum =300;
@@ -89,7 +89,7 @@ public class MapPanel : MonoBehaviour {
 	}
 	
 	public void UpdateStageVisibility() {
-		for(int i=0;i<STAGE_NUM;i++){
+		for(int i=0;i<STAGE_NUM && i<stageNum;i++){
 			Vector3 stagePos = stages[i].transform.localPosition;
 			// Nodes more than 1000 units from the view center are deactivated to save drawing
 			// cost.
@@ -125,7 +125,7 @@ public class MapPanel : MonoBehaviour {
 		return stages[targetStage-1];
 	}
 	public Vector3 GetStagePosition(int targetStage) {
-		if(targetStage<1 || targetStage>STAGE_NUM) {
+		if(targetStage<1 || targetStage>stageNum) {
 			Debug.Log("MapPanel   GetStagePosition  000");
 			return new Vector3(0,0,0);
 		}
@@ -176,7 +176,7 @@ public class MapPanel : MonoBehaviour {
 	}
 	
 	public void UpdateStageStatus(int stage) {
-		if(stage<1 || stage>STAGE_NUM) {
+		if(stage<1 || stage>STAGE_NUM || stage>stageNum) {
 			return;
 		}
 		StageClickScript scs = stages[stage-1].GetComponent(typeof(StageClickScript)) as StageClickScript;
