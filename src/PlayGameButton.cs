@@ -18,6 +18,7 @@ public class PlayGameButton : MonoBehaviour {
 	
 	public bool LifeHeartFlying {set{_lifeHeartFlying = value;}}
 	bool _lifeHeartFlying = false;
+	bool _gameStarting = false;
 	
 	const float FLY_UP_TWEEN_TIME = 1.1f;
 	
@@ -40,6 +41,7 @@ public class PlayGameButton : MonoBehaviour {
 			// zero, because the frame index stays below 45 here.
 			if(heartFlyFrameIndex >= HEART_FLY_FRAMES) {
 				_lifeHeartFlying = false;
+				_gameStarting = true;
 				
 				// Started by its name as a string, so renaming StartGameCo breaks this call.
 				StartCoroutine("StartGameCo");
@@ -59,13 +61,14 @@ public class PlayGameButton : MonoBehaviour {
 		UIManager.GetInstance().ShowView(2);
 		
 		_lifeHeartFlying = false;
+		_gameStarting = false;
 	}
 	
 	void OnClick() {
 		MusicManager.GetInstance().PlayButtonClickSound();
 		
-		// Ignores clicks during the flight so a second life cannot be spent.
-		if(_lifeHeartFlying) {
+		// Ignores clicks during the flight and the start wait so a second life cannot be spent.
+		if(_lifeHeartFlying || _gameStarting) {
 			return;
 		}
 		
