@@ -83,6 +83,7 @@ public class Props3PowerScript2 : MonoBehaviour
         // Returns before FlyingPropsNum is incremented, so no matching decrement is needed.
         if (targetTransform == null)
         {
+            enabled = false;
             Destroy(gameObject);
             return;
         }
