@@ -47,7 +47,7 @@ public class Props4PowerScript : MonoBehaviour
     {
         // Frames are counted rather than time, so the flight always lasts 60 frames.
         _frames++;
-        if (_frames < FLY_FRAMES)
+        if (_frames < FLY_FRAMES && targetTransform != null)
         {
             // Covers a growing fraction of the remaining gap each frame, 0.008 more each time, so
             // the prop speeds up as it nears.
@@ -64,8 +64,7 @@ public class Props4PowerScript : MonoBehaviour
 
             name = "unnamed";
             Destroy(gameObject);
-            // This class never increments FlyingPropsNum in Start, yet it decrements it here.
-            GameEngine.GetInstance().FlyingPropsNum -= 1;
+            // This class never increments FlyingPropsNum, so it does not decrement it either.
 
 
             if (cubeScript != null)
