@@ -68,7 +68,7 @@ public class StageClickScript : MonoBehaviour {
 		// alpha above 1.
 		int stageToHigh = _stage - StageManager.HighestStage;
 		_sprite.alpha = 1f - stageToHigh * STAGE_ALPHA_STEP;
-		_label.alpha = 1f - stageToHigh * STAGE_ALPHA_STEP;
+		_label.alpha = _locked ? 0f : 1f - stageToHigh * STAGE_ALPHA_STEP;
 		
 		_sprite.MarkAsChanged();
 	}
@@ -128,7 +128,7 @@ public class StageClickScript : MonoBehaviour {
 		
 		int stageToHigh = _stage - StageManager.HighestStage;
 		_sprite.alpha = 1f - stageToHigh * STAGE_ALPHA_STEP;
-		_label.alpha = 1f - stageToHigh * STAGE_ALPHA_STEP;
+		_label.alpha = _locked ? 0f : 1f - stageToHigh * STAGE_ALPHA_STEP;
 		
 		_sprite.MarkAsChanged();
 	}
