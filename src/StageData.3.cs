@@ -352,9 +352,9 @@ public partial class StageData
 		}
 
 		// 扫描整个关卡数据
-		for (int i = 0; i < BACKGROUND_MUSHROOM_4; ++i)
+		for (int i = 0; i < GetStageRow(); ++i)
 		{
-			for (int j = 0; j < 9; ++j)
+			for (int j = 0; j < GetStageColum(); ++j)
 			{
 				// 统计所有墙壁
 				if (_data[i,j] == 1||_data[i,j]==8||_data[i,j]==9||

@@ -66,20 +66,7 @@ public partial class StageData {
 		moves = _data[r, 1];
 		cubeTypeCount = _data[r + 2, 0];
 
-		// The codes GetStageWallNum counts, over the whole board (it scans a fixed 11 x 9).
-		int wallNum = 0;
-		for (int i = 0; i < r; ++i)
-		{
-			for (int j = 0; j < GetStageColum(); ++j)
-			{
-				if (_data[i, j] == BACKGROUND_WALL || _data[i, j] == BACKGROUND_SUN
-					|| (_data[i, j] >= BACKGROUND_MUSHROOM_1 && _data[i, j] <= BACKGROUND_MUSHROOM_5))
-				{
-					wallNum++;
-				}
-			}
-		}
-		return wallNum;
+		return GetStageWallNum();
 	}
 
 	// A copy, so that play never writes into the stage's own arrays.
