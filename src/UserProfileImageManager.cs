@@ -111,7 +111,7 @@ public class UserProfileImageManager : MonoBehaviour {
 		WWW www = new WWW(url);
 		yield return www;
 		Debug.Log("RequestProfileByURLCo  www error == "+www.error);
-		if(www.texture!=null)
+		if(string.IsNullOrEmpty(www.error) && www.texture!=null)
 		{
 			// The player's picture is always stored under "me" whatever fid was requested.
 			SaveProfile("me",www.texture);
@@ -139,7 +139,7 @@ public class UserProfileImageManager : MonoBehaviour {
 		yield return www;
 		Debug.Log("MY_UserProfileImageManager RequestProfileByURLCo  www error == "+www.error);
 		// A failed request is only logged; nothing is cached, so a later call will try again.
-		if(www.texture!=null)
+		if(string.IsNullOrEmpty(www.error) && www.texture!=null)
 		{
 			SaveProfile(fid,www.texture);
 		}
