@@ -49,5 +49,9 @@ public class DailyBonusTests
 
 		TestGame.Start(Claimed(2, DateTime.Now));
 		Assert.DoesNotContain("window DailyBonusWindow(Clone)", Scene.ActiveViews());
+
+		// A day claimed under another language's date format, which this one cannot read, starts again.
+		TestGame.Start(SavedRecords.DataDir((DailyBonusManager.BONUS_ITEM_STATUS_RECORD_PREFIX + 1, 1), (DailyBonusManager.BONUS_ITEM_CHECK_TIME_PREFIX + 1, "31.12.2025 20:00:00")));
+		Assert.Equal("BonusItemCanCheck", SavedRecords.SpriteName(Item + "1"));
 	}
 }

@@ -13,6 +13,8 @@ public class PauseTests
 
 		string shown = TestGame.Run("key escape", "frames 60", "click giveUpButton", "frames 60", "show Windows");
 		Assert.Contains("Message-Label: " + MessageWindow.MESSAGE_QUIT_LEVEL, shown);
+		// A second touch puts up the question again, and it stays.
+		Assert.Contains("Message-Label: " + MessageWindow.MESSAGE_QUIT_LEVEL, TestGame.Run("click giveUpButton", "frames 60", "show Windows"));
 		// No keeps the stage, still paused.
 		shown = TestGame.Run("click NOButton", "frames 60", "show Windows");
 		Assert.Contains("window PauseWindow(Clone)", shown);

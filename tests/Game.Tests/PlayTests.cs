@@ -21,7 +21,9 @@ public class PlayTests
 		Assert.Contains("views: map (1)", shown);
 
 		log += shown;
-		shown = TestGame.Run("frames 60", "show");
+		// Nor does one after the heart has landed, while the game view is about to open.
+		shown = TestGame.Run("frames 28", "click PlayButtonObj", "frames 60", "show");
+		Assert.Equal(4, PlayerPrefs.GetInt("LifeCountRecord"));
 		Assert.Contains("views: game (2)", shown);
 		Assert.Equal(1, GameView.GetInstance().Stage);
 		Assert.Equal(0, Vector3.Distance(heart.position, shadow.position), 3);

@@ -30,6 +30,8 @@ public class StageMapTests
 
 		string shown = TestGame.Run("show AAATempO");
 		Assert.Contains("Stage251/stageLabel: 251", shown);
+		// A locked stage hides its number.
+		Assert.DoesNotContain("Stage252/stageLabel", shown);
 		Assert.Null(Commands.Find("Stage1"));
 		Assert.Equal("StageStar3", Sprite("Stage249"));
 		Assert.Equal("StageStar2", Sprite("Stage250"));
