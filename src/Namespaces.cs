@@ -1,4 +1,4 @@
-// Namespaces that GameEngine.cs and GameEngine.7.cs import and that hold none of the classes they
+// Namespaces that GameEngine.cs and GameEngine.Boosters.cs import and that hold none of the classes they
 // use (every candidate class is also used by files without the import, so it stays global).
 namespace AssemblyCSharp { }
 namespace GameLogic.GameLogic.Game.Controller { }
