@@ -17,6 +17,6 @@ public class ChooseBoostButton : MonoBehaviour {
 	/// </summary>
 	void OnClick()
 	{
-		UIManager.GetInstance().ShowView( 6 );
+		UIManager.GetInstance().ShowView( UIManager.VIEW_BOOST );
 	}
 }

@@ -13,6 +13,6 @@ public class ContinueBackButton : MonoBehaviour {
 	
 	void OnClick() {
 		// Switches to UIManager view 1.
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_BATTLE);
 	}
 }

@@ -102,11 +102,11 @@ public partial class GameEngine : MonoBehaviour {
 			return false;
 		}
 		
-		if (startX<_currentWindowStartRow || startX >= _currentWindowStartRow+9) {
+		if (startX<_currentWindowStartRow || startX >= _currentWindowStartRow+VIEW_WINDOW_SIZE_ROW) {
 			return false;
 		}
 		
-		if (endX<_currentWindowStartRow || endX >= _currentWindowStartRow+9) {
+		if (endX<_currentWindowStartRow || endX >= _currentWindowStartRow+VIEW_WINDOW_SIZE_ROW) {
 			return false;
 		}
 		
@@ -374,7 +374,7 @@ public partial class GameEngine : MonoBehaviour {
 	/// set before DestroyMe.
 	/// </summary>
 	private void ChangeToPowerCubeAndInvoke(int xCo, int yCo) {
-		if (xCo<_currentWindowStartRow || xCo>=_currentWindowStartRow+9) {
+		if (xCo<_currentWindowStartRow || xCo>=_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW) {
 			return;
 		}
 		if (yCo<0 || yCo >= colum) {
@@ -395,7 +395,7 @@ public partial class GameEngine : MonoBehaviour {
 	/// Cells outside the nine-row window are ignored, so no effect plays there.
 	/// </summary>
 	private void InvokeBombPowerAt(int xCo, int yCo) {
-		if (xCo<_currentWindowStartRow || xCo>=_currentWindowStartRow+9) {
+		if (xCo<_currentWindowStartRow || xCo>=_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW) {
 			return;
 		}
 		if (yCo<0 || yCo >= colum) {

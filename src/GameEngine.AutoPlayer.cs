@@ -807,7 +807,7 @@ public partial class GameEngine : MonoBehaviour
             // Only the 9 rows starting at CurrentWindowStartRow are scored. Marks outside that
             // band, such as from the super power colour sweep, add nothing. The window must lie
             // within y_index or flags[r, l] throws.
-            for (int r = CurrentWindowStartRow; r < (CurrentWindowStartRow + 9); r++)
+            for (int r = CurrentWindowStartRow; r < (CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW); r++)
             {
                 for (int l = 0; l < x_index; l++)
                 {

@@ -18,7 +18,7 @@ public partial class GameEngine : MonoBehaviour
                 // Only the 9 rows of the current window receive mud. With a window start of 5,
                 // that is rows 5 to 13. Rows and columns outside these bounds are skipped before
                 // any array is indexed.
-                if (i < _currentWindowStartRow || i >= _currentWindowStartRow+9)
+                if (i < _currentWindowStartRow || i >= _currentWindowStartRow+VIEW_WINDOW_SIZE_ROW)
                     continue;
                 if (j < 0 || j >= colum)
                     continue;

@@ -29,7 +29,7 @@ public partial class GameEngine : MonoBehaviour
 		case 3:
 			// Only the nine rows of the current window are scanned. Every matching non-super-bomb
 			// cube gets its own bullet.
-			for (int xx = CurrentWindowStartRow; xx < CurrentWindowStartRow + 9; xx++) {
+			for (int xx = CurrentWindowStartRow; xx < CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; xx++) {
 				for (int yy = 0; yy < colum; yy++) {
 					if (_cubeData [xx, yy] == null) {
 						continue;
@@ -117,7 +117,7 @@ public partial class GameEngine : MonoBehaviour
                 int yyy = cubeScript.GetCOY ();
                 // Only cubes of the target type in the nine-row window from _currentWindowStartRow
                 // are collected. Super bombs are excluded.
-                if (IsTheSameType (cubeScript.GetCubeType (), tempCubeType) && !cubeScript.IsPowerSuperBomb () && xxx >= _currentWindowStartRow && xxx < _currentWindowStartRow + 9) {
+                if (IsTheSameType (cubeScript.GetCubeType (), tempCubeType) && !cubeScript.IsPowerSuperBomb () && xxx >= _currentWindowStartRow && xxx < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW) {
                     tempCubes.Add (cubeScript);	
                 }
             }
@@ -130,7 +130,7 @@ public partial class GameEngine : MonoBehaviour
                 int yyy = cubeScript.GetLastY ();
                 // The conditions are checked again because each flight waits 0.03 s, and a cube
                 // can change type, move or leave the window before its turn comes.
-                if (IsTheSameType (cubeScript.GetCubeType (), tempCubeType) && !cubeScript.IsPowerSuperBomb () && xxx >= _currentWindowStartRow && xxx < _currentWindowStartRow + 9) {
+                if (IsTheSameType (cubeScript.GetCubeType (), tempCubeType) && !cubeScript.IsPowerSuperBomb () && xxx >= _currentWindowStartRow && xxx < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW) {
                     SuperPowerPieceFlyFromTo1 (superPowerInvokeRecordX, superPowerInvokeRecordY, xxx, yyy, cubeScript);
 					yield return new WaitForSeconds (0.03f);
 				}

@@ -13,7 +13,7 @@ public partial class GameEngine : MonoBehaviour
 	private const int DIRECTION_UP = 3;
 	private const int DIRECTION_DOWN = 4;
 
-	// The board-building state that GameStart enters with ToState(1).
+	// The board-building state that GameStart enters.
 	private const int GAME_STATE_INIT = 1;
 	private const int VIEW_WINDOW_SIZE_ROW = 9;
 	private const int PENDING_CHECK_FRAME_GAP = 10;

@@ -90,7 +90,7 @@ public partial class GameEngine : MonoBehaviour
 				// Diagonal slide down to yCo - 1, taken when the cube's side neighbour is a wall
 				// or fixed, so nothing can fall straight into the diagonal gap. The gap must be
 				// unclaimed, not a wall or fixed, and on the board.
-				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo - 1) || this.IsCubeFixed(xCo, yCo - 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo - 1) && !this.IsCubeFixed(xCo - 1, yCo - 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo - 1))
+				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo - 1) || this.IsCubeFixed(xCo, yCo - 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo - 1) && !this.IsCubeFixed(xCo - 1, yCo - 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo - 1))
 				{
 					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					// The cell is cleared before the cube is given its new target, so this cell is
@@ -114,7 +114,7 @@ public partial class GameEngine : MonoBehaviour
 				}
 				// Second chance for the same diagonal: taken when nothing above the gap can fill
 				// it by falling.
-				if (this.DoNotHaveCubesAbove(xCo - 1, yCo - 1) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo - 1))
+				if (this.DoNotHaveCubesAbove(xCo - 1, yCo - 1) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo - 1))
 				{
 					GameCube gameCube2 = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
@@ -136,7 +136,7 @@ public partial class GameEngine : MonoBehaviour
 				}
 				// Same two checks mirrored to yCo + 1. Both sides are tried before the cube
 				// settles in place.
-				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo + 1) || this.IsCubeFixed(xCo, yCo + 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1) && !this.IsCubeFixed(xCo - 1, yCo + 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo + 1))
+				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo + 1) || this.IsCubeFixed(xCo, yCo + 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1) && !this.IsCubeFixed(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
 					GameCube gameCube3 = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
@@ -156,7 +156,7 @@ public partial class GameEngine : MonoBehaviour
 					}
 					return;
 				}
-				if (this.DoNotHaveCubesAbove(xCo - 1, yCo + 1) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo + 1))
+				if (this.DoNotHaveCubesAbove(xCo - 1, yCo + 1) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
 					GameCube gameCube4 = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
@@ -185,7 +185,7 @@ public partial class GameEngine : MonoBehaviour
 				}
 				// Same four slide checks with yCo + 1 tried before yCo - 1, so neither side is
 				// always preferred.
-				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo + 1) || this.IsCubeFixed(xCo, yCo + 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1) && !this.IsCubeFixed(xCo - 1, yCo + 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo + 1))
+				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo + 1) || this.IsCubeFixed(xCo, yCo + 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1) && !this.IsCubeFixed(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
 					GameCube gameCube5 = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
@@ -205,7 +205,7 @@ public partial class GameEngine : MonoBehaviour
 					}
 					return;
 				}
-				if (this.DoNotHaveCubesAbove(xCo - 1, yCo + 1) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo + 1))
+				if (this.DoNotHaveCubesAbove(xCo - 1, yCo + 1) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
 					GameCube gameCube6 = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
@@ -225,7 +225,7 @@ public partial class GameEngine : MonoBehaviour
 					}
 					return;
 				}
-				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo - 1) || this.IsCubeFixed(xCo, yCo - 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo - 1) && !this.IsCubeFixed(xCo - 1, yCo - 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo - 1))
+				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo - 1) || this.IsCubeFixed(xCo, yCo - 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo - 1) && !this.IsCubeFixed(xCo - 1, yCo - 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo - 1))
 				{
 					GameCube gameCube7 = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
@@ -245,7 +245,7 @@ public partial class GameEngine : MonoBehaviour
 					}
 					return;
 				}
-				if (this.DoNotHaveCubesAbove(xCo - 1, yCo - 1) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !this.InState(1) && this.IsValidXY(xCo - 1, yCo - 1))
+				if (this.DoNotHaveCubesAbove(xCo - 1, yCo - 1) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo - 1))
 				{
 					GameCube gameCube8 = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
@@ -432,7 +432,7 @@ public partial class GameEngine : MonoBehaviour
 							this.InvokeRowPowerAt(xCo + 1, yCo);
 							this.InvokeRowPowerAt(xCo + 2, yCo);
 						}
-						else if (xCo == this._currentWindowStartRow + 9 - 1)
+						else if (xCo == this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW - 1)
 						{
 							this.InvokeRowPowerAt(xCo, yCo);
 							this.InvokeRowPowerAt(xCo - 1, yCo);
@@ -502,7 +502,7 @@ public partial class GameEngine : MonoBehaviour
 							this._rowPowerCoDelayTime = 0.5f;
 							base.StartCoroutine("Invoke3RowPowerAtCo");
 						}
-						else if (xCo == this._currentWindowStartRow + 9 - 1)
+						else if (xCo == this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW - 1)
 						{
 							this._rowPowerCoX = xCo - 1;
 							this._rowPowerCoY = yCo;
@@ -530,7 +530,7 @@ public partial class GameEngine : MonoBehaviour
 							this.InvokeRowPowerAt(xCo + 1, yCo);
 							this.InvokeRowPowerAt(xCo + 2, yCo);
 						}
-						else if (xCo == this._currentWindowStartRow + 9 - 1)
+						else if (xCo == this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW - 1)
 						{
 							this.InvokeRowPowerAt(xCo, yCo);
 							this.InvokeRowPowerAt(xCo - 1, yCo);
@@ -596,7 +596,7 @@ public partial class GameEngine : MonoBehaviour
 							this._rowPowerCoDelayTime = 0.5f;
 							base.StartCoroutine("Invoke3RowPowerAtCo");
 						}
-						else if (xCo == this._currentWindowStartRow + 9 - 1)
+						else if (xCo == this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW - 1)
 						{
 							this._rowPowerCoX = xCo - 1;
 							this._rowPowerCoY = yCo;
@@ -659,7 +659,7 @@ public partial class GameEngine : MonoBehaviour
 		// The cube leaves the falling set before HaveMovingCubes is checked below, so the last
 		// cube to land can trigger the settle checks.
 		this.RemoveFalling(cube);
-		if (!this.InState(1) && this.slideFlag)
+		if (!this.InState(GAME_STATE_INIT) && this.slideFlag)
 		{
 			this.CheckEmptyCubeAll();
 		}

@@ -366,14 +366,14 @@ public partial class GameEngine : MonoBehaviour
 	{
 		// The window spans 9 rows: a start row of 3 covers rows 3 to 11. Cells outside it return
 		// true.
-		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 			return true;
 		if(yCo < 0 || yCo >= colum)
 			return true;
 		
 		// Only background walls are tested, never cubes. This is true only when every cell above,
 		// up to the window top, is a wall.
-		for(int i = xCo + 1; i < (CurrentWindowStartRow + 9); i ++)
+		for(int i = xCo + 1; i < (CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW); i ++)
 		{
 			if(!StageManager.GetInstance().BackgroundBlockWall(i,yCo))
 			{
@@ -385,7 +385,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public bool DoNotHaveCubesDown(int xCo, int yCo)
 	{
-		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 			return true;
 		if(yCo < 0 || yCo >= colum)
 			return true;
@@ -402,7 +402,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public bool DoNotHaveCubesRight(int xCo, int yCo)
 	{
-		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 			return true;
 		if(yCo < 0 || yCo >= colum)
 			return true;
@@ -421,7 +421,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public bool DoNotHaveCubesLeft(int xCo, int yCo)
 	{
-		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if(xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 			return true;
 		if(yCo < 0 || yCo >= colum)
 			return true;

@@ -35,7 +35,7 @@ public partial class GameEngine : MonoBehaviour
 		
 		// x is the row axis. Only the 9 rows starting at _currentWindowStartRow are visible and
 		// playable.
-		if(xCo<_currentWindowStartRow || xCo>=_currentWindowStartRow+ 9){
+		if(xCo<_currentWindowStartRow || xCo>=_currentWindowStartRow+ VIEW_WINDOW_SIZE_ROW){
 			if(debug){
 				Debug.Log("GameEngine NotifyCubeDragged out ViewWindow");	
 			}
@@ -155,7 +155,7 @@ public partial class GameEngine : MonoBehaviour
 		
 		// The target is bounds-checked after the direction is applied, because a press on an edge
 		// row or column can point outside the window or grid.
-		if(tx<_currentWindowStartRow || tx>=_currentWindowStartRow+9)
+		if(tx<_currentWindowStartRow || tx>=_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW)
 		{
 			OutputLog("GameEngine NotifyCubeDragged tx="+tx+",_currentWindowStartRow");
 			OutputLog("GameEngine NotifyCubeDragged _pressedCubeX="+_pressedCubeX+",_pressedCubeY="+_pressedCubeY);

@@ -45,7 +45,7 @@ public partial class GameEngine : MonoBehaviour
 
         // State 1 must be set before the board is generated, because GenerateRandomType only
         // avoids ready-made matches and skips diamonds, balls and bombs in state 1.
-        ToState(1);
+        ToState(GAME_STATE_INIT);
 		
 		// The start time is kept while a game is already playing, so a restart inside a session
 		// does not reset it.
@@ -408,7 +408,7 @@ public partial class GameEngine : MonoBehaviour
         bool result = false;
 		// Only the nine rows of the visible window starting at _currentWindowStartRow are checked.
 		// Cells that are already being destroyed are skipped.
-		for (int i = _currentWindowStartRow; i < _currentWindowStartRow + 9; i++) 
+		for (int i = _currentWindowStartRow; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++) 
 		{			
 			for (int j = 0; j < colum; j++) {
 				if(ISDestroying(i, j)) continue;

@@ -27,7 +27,7 @@ public partial class GameEngine : MonoBehaviour {
         // Only the nine rows starting at _currentWindowStartRow are matched. Cells outside that
         // window are ignored even if they hold pieces.
         if (xCo < _currentWindowStartRow ||
-            xCo >= _currentWindowStartRow + 9)
+            xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return isDeleteFlag;
 
         type = _data[xCo, yCo];
@@ -63,7 +63,7 @@ public partial class GameEngine : MonoBehaviour {
         }
         // matchCountX counts matching cells to the right of xCo. The right-hand destroy and fly
         // loops later start from xCo + matchCountX.
-        for (i = xCo + 1; i < _currentWindowStartRow + 9; i++) {
+        for (i = xCo + 1; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++) {
             if (IsCubeOfType(i, yCo, _data[xCo, yCo])) {
                 matchCountY++;
                 matchCountX++;
@@ -105,7 +105,7 @@ public partial class GameEngine : MonoBehaviour {
                 i = -1;
             }
         }
-        for (i = xCo + 1; i < _currentWindowStartRow + 9; i++) {
+        for (i = xCo + 1; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++) {
             if (IsCubeOfTypeExToBeFlag(i, yCo, _data[xCo, yCo])) {
                 match5CountX++;
             } else {
@@ -720,7 +720,7 @@ public partial class GameEngine : MonoBehaviour {
     /// <summary> 超霹靂碎片狂飛到水果上 </summary>
     private void SuperPowerPieceFlyFromToCube1(int x1, int y1, GameObject cube) {
         if (x1 < _currentWindowStartRow ||
-            x1 >= _currentWindowStartRow + 9)
+            x1 >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return;
 
         if (y1 < 0 || y1 >= colum)
@@ -771,7 +771,7 @@ public partial class GameEngine : MonoBehaviour {
     // 碎片飛向下一個target
     private void ButterFlyBulletFlyFromToCube(int x1, int y1, GameObject cube, int cubeType, int powerType = 0) {
         if (x1 < _currentWindowStartRow ||
-            x1 >= _currentWindowStartRow + 9)
+            x1 >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return;
 
         if (y1 < 0 || y1 >= colum)
@@ -823,7 +823,7 @@ public partial class GameEngine : MonoBehaviour {
     // 超霹靂碎片狂飛到水果上
     private void SuperPowerPieceFlyFromToCube(int x1, int y1, GameObject cube) {
         if (x1 < _currentWindowStartRow ||
-            x1 >= _currentWindowStartRow + 9)
+            x1 >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return;
 
         if (y1 < 0 || y1 >= colum)
@@ -858,10 +858,10 @@ public partial class GameEngine : MonoBehaviour {
 
     /// <summary> 超霹靂碎片狂飛到被消除的Target Cube</summary>
     private void SuperPowerPieceFlyFromTo1(int x1, int y1, int x2, int y2, GameCube cubeScript) {
-        if (x1 < _currentWindowStartRow || x1 >= _currentWindowStartRow + 9)
+        if (x1 < _currentWindowStartRow || x1 >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return;
 
-        if (x2 < _currentWindowStartRow || x2 >= _currentWindowStartRow + 9)
+        if (x2 < _currentWindowStartRow || x2 >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return;
 
         if (y1 < 0 || y1 >= colum)
@@ -905,11 +905,11 @@ public partial class GameEngine : MonoBehaviour {
     // 超霹靂碎片狂飛到被消除的Target Cube
     private void SuperPowerPieceFlyFromTo(int x1, int y1, int x2, int y2) {
         if (x1 < _currentWindowStartRow ||
-            x1 >= _currentWindowStartRow + 9)
+            x1 >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return;
 
         if (x2 < _currentWindowStartRow ||
-            x2 >= _currentWindowStartRow + 9)
+            x2 >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
             return;
 
         if (y1 < 0 || y1 >= colum)

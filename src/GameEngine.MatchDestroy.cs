@@ -16,7 +16,7 @@ public partial class GameEngine : MonoBehaviour
 			return 0;
 		// The playable window is the nine rows starting at _currentWindowStartRow. Cells outside
 		// it are ignored even when they are inside the board.
-		if( xCo < _currentWindowStartRow || xCo >= (_currentWindowStartRow+9))
+		if( xCo < _currentWindowStartRow || xCo >= (_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW))
 			return 0;
 		bool logFlag = false;
 		if( logFlag )
@@ -49,7 +49,7 @@ public partial class GameEngine : MonoBehaviour
 			// Setting k to 100 ends the loop. This only works while the window end stays below
 			// 100.
 			k = xCo +1;
-			while( k < (_currentWindowStartRow + 9) )
+			while( k < (_currentWindowStartRow + VIEW_WINDOW_SIZE_ROW) )
 			{
 				if( IsCubeOfType(k,yCo,_data[xCo,yCo]) )
 				{
@@ -154,7 +154,7 @@ public partial class GameEngine : MonoBehaviour
 					    // power cube. The arms are scanned with the same early-exit idiom used
 					    // above.
 					    k = xCo + 1;
-					    while (k < CurrentWindowStartRow + 9)
+					    while (k < CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 					    {
 						    if (IsCubeOfType(k, yCo, _data[xCo, yCo]))
 						    {
@@ -254,7 +254,7 @@ public partial class GameEngine : MonoBehaviour
 		if( logFlag )
 		   Debug.Log("FormRowMatch ["+ xCo +"," + yCo +"]  enter");
 		// This accepts xCo equal to start+9, one row past the window that the other checks use.
-		if( xCo < CurrentWindowStartRow || xCo > (CurrentWindowStartRow+9) )
+		if( xCo < CurrentWindowStartRow || xCo > (CurrentWindowStartRow+VIEW_WINDOW_SIZE_ROW) )
 			return false;
 		if( yCo < 0 || yCo >= colum )
 			return false;
@@ -303,13 +303,13 @@ public partial class GameEngine : MonoBehaviour
 		bool logFlag = false;
 		if( logFlag )
 		   Debug.Log("FormColumMatch ["+ xCo +"," + yCo +"]  enter");
-		if( xCo < CurrentWindowStartRow || xCo >= (CurrentWindowStartRow+9) )
+		if( xCo < CurrentWindowStartRow || xCo >= (CurrentWindowStartRow+VIEW_WINDOW_SIZE_ROW) )
 			return false;
 		if( yCo < 0 || yCo >= colum )
 			return false;
 		i = xCo+1;
 		// This scan stops at the window end, but the backward scan below goes down to row 0.
-		while( i < (CurrentWindowStartRow + 9) )
+		while( i < (CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW) )
 		{
 			if( IsCubeOfType(i,yCo,_data[xCo,yCo]) )
 			{
@@ -352,7 +352,7 @@ public partial class GameEngine : MonoBehaviour
 			return ;
 		if( yCo < 0 || yCo >= colum )
 			return ;
-		if( xCo < _currentWindowStartRow || xCo >= (_currentWindowStartRow+9))
+		if( xCo < _currentWindowStartRow || xCo >= (_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW))
 			return ;
 			
 		if( _cubeData[xCo,yCo] == null )
@@ -549,7 +549,7 @@ public partial class GameEngine : MonoBehaviour
 	public void ResetAllCubesPowerTipsFlag()
 	{
 		GameCube cuescript;
-		for( int i = (_currentWindowStartRow+9-1); i >= _currentWindowStartRow; i-- )
+		for( int i = (_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW-1); i >= _currentWindowStartRow; i-- )
 		{
 			for( int j = 0; j < colum; j++ )
 			{
@@ -564,7 +564,7 @@ public partial class GameEngine : MonoBehaviour
 	public void HideAllCubesPowerTips()
 	{
 		GameCube cuescript;
-		for( int i = (_currentWindowStartRow+9-1); i >= _currentWindowStartRow; i-- )
+		for( int i = (_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW-1); i >= _currentWindowStartRow; i-- )
 		{
 			for( int j = 0; j < colum; j++ )
 			{
@@ -584,7 +584,7 @@ public partial class GameEngine : MonoBehaviour
 		ResetAllCubesPowerTipsFlag();
 		GameCube cuescript;
 		int sameBlockNum;
-		for( int i = (_currentWindowStartRow+9-1); i >= _currentWindowStartRow; i-- )
+		for( int i = (_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW-1); i >= _currentWindowStartRow; i-- )
 		{
 			for( int j = 0; j < colum; j++ )
 			{
@@ -661,7 +661,7 @@ public partial class GameEngine : MonoBehaviour
 	private int CheckPowerTips(int xCo,int yCo,int type,GameCube target)
 	{
 		int ret = 0;
-		if(xCo < _currentWindowStartRow|| xCo >= (_currentWindowStartRow+9) )
+		if(xCo < _currentWindowStartRow|| xCo >= (_currentWindowStartRow+VIEW_WINDOW_SIZE_ROW) )
 			return ret;
 		if(yCo < 0 || yCo >= colum )
 			return ret;

@@ -607,7 +607,7 @@ public partial class GameEngine : MonoBehaviour
 		{
 			GameObject cube = allCubes[(i + start) % allCubes.Count] as GameObject;
 			GameCube cubeScript = cube.GetComponent(typeof(GameCube)) as GameCube;
-			if (fits(cubeScript) && cubeScript.GetCOX() >= CurrentWindowStartRow && cubeScript.GetCOX() < CurrentWindowStartRow + 9)
+			if (fits(cubeScript) && cubeScript.GetCOX() >= CurrentWindowStartRow && cubeScript.GetCOX() < CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 			{
 				xCo = cubeScript.GetCOX();
 				yCo = cubeScript.GetCOY();
@@ -639,7 +639,7 @@ public partial class GameEngine : MonoBehaviour
 		xCo = yCo = 0;
 		for (int j = 0; j < 1000; j++)
 		{
-			xCo = UnityEngine.Random.Range(_currentWindowStartRow, _currentWindowStartRow + 9);
+			xCo = UnityEngine.Random.Range(_currentWindowStartRow, _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
 			yCo = UnityEngine.Random.Range(0, colum);
 			if (_cubeData[xCo, yCo] != null && fits(_cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube))
 			{
@@ -668,7 +668,7 @@ public partial class GameEngine : MonoBehaviour
 		xCo = yCo = 0;
 		for (int j = 0; j < 1000; j++)
 		{
-			xCo = UnityEngine.Random.Range(_currentWindowStartRow, _currentWindowStartRow + 9);
+			xCo = UnityEngine.Random.Range(_currentWindowStartRow, _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
 			yCo = UnityEngine.Random.Range(0, colum);
 			if (StageManager.GetInstance().BackgroundFramePaoAll(xCo, yCo) || StageManager.GetInstance().BackgroundWallSingle(xCo, yCo) || _cubeData[xCo, yCo] == null)
 			{

@@ -90,7 +90,7 @@ public partial class GameEngine : MonoBehaviour
 		
 		// Only the nine visible rows starting at _currentWindowStartRow are scanned. The scoring
 		// helpers below also return 0 outside this window.
-		for (i = _currentWindowStartRow; i < _currentWindowStartRow + 9; i++)
+		for (i = _currentWindowStartRow; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++)
 		{
 			for (j = 0; j < colum; j++)
 			{
@@ -449,7 +449,7 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	private int DestroyCubeScore(int xCo, int yCo)
 	{
-		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 		{
 			return 0;
 		}
@@ -582,7 +582,7 @@ public partial class GameEngine : MonoBehaviour
 	private int GrowCubeScore(int xCo, int yCo, int cubeType)
 	{
 		int gatherTemp= 0, gatherTempToGot = 0;
-		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 		{
 			return 0;
 		}
@@ -835,7 +835,7 @@ public partial class GameEngine : MonoBehaviour
 								ref int[,] growType, int totalRow, int totalColum, ref GameObject[,] tempCubeData)
 	{
 		
-		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 		{
 			return;
 		}
@@ -895,7 +895,7 @@ public partial class GameEngine : MonoBehaviour
 	{
 		// Cells outside the visible window or the column range are silently ignored, so callers
 		// may pass neighbours past any edge.
-		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 		{
 			return;
 		}
@@ -920,7 +920,7 @@ public partial class GameEngine : MonoBehaviour
 		if(debugFlag)
 			OutputLog("DestroyAndGrowAroundCube  enter [" + xCo + "," + yCo + "]");
 
-		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 		{
 			return;
 		}
@@ -1030,7 +1030,7 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	private bool IsSameCubeType(int cubeType, int xCo, int yCo, ref int[,] tempData, ref GameObject[,] tempCubeData)
 	{
-		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + 9)
+		if (xCo < CurrentWindowStartRow || xCo >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW)
 		{
 			return false;
 		}

@@ -646,7 +646,7 @@ public partial class GameEngine : MonoBehaviour {
         // yCo-1..yCo+1.
         for (int cXCo = xCo - 1; cXCo <= xCo + 1; cXCo++) {
             for (int cYCo = yCo - 1; cYCo <= yCo + 1; cYCo++) {
-                if (cXCo < _currentWindowStartRow || cXCo >= _currentWindowStartRow + 9) {
+                if (cXCo < _currentWindowStartRow || cXCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW) {
                     continue;
                 }
                 if (cYCo < 0 || cYCo >= colum) {

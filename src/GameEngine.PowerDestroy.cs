@@ -205,7 +205,7 @@ public partial class GameEngine : MonoBehaviour {
             }
             // Only cubes in the nine visible rows get a bullet. With CurrentWindowStartRow 12,
             // that is COX 12 to 20.
-            if (targetScript.GetCOX() >= CurrentWindowStartRow + 9){
+            if (targetScript.GetCOX() >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW){
                 continue;;
             }
             if (targetScript.GetCOX() < CurrentWindowStartRow){
@@ -448,7 +448,7 @@ public partial class GameEngine : MonoBehaviour {
             return;
         }
         
-        if (xCo >= _currentWindowStartRow + 9){
+        if (xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW){
             return;
         }
         
@@ -513,7 +513,7 @@ public partial class GameEngine : MonoBehaviour {
             return;
         }
         
-        if (xCo >= _currentWindowStartRow + 9){
+        if (xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW){
             return;
         }
         
@@ -559,7 +559,7 @@ public partial class GameEngine : MonoBehaviour {
             return false;
         }
         
-        if (xCo >= _currentWindowStartRow + 9){
+        if (xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW){
             return false;
         }
         
@@ -602,7 +602,7 @@ public partial class GameEngine : MonoBehaviour {
             return false;
         }
         
-        if (xCo >= _currentWindowStartRow + 9){
+        if (xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW){
             return false;
         }
         
@@ -638,7 +638,7 @@ public partial class GameEngine : MonoBehaviour {
             return;
         }
         
-        if (xCo >= _currentWindowStartRow + 9){
+        if (xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW){
             return;
         }
         
@@ -670,7 +670,7 @@ public partial class GameEngine : MonoBehaviour {
             return;
         }
         
-        if (xCo >= _currentWindowStartRow + 9){
+        if (xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW){
             return;
         }
         

@@ -107,7 +107,7 @@ public partial class GameEngine : MonoBehaviour
             // start+9, below column 0, and at or past colum. Ring cells outside the board are
             // still passed to DestroyCubeWithLastPox.
             if (superPowerInvokeX1 < CurrentWindowStartRow
-                && superPowerInvokeX2 >= CurrentWindowStartRow + 9
+                && superPowerInvokeX2 >= CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW
                 && superPowerInvokeY1 < 0
                 && superPowerInvokeY2 >= colum)
             {
@@ -152,7 +152,7 @@ public partial class GameEngine : MonoBehaviour
                 // already being destroyed are skipped.
                 if (IsTheSameType(cubeScript.GetCubeType(), _5PowerCubeType)
                     && cubeScript.IsPowerSuperBomb() == false && coy >= _currentWindowStartRow
-                    && coy < _currentWindowStartRow + 9
+                    && coy < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW
                     && cubeScript.IsDestroying() == false)
                 {
                     SuperPowerPieceFlyFromTo1(_5PowerX, _5PowerY, cox, coy, cubeScript);

@@ -37,7 +37,7 @@ public partial class GameEngine : MonoBehaviour
 							// is skipped even if it matches.
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -64,7 +64,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -91,7 +91,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -118,7 +118,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -147,7 +147,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -187,7 +187,7 @@ public partial class GameEngine : MonoBehaviour
 						}
 						else
 						{
-							if (!(xCo >= this.CurrentWindowStartRow + 9))
+							if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 							{
 								return this.allCubes[index] as GameObject;
 							}
@@ -214,7 +214,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -241,7 +241,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -257,7 +257,7 @@ public partial class GameEngine : MonoBehaviour
 		if (StageManager.GetInstance().IsGatherMud())
 		{
 			int num11 = UnityEngine.Random.Range(0, 9);
-			for (int num12 = this.CurrentWindowStartRow; num12 < this.CurrentWindowStartRow + 9; num12++)
+			for (int num12 = this.CurrentWindowStartRow; num12 < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; num12++)
 			{
 				// The row offset inside the window is taken modulo 9 after adding the random offset.
 				// Any coordinate outside the window is still rejected by the window check further down.
@@ -280,7 +280,7 @@ public partial class GameEngine : MonoBehaviour
 										yCo = cubeScriptWithTarget.GetCOY();
 										if (!(xCo < this.CurrentWindowStartRow))
 										{
-											if (!(xCo >= this.CurrentWindowStartRow + 9))
+											if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 											{
 												return cubeScriptWithTarget.gameObject;
 											}
@@ -296,7 +296,7 @@ public partial class GameEngine : MonoBehaviour
 		if (StageManager.GetInstance().IsGatherSandAndNotFinished())
 		{
 			int num15 = UnityEngine.Random.Range(0, 9);
-			for (int num16 = this.CurrentWindowStartRow; num16 < this.CurrentWindowStartRow + 9; num16++)
+			for (int num16 = this.CurrentWindowStartRow; num16 < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; num16++)
 			{
 				int num17 = this.CurrentWindowStartRow + (num16 - this.CurrentWindowStartRow + num15) % 9;
 				for (int num18 = 0; num18 < this.colum; num18++)
@@ -312,7 +312,7 @@ public partial class GameEngine : MonoBehaviour
 								yCo = cubeScriptWithTarget.GetCOY();
 								if (!(xCo < this.CurrentWindowStartRow))
 								{
-									if (!(xCo >= this.CurrentWindowStartRow + 9))
+									if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 									{
 										return cubeScriptWithTarget.gameObject;
 									}
@@ -340,7 +340,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -367,7 +367,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -398,7 +398,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -425,7 +425,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -452,7 +452,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -483,7 +483,7 @@ public partial class GameEngine : MonoBehaviour
 								yCo = gameCube.GetCOY();
 								if (!(xCo < this.CurrentWindowStartRow))
 								{
-									if (!(xCo >= this.CurrentWindowStartRow + 9))
+									if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 									{
 										return this.allCubes[index] as GameObject;
 									}
@@ -511,7 +511,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -541,7 +541,7 @@ public partial class GameEngine : MonoBehaviour
 								yCo = gameCube.GetCOY();
 								if (!(xCo < this.CurrentWindowStartRow))
 								{
-									if (!(xCo >= this.CurrentWindowStartRow + 9))
+									if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 									{
 										return this.allCubes[index] as GameObject;
 									}
@@ -559,7 +559,7 @@ public partial class GameEngine : MonoBehaviour
 			if (StageManager.GetInstance().GetGatherPaoNum() < StageManager.GetInstance().GetGatherPaoTarget())
 			{
 				int num35 = UnityEngine.Random.Range(0, 9);
-				for (int num36 = this.CurrentWindowStartRow; num36 < this.CurrentWindowStartRow + 9; num36++)
+				for (int num36 = this.CurrentWindowStartRow; num36 < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; num36++)
 				{
 					int num37 = this.CurrentWindowStartRow + (num36 - this.CurrentWindowStartRow + num35) % 9;
 					for (int num38 = 0; num38 < this.colum; num38++)
@@ -575,7 +575,7 @@ public partial class GameEngine : MonoBehaviour
 									yCo = cubeScriptWithTarget.GetCOY();
 									if (!(xCo < this.CurrentWindowStartRow))
 									{
-										if (!(xCo >= this.CurrentWindowStartRow + 9))
+										if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 										{
 											return cubeScriptWithTarget.gameObject;
 										}
@@ -606,7 +606,7 @@ public partial class GameEngine : MonoBehaviour
 								yCo = gameCube.GetCOY();
 								if (!(xCo < this.CurrentWindowStartRow))
 								{
-									if (!(xCo >= this.CurrentWindowStartRow + 9))
+									if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 									{
 										return this.allCubes[index] as GameObject;
 									}
@@ -634,7 +634,7 @@ public partial class GameEngine : MonoBehaviour
 							yCo = gameCube.GetCOY();
 							if (!(xCo < this.CurrentWindowStartRow))
 							{
-								if (!(xCo >= this.CurrentWindowStartRow + 9))
+								if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 								{
 									return this.allCubes[index] as GameObject;
 								}
@@ -725,7 +725,7 @@ public partial class GameEngine : MonoBehaviour
 			num++;
 			// The upper bound is exclusive, so rows start to start + 8 are drawn. This assumes
 			// _cubeData has at least _currentWindowStartRow + 9 rows.
-			xCo = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + 9);
+			xCo = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
 			yCo = UnityEngine.Random.Range(0, this.colum);
 			if (!(this._cubeData[xCo, yCo] == null))
 			{
@@ -756,7 +756,7 @@ public partial class GameEngine : MonoBehaviour
 						yCo = gameCube.GetCOY();
 						if (!(xCo < this.CurrentWindowStartRow))
 						{
-							if (!(xCo >= this.CurrentWindowStartRow + 9))
+							if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 							{
 								if (flag2)
 								{
@@ -795,7 +795,7 @@ public partial class GameEngine : MonoBehaviour
 		while (num < 1000)
 		{
 			num++;
-			xCo = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + 9);
+			xCo = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
 			yCo = UnityEngine.Random.Range(0, this.colum);
 			if (!(this._cubeData[xCo, yCo] == null))
 			{

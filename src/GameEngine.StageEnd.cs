@@ -566,7 +566,7 @@ public partial class GameEngine : MonoBehaviour
 			// Random.Range with ints excludes the max. Rows therefore run from
 			// _currentWindowStartRow to that value + 8 (9 rows), and columns run from 0 to colum -
 			// 1. Example: window start 4 gives rows 4 to 12.
-			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+9);
+			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+VIEW_WINDOW_SIZE_ROW);
 			yCo = Random.Range(0, colum);
 			
 			if (_cubeData[xCo, yCo] == null) {
@@ -620,7 +620,7 @@ public partial class GameEngine : MonoBehaviour
 		while (j < 1000) {
 			j += 1;
 			
-			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+9);
+			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+VIEW_WINDOW_SIZE_ROW);
 			yCo = Random.Range(0, colum);
 			
 			if (_cubeData[xCo, yCo] == null) {
@@ -674,7 +674,7 @@ public partial class GameEngine : MonoBehaviour
 		while (j < 1000) {
 			j += 1;
 			
-			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+9);
+			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+VIEW_WINDOW_SIZE_ROW);
 			yCo = Random.Range(0, colum);
 			
 			if (_cubeData[xCo, yCo] == null) {
@@ -724,7 +724,7 @@ public partial class GameEngine : MonoBehaviour
 		while (j < 1000) {
 			j += 1;
 			
-			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+9);
+			xCo = Random.Range(_currentWindowStartRow, _currentWindowStartRow+VIEW_WINDOW_SIZE_ROW);
 			yCo = Random.Range(0, colum);
 			
 			// Cells that already have full mud or a single wall are rejected before the cube is

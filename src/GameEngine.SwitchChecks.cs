@@ -226,7 +226,7 @@ public partial class GameEngine : MonoBehaviour
 		
 		// 从左上角->右下角这样的顺序
 		for (int j = 1; j < colum; j++) {
-			for (int i = _currentWindowStartRow; i < _currentWindowStartRow + 9; i++) {
+			for (int i = _currentWindowStartRow; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++) {
 				if (IsValidStar(i, j)) {
 					tempFirstEmptyRow = i;
 					
@@ -270,7 +270,7 @@ public partial class GameEngine : MonoBehaviour
 	{
 		int i, j;
 		bool canSwitch = false;
-		if (xCo < _currentWindowStartRow || xCo >= _currentWindowStartRow + 9) {
+		if (xCo < _currentWindowStartRow || xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW) {
 			return canSwitch;
 		}
 		if (yCo < 0 || yCo >= colum) {
@@ -315,7 +315,7 @@ public partial class GameEngine : MonoBehaviour
 		}
 		
 		j = xCo + 1;
-		while(j <  _currentWindowStartRow + 9) {
+		while(j <  _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW) {
 			if (this.IsCubeOfType(j, yCo, type)) {
 				++i;
 			}
@@ -643,7 +643,7 @@ public partial class GameEngine : MonoBehaviour
 		}
 		// Only the 9-row window from _currentWindowStartRow is searched. The first swap found is
 		// stored as the hint and ends the search.
-		for (i = _currentWindowStartRow; i < _currentWindowStartRow + 9; i++) {
+		for (i = _currentWindowStartRow; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++) {
 			for (j = 0; j < colum; j++) {
 				if (doLog) {
 					Debug.Log("[" + i + "," + j + "] loop once");

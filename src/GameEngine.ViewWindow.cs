@@ -294,7 +294,7 @@ public partial class GameEngine : MonoBehaviour
         {
             // This is one past the last visible row. The window shows rows start through start +
             // 8, so with a start of 4 this returns 13.
-            return _currentWindowStartRow + 9;
+            return _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW;
         }
     }
     public void CheckViewWindowMoving()
@@ -1000,7 +1000,7 @@ public partial class GameEngine : MonoBehaviour
         // Only the nine rows starting at _currentWindowStartRow count here, so a cell scrolled out
         // of view can never take part in a swap, and the row counts below stop at the window edges
         // too.
-        if (xCo < _currentWindowStartRow || xCo >= _currentWindowStartRow + 9)//out of window
+        if (xCo < _currentWindowStartRow || xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)//out of window
         {
             if (log) OutputLog("IsPossibleMove  enter x out");
             return flag;
@@ -1054,7 +1054,7 @@ public partial class GameEngine : MonoBehaviour
         // The same run toward higher row indices, capped at the last visible row (start + 8).
         // Setting i to 100 ends the loop at the first mismatch, since the cap is always below
         // that.
-        for (int i = xCo + 1; i < _currentWindowStartRow + 9; i++)
+        for (int i = xCo + 1; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++)
             if (IsCubeOfType(i, yCo, type)) j++;
             else i = 100;
 

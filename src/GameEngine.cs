@@ -178,7 +178,7 @@ public partial class GameEngine : MonoBehaviour
                         // that.
                         int[,] numArray = new int[this.row, this.colum];
                         this.reinitTryTimes++;
-                        for (int i = this._currentWindowStartRow; i < (this._currentWindowStartRow + 9); i++)
+                        for (int i = this._currentWindowStartRow; i < (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW); i++)
                         {
                             for (int j = 0; j < this.colum; j++)
                             {
@@ -197,7 +197,7 @@ public partial class GameEngine : MonoBehaviour
                                 }
                             }
                         }
-                        for (int k = this._currentWindowStartRow; k < (this._currentWindowStartRow + 9); k++)
+                        for (int k = this._currentWindowStartRow; k < (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW); k++)
                         {
                             for (int m = 0; m < this.colum; m++)
                             {
@@ -218,7 +218,7 @@ public partial class GameEngine : MonoBehaviour
                                                 // paired becomes the partner. The walk takes 9 *
                                                 // colum - 1 steps, one fewer than the window's cell
                                                 // count.
-                                                int num6 = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + 9);
+                                                int num6 = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
                                                 int num7 = UnityEngine.Random.Range(0, this.colum);
                                                 bool flag2 = false;
                                                 for (int n = 0; n < ((9 * this.colum) - 1); n++)
@@ -228,7 +228,7 @@ public partial class GameEngine : MonoBehaviour
                                                     {
                                                         num7 = 0;
                                                         num6++;
-                                                        if (num6 >= (this._currentWindowStartRow + 9))
+                                                        if (num6 >= (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
                                                         {
                                                             num6 = this._currentWindowStartRow;
                                                         }
@@ -279,7 +279,7 @@ public partial class GameEngine : MonoBehaviour
                                 }
                             }
                         }
-                        for (int num8 = this._currentWindowStartRow; num8 < (this._currentWindowStartRow + 9); num8++)
+                        for (int num8 = this._currentWindowStartRow; num8 < (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW); num8++)
                         {
                             for (int num9 = 0; num9 < this.colum; num9++)
                             {
@@ -356,7 +356,7 @@ public partial class GameEngine : MonoBehaviour
                         }
                         // The playable board now ends at the bottom of the 9-row window. The
                         // shuffle relies on row having this value.
-                        this.row = this._currentWindowStartRow + 9;
+                        this.row = this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW;
                         this.ShowBottomArrow(this._currentWindowStartRow);
                         // The match and move checks that follow run on the board as
                         // DestoryCubesAboveRow and CheckEmptyCubeAll leave it, so these two calls

@@ -10,10 +10,10 @@ public class MessageOKButton : MonoBehaviour {
 		switch(MessageWindow.GetInstance().Type)
 		{
 		case 1:
-			UIManager.GetInstance().ShowView(2);
+			UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_GAME);
 			break;
 		case 2:
-			UIManager.GetInstance().ShowView(5);
+			UIManager.GetInstance().ShowView(UIManager.VIEW_SHOP);
 			break;
 		case 5:
 			MessageWindow.GetInstance().PurchaseDiamonds();
@@ -21,13 +21,13 @@ public class MessageOKButton : MonoBehaviour {
 		case 6:
 			Application.OpenURL( "itms-apps://ax.itunes.apple.com/WebObjects/MZStore.woa/wa/viewContentsUserReviews?type=Purple+Software&id=616727645" );
 			break;
-		case 8:
+		case MessageWindow.MESSAGE_CLICK_CLOSE:
 			Application.Quit();
 			// Kills the process after Quit so the app really exits on platforms where Quit is not
 			// enough.
 			System.Diagnostics.Process.GetCurrentProcess().Kill();
 			break;
-		case 9:
+		case MessageWindow.MESSAGE_WINDOW_GIVE_UP_GAME:
 			// Called twice to close both nested pause layers before the stage is counted as lost.
 			MessageWindow.GetInstance().ClosePauseWindow();
 			MessageWindow.GetInstance().ClosePauseWindow();

@@ -58,7 +58,7 @@ public class PlayGameButton : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 		
 		StageManager.GetInstance().ReInitStageData(UserManager.GetInstance().Stage);
-		UIManager.GetInstance().ShowView(2);
+		UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_GAME);
 		
 		_lifeHeartFlying = false;
 		_gameStarting = false;
@@ -102,6 +102,6 @@ public class PlayGameButton : MonoBehaviour {
 	
 	void FlyUpTweenCompleteHandle() {
 		StageManager.GetInstance().ReInitStageData(UserManager.GetInstance().Stage);
-		UIManager.GetInstance().ShowView(2);
+		UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_GAME);
 	}
 }

@@ -32,7 +32,7 @@ public class VictoryClickScript : MonoBehaviour {
 		
 
 		GameEngine.GetInstance().GameDestroy();
-		UIManager.GetInstance().ShowView(1);
+		UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_BATTLE);
 		
 		// Record the beaten stage before Stage is incremented; the map and player moves below go
 		// to HighestStage + 1, the new stage.

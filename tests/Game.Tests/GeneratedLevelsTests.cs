@@ -5,7 +5,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Job 26: stages without an authored board are LevelDataAutoGen's, one board per stage number.
+/// Stages without an authored board are LevelDataAutoGen's, one board per stage number.
 /// </summary>
 public class GeneratedLevelsTests
 {

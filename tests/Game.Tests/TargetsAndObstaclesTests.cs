@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 8: gather targets count down as pieces reach the banner; obstacles take hits as their
+/// Gather targets count down as pieces reach the banner; obstacles take hits as their
 /// StageData codes say. Stage 7 is generated with four mud targets.
 /// </summary>
 public class TargetsAndObstaclesTests
