@@ -19,10 +19,10 @@ public partial class GameEngine : MonoBehaviour
 			// Random.Range with ints excludes the upper bound, so the scan starts at row 0 to 8
 			// times colum. With colum 9 the start index is 0 to 72. The modulo below wraps it, so
 			// every cube in allCubes is still visited exactly once.
-			int num = UnityEngine.Random.Range(0, 9) * this.colum;
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
 			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (i + num) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsUFOCube2())
 				{
@@ -49,10 +49,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (this.HaveBugs())
 		{
-			int num2 = UnityEngine.Random.Range(0, 9) * this.colum;
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
 			for (int j = 0; j < this.allCubes.Count; j++)
 			{
-				int index = (j + num2) % this.allCubes.Count;
+				int index = (j + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsBugCube())
 				{
@@ -76,10 +76,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherBowlingAndNotFinished())
 		{
-			int num3 = UnityEngine.Random.Range(0, 9) * this.colum;
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
 			for (int k = 0; k < this.allCubes.Count; k++)
 			{
-				int index = (k + num3) % this.allCubes.Count;
+				int index = (k + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsBowlingCubeAll())
 				{
@@ -103,10 +103,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherMushroomAndNotFinished())
 		{
-			int num4 = UnityEngine.Random.Range(0, 9) * this.colum;
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
 			for (int l = 0; l < this.allCubes.Count; l++)
 			{
-				int index = (l + num4) % this.allCubes.Count;
+				int index = (l + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsMushroomCube())
 				{
@@ -132,10 +132,10 @@ public partial class GameEngine : MonoBehaviour
 		// board, and at least one pumpkin exists.
 		if (StageManager.GetInstance().IsGatherCube7AndNotFinished() && !this.HaveCube7() && this.HavePumpkinCube())
 		{
-			int num5 = UnityEngine.Random.Range(0, 9) * this.colum;
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
 			for (int m = 0; m < this.allCubes.Count; m++)
 			{
-				int index = (m + num5) % this.allCubes.Count;
+				int index = (m + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsPumpkinCube())
 				{
@@ -162,10 +162,10 @@ public partial class GameEngine : MonoBehaviour
 		if (StageManager.GetInstance().IsGatherPiggyAndNotFinished())
 		{
 			Debug.Log("Try to get a piggy for butterfly");
-			int num6 = UnityEngine.Random.Range(0, 9) * this.colum;
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
 			for (int n = 0; n < this.allCubes.Count; n++)
 			{
-				int index = (n + num6) % this.allCubes.Count;
+				int index = (n + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsPiggyCube())
 				{
@@ -199,10 +199,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherMusk())
 		{
-			int num7 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num8 = 0; num8 < this.allCubes.Count; num8++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num8 + num7) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsMusked())
 				{
@@ -226,10 +226,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherUFOAndNotFinished())
 		{
-			int num9 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num10 = 0; num10 < this.allCubes.Count; num10++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num10 + num9) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsUFOCube1())
 				{
@@ -256,17 +256,17 @@ public partial class GameEngine : MonoBehaviour
 		// square.
 		if (StageManager.GetInstance().IsGatherMud())
 		{
-			int num11 = UnityEngine.Random.Range(0, 9);
-			for (int num12 = this.CurrentWindowStartRow; num12 < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; num12++)
+			int rowOffset = UnityEngine.Random.Range(0, 9);
+			for (int r = this.CurrentWindowStartRow; r < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; r++)
 			{
 				// The row offset inside the window is taken modulo 9 after adding the random offset.
 				// Any coordinate outside the window is still rejected by the window check further down.
-				int num13 = this.CurrentWindowStartRow + (num12 - this.CurrentWindowStartRow + num11) % 9;
-				for (int num14 = 0; num14 < this.colum; num14++)
+				int scanRow = this.CurrentWindowStartRow + (r - this.CurrentWindowStartRow + rowOffset) % 9;
+				for (int c = 0; c < this.colum; c++)
 				{
-					if (StageManager.GetInstance().BackgroundMudAll(num13, num14))
+					if (StageManager.GetInstance().BackgroundMudAll(scanRow, c))
 					{
-						GameCube cubeScriptWithTarget = this.GetCubeScriptWithTarget(num13, num14);
+						GameCube cubeScriptWithTarget = this.GetCubeScriptWithTarget(scanRow, c);
 						if (cubeScriptWithTarget != null)
 						{
 							if (!cubeScriptWithTarget.ButterflyTargeted)
@@ -295,15 +295,15 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherSandAndNotFinished())
 		{
-			int num15 = UnityEngine.Random.Range(0, 9);
-			for (int num16 = this.CurrentWindowStartRow; num16 < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; num16++)
+			int rowOffset = UnityEngine.Random.Range(0, 9);
+			for (int r = this.CurrentWindowStartRow; r < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; r++)
 			{
-				int num17 = this.CurrentWindowStartRow + (num16 - this.CurrentWindowStartRow + num15) % 9;
-				for (int num18 = 0; num18 < this.colum; num18++)
+				int scanRow = this.CurrentWindowStartRow + (r - this.CurrentWindowStartRow + rowOffset) % 9;
+				for (int c = 0; c < this.colum; c++)
 				{
-					if (StageManager.GetInstance().BackgroundFrameSandAll(num17, num18))
+					if (StageManager.GetInstance().BackgroundFrameSandAll(scanRow, c))
 					{
-						GameCube cubeScriptWithTarget = this.GetCubeScriptWithTarget(num17, num18);
+						GameCube cubeScriptWithTarget = this.GetCubeScriptWithTarget(scanRow, c);
 						if (cubeScriptWithTarget != null)
 						{
 							if (!cubeScriptWithTarget.ButterflyTargeted)
@@ -325,10 +325,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherFoamFix())
 		{
-			int num19 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num20 = 0; num20 < this.allCubes.Count; num20++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num20 + num19) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsFoamCubeFix())
 				{
@@ -352,10 +352,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherEnemy())
 		{
-			int num21 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num22 = 0; num22 < this.allCubes.Count; num22++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num22 + num21) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsEnemyCube())
 				{
@@ -383,10 +383,10 @@ public partial class GameEngine : MonoBehaviour
 		// them, unlike the other goals.
 		if (StageManager.GetInstance().IsGatherWindmillAndNotFinished(out windmillGathered, out windmillTarget))
 		{
-			int num23 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num24 = 0; num24 < this.allCubes.Count; num24++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num24 + num23) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsWindmillCube())
 				{
@@ -410,10 +410,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherFlower())
 		{
-			int num25 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num26 = 0; num26 < this.allCubes.Count; num26++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num26 + num25) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsFlowerCube())
 				{
@@ -437,10 +437,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherBallAndNotFinished())
 		{
-			int num27 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num28 = 0; num28 < this.allCubes.Count; num28++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num28 + num27) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsBallCube())
 				{
@@ -468,10 +468,10 @@ public partial class GameEngine : MonoBehaviour
 		{
 			if (this.HaveBallSpot())
 			{
-				int num29 = UnityEngine.Random.Range(0, 9) * this.colum;
-				for (int num30 = 0; num30 < this.allCubes.Count; num30++)
+				int start = UnityEngine.Random.Range(0, 9) * this.colum;
+				for (int i = 0; i < this.allCubes.Count; i++)
 				{
-					int index = (num30 + num29) % this.allCubes.Count;
+					int index = (i + start) % this.allCubes.Count;
 					GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 					if (gameCube.IsBallSpotCube())
 					{
@@ -496,10 +496,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherEggyAndNotFinished())
 		{
-			int num31 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num32 = 0; num32 < this.allCubes.Count; num32++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num32 + num31) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsEggyCube())
 				{
@@ -526,10 +526,10 @@ public partial class GameEngine : MonoBehaviour
 		{
 			if (this.HaveEggyPot())
 			{
-				int num33 = UnityEngine.Random.Range(0, 9) * this.colum;
-				for (int num34 = 0; num34 < this.allCubes.Count; num34++)
+				int start = UnityEngine.Random.Range(0, 9) * this.colum;
+				for (int i = 0; i < this.allCubes.Count; i++)
 				{
-					int index = (num34 + num33) % this.allCubes.Count;
+					int index = (i + start) % this.allCubes.Count;
 					GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 					if (gameCube.IsEggyPotCube())
 					{
@@ -558,15 +558,15 @@ public partial class GameEngine : MonoBehaviour
 		{
 			if (StageManager.GetInstance().GetGatherPaoNum() < StageManager.GetInstance().GetGatherPaoTarget())
 			{
-				int num35 = UnityEngine.Random.Range(0, 9);
-				for (int num36 = this.CurrentWindowStartRow; num36 < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; num36++)
+				int rowOffset = UnityEngine.Random.Range(0, 9);
+				for (int r = this.CurrentWindowStartRow; r < this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW; r++)
 				{
-					int num37 = this.CurrentWindowStartRow + (num36 - this.CurrentWindowStartRow + num35) % 9;
-					for (int num38 = 0; num38 < this.colum; num38++)
+					int scanRow = this.CurrentWindowStartRow + (r - this.CurrentWindowStartRow + rowOffset) % 9;
+					for (int c = 0; c < this.colum; c++)
 					{
-						if (StageManager.GetInstance().BackgroundFramePaoAll(num37, num38))
+						if (StageManager.GetInstance().BackgroundFramePaoAll(scanRow, c))
 						{
-							GameCube cubeScriptWithTarget = this.GetCubeScriptWithTarget(num37, num38);
+							GameCube cubeScriptWithTarget = this.GetCubeScriptWithTarget(scanRow, c);
 							if (cubeScriptWithTarget != null)
 							{
 								if (!cubeScriptWithTarget.ButterflyTargeted)
@@ -591,10 +591,10 @@ public partial class GameEngine : MonoBehaviour
 		{
 			if (StageManager.GetInstance().GetGatherPaoNum() < StageManager.GetInstance().GetGatherPaoTarget())
 			{
-				int num39 = UnityEngine.Random.Range(0, 9) * this.colum;
-				for (int num40 = 0; num40 < this.allCubes.Count; num40++)
+				int start = UnityEngine.Random.Range(0, 9) * this.colum;
+				for (int i = 0; i < this.allCubes.Count; i++)
 				{
-					int index = (num40 + num39) % this.allCubes.Count;
+					int index = (i + start) % this.allCubes.Count;
 					GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 					if (gameCube.IsWasherCube())
 					{
@@ -619,10 +619,10 @@ public partial class GameEngine : MonoBehaviour
 		}
 		if (StageManager.GetInstance().IsGatherBirdAndNotFinished())
 		{
-			int num41 = UnityEngine.Random.Range(0, 9) * this.colum;
-			for (int num42 = 0; num42 < this.allCubes.Count; num42++)
+			int start = UnityEngine.Random.Range(0, 9) * this.colum;
+			for (int i = 0; i < this.allCubes.Count; i++)
 			{
-				int index = (num42 + num41) % this.allCubes.Count;
+				int index = (i + start) % this.allCubes.Count;
 				GameCube gameCube = (this.allCubes[index] as GameObject).GetComponent(typeof(GameCube)) as GameCube;
 				if (gameCube.IsEggCube())
 				{
@@ -656,17 +656,17 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public GameObject GetARandomFruitForButterFly(out int xCo, out int yCo, int cubeType)
 	{
-		bool flag = false;
-		int num = 0;
+		bool found = false;
+		int tries = 0;
 		xCo = (yCo = 0);
-		bool flag2 = false;
+		bool debugLog = false;
 		if (this.InvokeButterFlyCubeFlag)
 		{
 			GameObject aButterFlyCube = this.GetAButterFlyCube(out xCo, out yCo);
 			if (aButterFlyCube != null)
 			{
-				// flag2 is always false, so these log calls never run.
-				if (flag2)
+				// debugLog is always false, so these log calls never run.
+				if (debugLog)
 				{
 					Debug.Log(string.Concat(new object[]
 					{
@@ -683,7 +683,7 @@ public partial class GameEngine : MonoBehaviour
 		GameObject randomUnfinishedNonCubeTargetForButtonFly = this.GetARandomUnfinishedNonCubeTargetForButtonFly(out xCo, out yCo, cubeType);
 		if (randomUnfinishedNonCubeTargetForButtonFly != null)
 		{
-			if (flag2)
+			if (debugLog)
 			{
 				Debug.Log(string.Concat(new object[]
 				{
@@ -702,7 +702,7 @@ public partial class GameEngine : MonoBehaviour
 		if (unfinishedCubeType > 0)
 		{
 			GameObject aCubeByTypeForButtonFly = this.GetACubeByTypeForButtonFly(unfinishedCubeType, out xCo, out yCo);
-			if (flag2)
+			if (debugLog)
 			{
 				Debug.Log(string.Concat(new object[]
 				{
@@ -720,9 +720,9 @@ public partial class GameEngine : MonoBehaviour
 		}
 		// Random sampling spreads butterflies across the window. It is capped at 1000 tries so a
 		// board with no eligible piece cannot loop forever.
-		while (num < 1000)
+		while (tries < 1000)
 		{
-			num++;
+			tries++;
 			// The upper bound is exclusive, so rows start to start + 8 are drawn. This assumes
 			// _cubeData has at least _currentWindowStartRow + 9 rows.
 			xCo = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
@@ -734,7 +734,7 @@ public partial class GameEngine : MonoBehaviour
 				{
 					if (!gameCube.ButterflyTargeted)
 					{
-						flag = true;
+						found = true;
 						break;
 					}
 				}
@@ -742,7 +742,7 @@ public partial class GameEngine : MonoBehaviour
 		}
 		// The linear scan runs only when every random try failed. It still applies the window and
 		// targeting checks, so it returns null only when no visible eligible piece exists.
-		if (!flag)
+		if (!found)
 		{
 			foreach (object obj in this.allCubes)
 			{
@@ -758,7 +758,7 @@ public partial class GameEngine : MonoBehaviour
 						{
 							if (!(xCo >= this.CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
 							{
-								if (flag2)
+								if (debugLog)
 								{
 									Debug.Log(string.Concat(new object[]
 									{
@@ -789,12 +789,12 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public GameObject GetARandomFruitForPiggy(out int xCo, out int yCo)
 	{
-		bool flag = false;
-		int num = 0;
+		bool found = false;
+		int tries = 0;
 		xCo = (yCo = 0);
-		while (num < 1000)
+		while (tries < 1000)
 		{
-			num++;
+			tries++;
 			xCo = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
 			yCo = UnityEngine.Random.Range(0, this.colum);
 			if (!(this._cubeData[xCo, yCo] == null))
@@ -802,12 +802,12 @@ public partial class GameEngine : MonoBehaviour
 				GameCube gameCube = this._cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
 				if (!gameCube.IsNonPiggyCanMoveCube())
 				{
-					flag = true;
+					found = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!found)
 		{
 			// This fallback does not check the visible window. It returns the first movable piece
 			// anywhere in allCubes.
