@@ -75,9 +75,9 @@ public partial class GameCube : MonoBehaviour {
 				
 				// The light sprite sits at depth 16, above the arrows (12) and the rotating circle
 				// (13), and below the bomb arrow (17).
-				GameObject gameObject1 = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "cubeLight";
-				_powerCubeLight = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				GameObject overlayObject = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "cubeLight";
+				_powerCubeLight = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerCubeLight.spriteName = "Cube" + _type + "Light";
 				_powerCubeLight.transform.parent = transform;
 				_powerCubeLight.transform.localPosition = new Vector3(0, 0, 0);
@@ -107,18 +107,18 @@ public partial class GameCube : MonoBehaviour {
 					Destroy(_powerBombArrow1.gameObject);
 				}
 				
-				GameObject gameObject1 = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "cubeLight";
-				_powerCubeLight = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				GameObject overlayObject = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "cubeLight";
+				_powerCubeLight = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerCubeLight.spriteName = "Cube"+_type + "Light";
 				_powerCubeLight.transform.parent = transform;
 				_powerCubeLight.transform.localPosition = new Vector3(0, 0, 0);
 				_powerCubeLight.MakePixelPerfect();
 				_powerCubeLight.depth = 16;
 				
-				gameObject1 = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "rowArrow1";
-				_powerBombArrow1 = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				overlayObject = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "rowArrow1";
+				_powerBombArrow1 = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerBombArrow1.spriteName = "CubePowerBombArrow";
 				_powerBombArrow1.transform.parent = transform;
 				_powerBombArrow1.transform.localPosition = new Vector3(0, 0, 0);
@@ -160,26 +160,26 @@ public partial class GameCube : MonoBehaviour {
 					Destroy(_powerRowArrow2.gameObject);
 				}
 				
-				GameObject gameObject1 = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "cubeLight";
-				_powerCubeLight = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				GameObject overlayObject = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "cubeLight";
+				_powerCubeLight = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerCubeLight.spriteName = "Cube"+_type + "Light";
 				_powerCubeLight.transform.parent = transform;
 				_powerCubeLight.transform.localPosition = new Vector3(0, 0, 0);
 				_powerCubeLight.MakePixelPerfect();
 				_powerCubeLight.depth = 16;
-				gameObject1 = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "rowArrow1";
-				_powerRowArrow1 = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				overlayObject = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "rowArrow1";
+				_powerRowArrow1 = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerRowArrow1.spriteName = "CubePowerArrow";
 				_powerRowArrow1.transform.parent = transform;
 				_powerRowArrow1.transform.localPosition = new Vector3(-32, 0, 0);
 				_powerRowArrow1.MakePixelPerfect();
 				_powerRowArrow1.depth = 12;
 				
-				gameObject1 = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "rowArrow2";
-				_powerRowArrow2 = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				overlayObject = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "rowArrow2";
+				_powerRowArrow2 = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerRowArrow2.spriteName = "CubePowerArrow";
 				_powerRowArrow2.transform.parent = transform;
 				_powerRowArrow2.transform.localPosition = new Vector3(32, 0, 0);
@@ -209,17 +209,17 @@ public partial class GameCube : MonoBehaviour {
 					Destroy(_powerColumArrow2.gameObject);
 				}
 				
-				GameObject gameObject1 = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "cubeLight";
-				_powerCubeLight = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				GameObject overlayObject = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "cubeLight";
+				_powerCubeLight = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerCubeLight.spriteName = "Cube"+_type + "Light";
 				_powerCubeLight.transform.parent = transform;
 				_powerCubeLight.transform.localPosition = new Vector3(0, 0, 0);
 				_powerCubeLight.MakePixelPerfect();
 				_powerCubeLight.depth = 16;
-				gameObject1 = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "rowArrow1";
-				_powerColumArrow1 = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				overlayObject = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "rowArrow1";
+				_powerColumArrow1 = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerColumArrow1.spriteName = "CubePowerArrow";
 				_powerColumArrow1.transform.parent = transform;
 				_powerColumArrow1.transform.localPosition = new Vector3(0, -32, 0);
@@ -229,9 +229,9 @@ public partial class GameCube : MonoBehaviour {
 				// so they point outward along the column.
 				_powerColumArrow1.transform.Rotate(new Vector3(0, 0, 1), 90);
 				
-				gameObject1 = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "rowArrow2";
-				_powerColumArrow2 = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				overlayObject = (GameObject)Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "rowArrow2";
+				_powerColumArrow2 = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerColumArrow2.spriteName = "CubePowerArrow";
 				_powerColumArrow2.transform.parent = transform;
 				_powerColumArrow2.transform.localPosition = new Vector3(0, 32, 0);
@@ -262,9 +262,9 @@ public partial class GameCube : MonoBehaviour {
 					Destroy(_powerSuperCircle1.gameObject);
 				}
 				
-				GameObject gameObject1 = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
-				gameObject1.name = "rowArrow1";
-				_powerSuperCircle1 = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				GameObject overlayObject = (GameObject) Instantiate(kingRowPowerDisplayPrefab);
+				overlayObject.name = "rowArrow1";
+				_powerSuperCircle1 = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerSuperCircle1.spriteName = "CubePowerSuperLight";
 				_powerSuperCircle1.transform.parent = transform;
 				_powerSuperCircle1.transform.localPosition = new Vector3(0, 0, 0);
@@ -354,9 +354,9 @@ public partial class GameCube : MonoBehaviour {
 		
 		if (GameEngine.GetInstance().PowerTipsFlashWhiteFlag) {
 			if (_powerTipsSprite == null) {
-				GameObject gameObject1 = (GameObject)Instantiate(FruitChainPrefab);
-				gameObject1.transform.parent = transform;
-				_powerTipsSprite = gameObject1.GetComponent(typeof(UISprite)) as UISprite;
+				GameObject overlayObject = (GameObject)Instantiate(FruitChainPrefab);
+				overlayObject.transform.parent = transform;
+				_powerTipsSprite = overlayObject.GetComponent(typeof(UISprite)) as UISprite;
 				_powerTipsSprite.depth = 16;
 				_powerTipsSprite.transform.localScale = new Vector3(50, 50, 1);
 			}
