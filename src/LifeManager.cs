@@ -139,18 +139,18 @@ public class LifeManager : MonoBehaviour
 			}
 			this.currentTime = DateTime.Now;
 			int totalMinutes = (int)this.currentTime.Subtract(this.lastLifeTime).TotalMinutes;
-			int num = (int)this.currentTime.Subtract(this.lastLifeTime).TotalSeconds % 60;
-			int num2 = 30 - totalMinutes - 1;
+			int seconds = (int)this.currentTime.Subtract(this.lastLifeTime).TotalSeconds % 60;
+			int minutesLeft = 30 - totalMinutes - 1;
 			// The same formula as GetTimeSinceLastGame, e.g. 4m10s elapsed shows "25:50".
-			return num2.ToString("00") + ":" + (60 - num).ToString("00");
+			return minutesLeft.ToString("00") + ":" + (60 - seconds).ToString("00");
 		}
 		this.currentTime = DateTime.Now;
-		int totalMinutes2 = (int)this.currentTime.Subtract(this.firstFailedTime).TotalMinutes;
-		int num3 = (int)this.currentTime.Subtract(this.firstFailedTime).TotalSeconds % 60;
+		int failedMinutes = (int)this.currentTime.Subtract(this.firstFailedTime).TotalMinutes;
+		int failedSeconds = (int)this.currentTime.Subtract(this.firstFailedTime).TotalSeconds % 60;
 		// During the grace period the countdown runs to the end of the 60 minutes, not to the next
 		// life.
-		int num4 = 60 - totalMinutes2 - 1;
-		return num4.ToString("00") + ":" + (60 - num3).ToString("00");
+		int graceMinutesLeft = 60 - failedMinutes - 1;
+		return graceMinutesLeft.ToString("00") + ":" + (60 - failedSeconds).ToString("00");
 	}
 
 	public string GetTimeSinceLastGame()
@@ -161,9 +161,9 @@ public class LifeManager : MonoBehaviour
 		}
 		this.currentTime = DateTime.Now;
 		int totalMinutes = (int)this.currentTime.Subtract(this.lastLifeTime).TotalMinutes;
-		int num = (int)this.currentTime.Subtract(this.lastLifeTime).TotalSeconds % 60;
-		int num2 = 30 - totalMinutes - 1;
-		return num2.ToString("00") + ":" + (60 - num).ToString("00");
+		int seconds = (int)this.currentTime.Subtract(this.lastLifeTime).TotalSeconds % 60;
+		int minutesLeft = 30 - totalMinutes - 1;
+		return minutesLeft.ToString("00") + ":" + (60 - seconds).ToString("00");
 	}
 
 	public bool LifeFull
@@ -227,9 +227,9 @@ public class LifeManager : MonoBehaviour
 		}
 		else
 		{
-			int num = t - this.maxLivesCount;
+			int extraLives = t - this.maxLivesCount;
 			this.maxLivesCount = t;
-			this.currentLives += num;
+			this.currentLives += extraLives;
 		}
 		PlayerPrefs.SetInt("LifeCountRecord", this.currentLives);
 		PlayerPrefs.SetInt("LifeMaxCountRecord", this.maxLivesCount);
@@ -406,8 +406,8 @@ public class LifeManager : MonoBehaviour
 		}
 		this.noLifeLimit = PlayerPrefs.GetInt("NoLifeLimitRecord", 0);
 		this.firstFailed = PlayerPrefs.GetInt("FirstFailedRecord", 0);
-		string @string = PlayerPrefs.GetString("FirstFailedTimeRecord", string.Empty);
-		if (@string.Equals(string.Empty))
+		string failedTimeText = PlayerPrefs.GetString("FirstFailedTimeRecord", string.Empty);
+		if (failedTimeText.Equals(string.Empty))
 		{
 			// Without a saved failure time, 1970 lies far past 60 minutes, so no grace period
 			// applies.
@@ -415,7 +415,7 @@ public class LifeManager : MonoBehaviour
 		}
 		else
 		{
-			this.firstFailedTime = DateTime.Parse(@string);
+			this.firstFailedTime = DateTime.Parse(failedTimeText);
 		}
 		this.firstFailedTraind = PlayerPrefs.GetInt("FirstFailedTraindRecord", 0);
 	}
@@ -435,24 +435,24 @@ public class LifeManager : MonoBehaviour
 
 	private int GetAndUpdateLifeGrowSinceLastGame()
 	{
-		string @string = PlayerPrefs.GetString("LastLifeTimeRecord", string.Empty);
-		if (@string.Equals(string.Empty))
+		string lastTimeText = PlayerPrefs.GetString("LastLifeTimeRecord", string.Empty);
+		if (lastTimeText.Equals(string.Empty))
 		{
 			return 0;
 		}
-		this.lastLifeTime = DateTime.Parse(@string);
+		this.lastLifeTime = DateTime.Parse(lastTimeText);
 		DateTime t = DateTime.Now;
 		int totalMinutes = (int)t.Subtract(this.lastLifeTime).TotalMinutes;
 		// Counts whole 30-minute steps and moves the time forward by exactly those, e.g. 75
 		// minutes gives 2 lives and keeps 15 minutes toward the next.
-		int num = totalMinutes / 30;
-		if (num > 0)
+		int livesGrown = totalMinutes / 30;
+		if (livesGrown > 0)
 		{
-			this.lastLifeTime = this.lastLifeTime.AddMinutes((double)(num * 30));
+			this.lastLifeTime = this.lastLifeTime.AddMinutes((double)(livesGrown * 30));
 			PlayerPrefs.SetString("LastLifeTimeRecord", this.lastLifeTime.ToString());
 			PlayerPrefs.Save();
 		}
-		return num;
+		return livesGrown;
 	}
 
 	private void InitDefaultRecords()
