@@ -8,15 +8,15 @@ public partial class GameEngine : MonoBehaviour {
         // The arrays are at least 10 rows by 9 columns even on smaller boards. For example, row 7
         // and colum 6 still allocate 10x9. Entries past row/colum stay empty, because the loop
         // below only fills row by colum.
-        int f = row;
-        int c = colum;
-        if (f < 10) {
-            f = 10;
+        int rowCount = row;
+        int columCount = colum;
+        if (rowCount < 10) {
+            rowCount = 10;
         }
-        if (c < 9) {
-            c = 9;
+        if (columCount < 9) {
+            columCount = 9;
         }
-        _backgroundTileSpriteArray = new UISprite[f, c];
+        _backgroundTileSpriteArray = new UISprite[rowCount, columCount];
         GenerateGameTileBackground();
 
         GenerateGameDiamondTipsShadow();
@@ -27,48 +27,48 @@ public partial class GameEngine : MonoBehaviour {
             _backgroundTilePanel.gameObject.SetActive(true);
         }
         
-        _backgroundBlock = new GameObject[f, c];
+        _backgroundBlock = new GameObject[rowCount, columCount];
         
-        _backgroundFrameArrow = new GameObject[f, c];
+        _backgroundFrameArrow = new GameObject[rowCount, columCount];
         
-        _backgroundFrameBorderRight = new GameObject[f, c];
-        _backgroundFrameBorderBottom = new GameObject[f, c];
+        _backgroundFrameBorderRight = new GameObject[rowCount, columCount];
+        _backgroundFrameBorderBottom = new GameObject[rowCount, columCount];
         
-        _backgroundFrameColor = new GameObject[f, c];
-        _backgroundFrameVolutionIn = new GameObject[f, c];
-        _backgroundFrameVolutionOut = new GameObject[f, c];
+        _backgroundFrameColor = new GameObject[rowCount, columCount];
+        _backgroundFrameVolutionIn = new GameObject[rowCount, columCount];
+        _backgroundFrameVolutionOut = new GameObject[rowCount, columCount];
         
-        _backgroundFrameSand = new GameObject[f, c];
+        _backgroundFrameSand = new GameObject[rowCount, columCount];
         
-        _backgroundFramePao = new GameObject[f, c];
+        _backgroundFramePao = new GameObject[rowCount, columCount];
         
 
-        backgroundBlockDestroyFlag = new bool[f, c];
+        backgroundBlockDestroyFlag = new bool[rowCount, columCount];
 
         // The border flags get one extra row and column so that the edge past the last cell can
         // also be flagged.
-        _backgroundFrameBorderBottomDestroyFlag = new bool[f + 1, c + 1];
-        _backgroundFrameBorderRightDestroyFlag = new bool[f + 1, c + 1];
+        _backgroundFrameBorderBottomDestroyFlag = new bool[rowCount + 1, columCount + 1];
+        _backgroundFrameBorderRightDestroyFlag = new bool[rowCount + 1, columCount + 1];
 
-        shadowRowFlag = new bool[f];
-        shadowColumFlag = new bool[c];
+        shadowRowFlag = new bool[rowCount];
+        shadowColumFlag = new bool[columCount];
 
    
         GenerateGameFrameBackground();
         
 
-        // These loops use the real row/colum, not the padded f/c.
+        // These loops use the real row/colum, not the padded rowCount/columCount.
         for (int i = 0; i < row; i++) {
             for (int j = 0; j < colum; j++) {
               
                 if (testCube) {
                     // This test overlay is drawn in front of the tiles at z -4 and shows each
                     // cell's coordinates.
-                    GameObject obj2 = (GameObject)Instantiate(cubeTestPrefab);
-                    obj2.transform.parent = _backgroundPanel.transform;
-                    obj2.transform.localScale = new Vector3(48, 48, 1);
-                    obj2.transform.localPosition = new Vector3(j * tileWidth, i * tileHeight, -4);
-                    CubeTestScript script = obj2.GetComponent(typeof(CubeTestScript)) as CubeTestScript;
+                    GameObject testObj = (GameObject)Instantiate(cubeTestPrefab);
+                    testObj.transform.parent = _backgroundPanel.transform;
+                    testObj.transform.localScale = new Vector3(48, 48, 1);
+                    testObj.transform.localPosition = new Vector3(j * tileWidth, i * tileHeight, -4);
+                    CubeTestScript script = testObj.GetComponent(typeof(CubeTestScript)) as CubeTestScript;
                     script.SetCoordinates(i, j);
                 }
                 
