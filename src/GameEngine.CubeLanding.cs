@@ -11,8 +11,8 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public void CubeAtPosition(int xCo, int yCo, int type, GameObject cube)
 	{
-		bool flag = false;
-		if (flag)
+		bool debugLog = false;
+		if (debugLog)
 		{
 			UnityEngine.Debug.Log(string.Concat(new object[]
 			{
@@ -31,7 +31,7 @@ public partial class GameEngine : MonoBehaviour
 			this._cubeData[xCo, yCo] = cube;
 			this._pendingCheckIfCanSwitch = true;
 			this._pendingCheckFrameIndex = 0;
-			if (flag)
+			if (debugLog)
 			{
 				UnityEngine.Debug.Log("CubeAtPosition  BUG");
 			}
@@ -49,7 +49,7 @@ public partial class GameEngine : MonoBehaviour
 		// neither falls on nor slides: both must land on the swapped cells to end the swap.
 		if (this.gameInitFinished && !this._switching && xCo > this._currentWindowStartRow && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo) && !this.IsCubeFixed(xCo - 1, yCo) && !this.HaveCubeWithTarget(xCo - 1, yCo) && this._data[xCo - 1, yCo] == 0)
 		{
-			int num = 0;
+			int fallCount = 0;
 			// Walks down through consecutive open cells, stopping at a filled cell, a wall, a
 			// fixed cell or a cell another cube is already heading for.
 			for (int i = xCo - 1; i >= this._currentWindowStartRow; i--)
@@ -59,31 +59,31 @@ public partial class GameEngine : MonoBehaviour
 					break;
 				}
 				this.FallOneLevel(i, yCo);
-				num++;
+				fallCount++;
 			}
 			// FallOneLevel has moved the cube on, so its later landing call stores it. Returning
 			// here keeps it from also being stored in this cell.
-			if (num > 0)
+			if (fallCount > 0)
 			{
 				return;
 			}
 		}
 		if (this.gameInitFinished && !this._switching && this.slideFlag)
 		{
-			bool flag2;
+			bool tryLeftFirst;
 			// Random.Range with int arguments excludes the upper bound, so this yields 1 or 2.
 			// Each side is tried first half of the time.
 			if (UnityEngine.Random.Range(1, 3) == 1)
 			{
-				flag2 = true;
+				tryLeftFirst = true;
 			}
 			else
 			{
-				flag2 = false;
+				tryLeftFirst = false;
 			}
-			if (flag2)
+			if (tryLeftFirst)
 			{
-				if (flag)
+				if (debugLog)
 				{
 					UnityEngine.Debug.Log("CubeAtPosition      tempF  TRUE");
 				}
@@ -99,7 +99,7 @@ public partial class GameEngine : MonoBehaviour
 					gameCube.SetGameCoordinate(xCo - 1, yCo - 1);
 					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -116,12 +116,12 @@ public partial class GameEngine : MonoBehaviour
 				// it by falling.
 				if (this.DoNotHaveCubesAbove(xCo - 1, yCo - 1) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo - 1))
 				{
-					GameCube gameCube2 = cube.GetComponent(typeof(GameCube)) as GameCube;
+					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
-					gameCube2.SetGameCoordinate(xCo - 1, yCo - 1);
-					gameCube2.StartMove(1f);
+					gameCube.SetGameCoordinate(xCo - 1, yCo - 1);
+					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -138,12 +138,12 @@ public partial class GameEngine : MonoBehaviour
 				// settles in place.
 				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo + 1) || this.IsCubeFixed(xCo, yCo + 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1) && !this.IsCubeFixed(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
-					GameCube gameCube3 = cube.GetComponent(typeof(GameCube)) as GameCube;
+					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
-					gameCube3.SetGameCoordinate(xCo - 1, yCo + 1);
-					gameCube3.StartMove(1f);
+					gameCube.SetGameCoordinate(xCo - 1, yCo + 1);
+					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -158,12 +158,12 @@ public partial class GameEngine : MonoBehaviour
 				}
 				if (this.DoNotHaveCubesAbove(xCo - 1, yCo + 1) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
-					GameCube gameCube4 = cube.GetComponent(typeof(GameCube)) as GameCube;
+					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
-					gameCube4.SetGameCoordinate(xCo - 1, yCo + 1);
-					gameCube4.StartMove(1f);
+					gameCube.SetGameCoordinate(xCo - 1, yCo + 1);
+					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -179,7 +179,7 @@ public partial class GameEngine : MonoBehaviour
 			}
 			else
 			{
-				if (flag)
+				if (debugLog)
 				{
 					UnityEngine.Debug.Log("CubeAtPosition  enter  [8,5]  tempF  FALSE");
 				}
@@ -187,12 +187,12 @@ public partial class GameEngine : MonoBehaviour
 				// always preferred.
 				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo + 1) || this.IsCubeFixed(xCo, yCo + 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo + 1) && !this.IsCubeFixed(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
-					GameCube gameCube5 = cube.GetComponent(typeof(GameCube)) as GameCube;
+					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
-					gameCube5.SetGameCoordinate(xCo - 1, yCo + 1);
-					gameCube5.StartMove(1f);
+					gameCube.SetGameCoordinate(xCo - 1, yCo + 1);
+					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -207,12 +207,12 @@ public partial class GameEngine : MonoBehaviour
 				}
 				if (this.DoNotHaveCubesAbove(xCo - 1, yCo + 1) && !this.HaveCubeWithTarget(xCo - 1, yCo + 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo + 1))
 				{
-					GameCube gameCube6 = cube.GetComponent(typeof(GameCube)) as GameCube;
+					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
-					gameCube6.SetGameCoordinate(xCo - 1, yCo + 1);
-					gameCube6.StartMove(1f);
+					gameCube.SetGameCoordinate(xCo - 1, yCo + 1);
+					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -227,12 +227,12 @@ public partial class GameEngine : MonoBehaviour
 				}
 				if ((StageManager.GetInstance().BackgroundBlockWall(xCo, yCo - 1) || this.IsCubeFixed(xCo, yCo - 1)) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !StageManager.GetInstance().BackgroundBlockWall(xCo - 1, yCo - 1) && !this.IsCubeFixed(xCo - 1, yCo - 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo - 1))
 				{
-					GameCube gameCube7 = cube.GetComponent(typeof(GameCube)) as GameCube;
+					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
-					gameCube7.SetGameCoordinate(xCo - 1, yCo - 1);
-					gameCube7.StartMove(1f);
+					gameCube.SetGameCoordinate(xCo - 1, yCo - 1);
+					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -247,12 +247,12 @@ public partial class GameEngine : MonoBehaviour
 				}
 				if (this.DoNotHaveCubesAbove(xCo - 1, yCo - 1) && !this.HaveCubeWithTarget(xCo - 1, yCo - 1) && !this.InState(GAME_STATE_INIT) && this.IsValidXY(xCo - 1, yCo - 1))
 				{
-					GameCube gameCube8 = cube.GetComponent(typeof(GameCube)) as GameCube;
+					GameCube gameCube = cube.GetComponent(typeof(GameCube)) as GameCube;
 					this._cubeData[xCo, yCo] = null;
-					gameCube8.SetGameCoordinate(xCo - 1, yCo - 1);
-					gameCube8.StartMove(1f);
+					gameCube.SetGameCoordinate(xCo - 1, yCo - 1);
+					gameCube.StartMove(1f);
 					this.FallOneLevel(xCo, yCo);
-					if (flag)
+					if (debugLog)
 					{
 						UnityEngine.Debug.Log(string.Concat(new object[]
 						{
@@ -275,7 +275,7 @@ public partial class GameEngine : MonoBehaviour
 			StageManager.GetInstance().SetBackgroundBlank(xCo, yCo);
 		}
 		this._cubeData[xCo, yCo] = cube;
-		if (flag)
+		if (debugLog)
 		{
 			UnityEngine.Debug.Log(string.Concat(new object[]
 			{
@@ -287,12 +287,12 @@ public partial class GameEngine : MonoBehaviour
 				this._cubeData[xCo, yCo]
 			}));
 		}
-		GameCube gameCube9 = this._cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
+		GameCube landedCube = this._cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube;
 		// A type 64 cube reaching the bottom row is queued for gathering.
 		if (type == 64 && xCo == StageManager.GetInstance().GetBottomRow())
 		{
-			gameCube9 = (this._cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube);
-			gameCube9.PendingDiamondGather();
+			landedCube = (this._cubeData[xCo, yCo].GetComponent(typeof(GameCube)) as GameCube);
+			landedCube.PendingDiamondGather();
 		}
 		// Handles a cube that lands on one of the two swapped cells. Both swapped cubes call this,
 		// and _switchingCount tells the first landing from the second.
@@ -301,7 +301,7 @@ public partial class GameEngine : MonoBehaviour
 			// A super bomb in the swap always counts as a valid move. Two type 5 cubes are both
 			// destroyed and start a combined animation; otherwise the bomb fires at the landed
 			// cube.
-			if (gameCube9.IsPowerSuperBomb())
+			if (landedCube.IsPowerSuperBomb())
 			{
 				this._switchingPass = true;
 				if (this._powerCubeType1 == 5 && this._powerCubeType2 == 5)
@@ -320,8 +320,8 @@ public partial class GameEngine : MonoBehaviour
 				}
 				else
 				{
-					gameCube9.ResetCubeRotation();
-					this.InvokePowerGemEx(gameCube9.GetCOX(), gameCube9.GetCOY(), 5, gameCube9, -1);
+					landedCube.ResetCubeRotation();
+					this.InvokePowerGemEx(landedCube.GetCOX(), landedCube.GetCOY(), 5, landedCube, -1);
 					this._superTargetCubeScript.ResetCubeRotation();
 				}
 				// _userDragFlag is cleared on first use, so a single swap uses up only one move,
@@ -420,7 +420,7 @@ public partial class GameEngine : MonoBehaviour
 				{
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube1X, this._switchingCube1Y);
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube2X, this._switchingCube2Y);
-					if (gameCube9.GetPowerType() == 1)
+					if (landedCube.GetPowerType() == 1)
 					{
 						// Three adjacent rows centred on xCo, moved inward at an edge of the
 						// board. Row 0 uses rows 0, 1 and 2. The top row of the 9-row window
@@ -475,7 +475,7 @@ public partial class GameEngine : MonoBehaviour
 				{
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube1X, this._switchingCube1Y);
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube2X, this._switchingCube2Y);
-					if (gameCube9.GetPowerType() == 1)
+					if (landedCube.GetPowerType() == 1)
 					{
 						if (yCo == 0)
 						{
@@ -522,7 +522,7 @@ public partial class GameEngine : MonoBehaviour
 				{
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube1X, this._switchingCube1Y);
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube2X, this._switchingCube2Y);
-					if (gameCube9.GetPowerType() == 1)
+					if (landedCube.GetPowerType() == 1)
 					{
 						if (xCo == 0)
 						{
@@ -569,7 +569,7 @@ public partial class GameEngine : MonoBehaviour
 				{
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube1X, this._switchingCube1Y);
 					this.ResetRotateCubeScriptWithTarget(this._switchingCube2X, this._switchingCube2Y);
-					if (gameCube9.GetPowerType() == 1)
+					if (landedCube.GetPowerType() == 1)
 					{
 						if (yCo == 0)
 						{
@@ -629,9 +629,9 @@ public partial class GameEngine : MonoBehaviour
 			this._switchingCount++;
 			if (this._switchingCount >= 2)
 			{
-				bool flag3 = this.CheckDisappear(this._switchingCube1X, this._switchingCube1Y);
-				bool flag4 = this.CheckDisappear(this._switchingCube2X, this._switchingCube2Y);
-				if (flag3 || flag4)
+				bool matched1 = this.CheckDisappear(this._switchingCube1X, this._switchingCube1Y);
+				bool matched2 = this.CheckDisappear(this._switchingCube2X, this._switchingCube2Y);
+				if (matched1 || matched2)
 				{
 					this._switchingPass = true;
 					if (this._userDragFlag)
@@ -663,7 +663,7 @@ public partial class GameEngine : MonoBehaviour
 		{
 			this.CheckEmptyCubeAll();
 		}
-		if (flag)
+		if (debugLog)
 		{
 			UnityEngine.Debug.Log(string.Concat(new object[]
 			{
@@ -688,7 +688,7 @@ public partial class GameEngine : MonoBehaviour
 			this.ResetBackgroundBlockFlags();
 			if (this.CheckDisappearAll())
 			{
-				if (flag)
+				if (debugLog)
 				{
 					UnityEngine.Debug.Log("CubeAtPosotion 1 CheckDisappearAll");
 				}
@@ -698,7 +698,7 @@ public partial class GameEngine : MonoBehaviour
 			this.CheckViewWindowMoving();
 			if (this.slideFlag && this.CheckEmptyCubeSlide())
 			{
-				if (flag)
+				if (debugLog)
 				{
 					UnityEngine.Debug.Log("CubeAtPosotion 1 CheckEmptyCubeSlide");
 				}
@@ -716,7 +716,7 @@ public partial class GameEngine : MonoBehaviour
 			if (StageManager.GetInstance().CheckVictory())
 			{
 				this.GameVictoryPending();
-				if (flag)
+				if (debugLog)
 				{
 					UnityEngine.Debug.Log("CubeAtPosotion 1 GameVictoryPending");
 				}
@@ -726,7 +726,7 @@ public partial class GameEngine : MonoBehaviour
 			if (StageManager.GetInstance().CheckLose())
 			{
 				this.GameLosePending();
-				if (flag)
+				if (debugLog)
 				{
 					UnityEngine.Debug.Log("CubeAtPosotion 1 GameLosePending");
 				}
@@ -746,7 +746,7 @@ public partial class GameEngine : MonoBehaviour
 		// Queues a recheck of possible swaps on a later frame, on every path that reaches here.
 		this._pendingCheckIfCanSwitch = true;
 		this._pendingCheckFrameIndex = 0;
-		if (flag)
+		if (debugLog)
 		{
 			UnityEngine.Debug.Log("CubeAtPosotion  leave");
 		}
