@@ -303,8 +303,8 @@ public partial class GameEngine : MonoBehaviour
         // replacing the start row mid-slide.
         if (IsViewWindowMoving()) return;
         int i = 0;
-        int j = 0;
-        int k = 0;
+        int goalStart = 0;
+        int wantedStart = 0;
         bool flag = false;
         bool flag1 = false;
         int mode = StageManager.GetInstance().StageMode;
@@ -328,16 +328,16 @@ public partial class GameEngine : MonoBehaviour
                                     // Setting a to -1 and b to 100 leaves both loops after the
                                     // first hit, as long as colum is no more than 101. Only the
                                     // highest-indexed hit per goal matters.
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    // k keeps the largest start over all active goals. This keeps
+                                    // wantedStart keeps the largest start over all active goals. This keeps
                                     // the goal piece with the highest row index in view, while the
                                     // others may still sit below the window.
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
                                     a = -1;
@@ -355,13 +355,13 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (StageManager.GetInstance().BackgroundFramePaoAll(a, b))
                                 {
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
                                     a = -1;
@@ -380,13 +380,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
                                     a = -1;
@@ -406,13 +406,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
                                     a = -1; b = 100;
@@ -430,13 +430,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
                                     a = -1; b = 100;
@@ -454,13 +454,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
                                     a = -1; b = 100;
@@ -479,12 +479,12 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCubeWindmill(a, b))
                                 {
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
-                                    if (j > k)
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
                                     a = -1; b = 100;
                                 }
@@ -499,12 +499,12 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCubeFoam(a, b))
                                 {
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
-                                    if (j > k)
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
                                     a = -1; b = 100;
                                 }
@@ -519,12 +519,12 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCubeFoamFix(a, b))
                                 {
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
-                                    if (j > k)
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
                                     a = -1; b = 100;
                                 }
@@ -541,13 +541,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
 
@@ -559,7 +559,7 @@ public partial class GameEngine : MonoBehaviour
                     if (StageManager.GetInstance().IsGatherBall())
                     {
                         // Ball pieces are only tracked for scrolling when HaveBallSpot returns
-                        // false. When it is true, this goal leaves k unchanged.
+                        // false. When it is true, this goal leaves wantedStart unchanged.
                         if (!HaveBallSpot())
                             for (int a = row - 1; a >= 0; a--)
                             {
@@ -567,12 +567,12 @@ public partial class GameEngine : MonoBehaviour
                                 {
                                     if (IsCubeBall(a, b))
                                     {
-                                        j = a;
-                                        j -= 5;
-                                        if (j < 0) j = 0;
-                                        if (j > k)
+                                        goalStart = a;
+                                        goalStart -= 5;
+                                        if (goalStart < 0) goalStart = 0;
+                                        if (goalStart > wantedStart)
                                         {
-                                            k = j;
+                                            wantedStart = goalStart;
                                         }
                                         a = -1; b = 100;
                                     }
@@ -590,12 +590,12 @@ public partial class GameEngine : MonoBehaviour
                                 {
                                     if (IsCubeEggy(a, b))
                                     {
-                                        j = a;
-                                        j -= 5;
-                                        if (j < 0) j = 0;
-                                        if (j > k)
+                                        goalStart = a;
+                                        goalStart -= 5;
+                                        if (goalStart < 0) goalStart = 0;
+                                        if (goalStart > wantedStart)
                                         {
-                                            k = j;
+                                            wantedStart = goalStart;
                                         }
                                         a = -1; b = 100;
                                     }
@@ -612,13 +612,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
 
@@ -637,13 +637,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
 
@@ -661,13 +661,13 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCubeMusked(a, b))
                                 {
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
 
@@ -685,13 +685,13 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCubeSpreadIce(a, b))
                                 {
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
 
@@ -711,13 +711,13 @@ public partial class GameEngine : MonoBehaviour
                                 {
 
 
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
 
@@ -734,12 +734,12 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCubeFlower(x, y))
                                 {
-                                    j = x;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
-                                    if (j > k)
+                                    goalStart = x;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
                                     x = -1;           y = 100;
                                 }
@@ -754,12 +754,12 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCube6(x, y))
                                 {
-                                    j = x;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
-                                    if (j > k)
+                                    goalStart = x;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
                                     x = -1;           y = 100;
                                 }
@@ -774,12 +774,12 @@ public partial class GameEngine : MonoBehaviour
                             {
                                 if (IsCubeTrapped(x, y))
                                 {
-                                    j = x;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
-                                    if (j > k)
+                                    goalStart = x;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
                                     x = -1;           y = 100;
                                 }
@@ -797,13 +797,13 @@ public partial class GameEngine : MonoBehaviour
                                 // empty-cell checks of the IsCube helpers.
                                 if (StageManager.GetInstance().BackgroundFrameSandAll(a, b))
                                 {
-                                    j = a;
-                                    j -= 5;
-                                    if (j < 0) j = 0;
+                                    goalStart = a;
+                                    goalStart -= 5;
+                                    if (goalStart < 0) goalStart = 0;
 
-                                    if (j > k)
+                                    if (goalStart > wantedStart)
                                     {
-                                        k = j;
+                                        wantedStart = goalStart;
                                     }
 
                                     a = -1;
@@ -815,12 +815,12 @@ public partial class GameEngine : MonoBehaviour
 
 
                     // The window only moves when the wanted start is below the current one. A
-                    // larger k never scrolls back, so the view moves one way only. For example,
-                    // with the current start at 10 and k = 7, the window moves to 7. With k = 12,
+                    // larger wantedStart never scrolls back, so the view moves one way only. For example,
+                    // with the current start at 10 and wantedStart = 7, the window moves to 7. With wantedStart = 12,
                     // it stays.
-                    if (k < _currentWindowStartRow)
+                    if (wantedStart < _currentWindowStartRow)
                     {
-                        MoveViewWindowTo(k);
+                        MoveViewWindowTo(wantedStart);
                     }
 
                     break;
@@ -990,8 +990,8 @@ public partial class GameEngine : MonoBehaviour
 
     private bool IsPossibleMove(int xCo, int yCo, int type, GameCube srcScript)
     {
-        int j;
-        bool flag = false;
+        int runLength;
+        bool possible = false;
         GameCube script;
 
         bool log = false;
@@ -1003,13 +1003,13 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < _currentWindowStartRow || xCo >= _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW)//out of window
         {
             if (log) OutputLog("IsPossibleMove  enter x out");
-            return flag;
+            return possible;
         }
 
         if (yCo < 0 || yCo >= colum)
         {
             if (log) OutputLog("IsPossibleMove  enter y out");
-            return flag;
+            return possible;
         }
 
         // Nothing after this point checks the cell for emptiness, so the code relies on _cubeData
@@ -1018,7 +1018,7 @@ public partial class GameEngine : MonoBehaviour
         if (script.IsNonClickableCube())
         {
             if (log) OutputLog("IsPossibleMove  enter IsNonClickableCube");
-            return flag;
+            return possible;
         }
 
         // Two power cubes swapped together always count as a possible move, whatever their types
@@ -1040,14 +1040,14 @@ public partial class GameEngine : MonoBehaviour
                 return true;
             }
         }
-        j = 1;
+        runLength = 1;
 
 
         // Counts same-type cells in an unbroken run toward lower row indices. Setting i to -1 ends
         // the loop at the first mismatch. For example, if rows xCo-1 and xCo-2 match but xCo-3
-        // does not, j becomes 3.
+        // does not, runLength becomes 3.
         for (int i = xCo - 1; i >= _currentWindowStartRow; i--)
-            if (IsCubeOfType(i, yCo, type)) j++;
+            if (IsCubeOfType(i, yCo, type)) runLength++;
             else i = -1;
 
 
@@ -1055,40 +1055,40 @@ public partial class GameEngine : MonoBehaviour
         // Setting i to 100 ends the loop at the first mismatch, since the cap is always below
         // that.
         for (int i = xCo + 1; i < _currentWindowStartRow + VIEW_WINDOW_SIZE_ROW; i++)
-            if (IsCubeOfType(i, yCo, type)) j++;
+            if (IsCubeOfType(i, yCo, type)) runLength++;
             else i = 100;
 
-        if (log) OutputLog("IsPossibleMove  row number=" + j);
-        // Three or more in a line, counting the target cell itself as the 1 that j starts from,
+        if (log) OutputLog("IsPossibleMove  row number=" + runLength);
+        // Three or more in a line, counting the target cell itself as the 1 that runLength starts from,
         // makes a match. Runs on both sides add up, so one match above and one below also give 3.
-        if (j >= 3) flag = true;
+        if (runLength >= 3) possible = true;
 
-        j = 1;
+        runLength = 1;
 
         // The column direction is bounded by the board width, not by the window, because the
         // window only clips rows.
         for (int i = yCo - 1; i >= 0; i--)
-            if (IsCubeOfType(xCo, i, type)) j++;
+            if (IsCubeOfType(xCo, i, type)) runLength++;
             else i = -1;
 
 
         for (int i = yCo + 1; i < colum; i++)
-            if (IsCubeOfType(xCo, i, type)) j++;
+            if (IsCubeOfType(xCo, i, type)) runLength++;
             else i = 100;
 
-        if (log) OutputLog("IsPossibleMove  colum number=" + j);
-        if (j >= 3) flag = true;
+        if (log) OutputLog("IsPossibleMove  colum number=" + runLength);
+        if (runLength >= 3) possible = true;
         // These four checks accept a 2x2 square as a match. The target cell plus its row
         // neighbour, its column neighbour and the diagonal between them must all be of the type.
         // For example, (x-1,y), (x,y-1) and (x-1,y-1) form the upper-left square.
-        if (IsCubeOfType(xCo - 1, yCo, type) && IsCubeOfType(xCo, yCo - 1, type) && IsCubeOfType(xCo - 1, yCo - 1, type)) flag = true;
-        if (IsCubeOfType(xCo - 1, yCo, type) && IsCubeOfType(xCo, yCo + 1, type) && IsCubeOfType(xCo - 1, yCo + 1, type)) flag = true;
-        if (IsCubeOfType(xCo + 1, yCo, type) && IsCubeOfType(xCo, yCo + 1, type) && IsCubeOfType(xCo + 1, yCo + 1, type)) flag = true;
-        if (IsCubeOfType(xCo + 1, yCo, type) && IsCubeOfType(xCo, yCo - 1, type) && IsCubeOfType(xCo + 1, yCo - 1, type)) flag = true;
+        if (IsCubeOfType(xCo - 1, yCo, type) && IsCubeOfType(xCo, yCo - 1, type) && IsCubeOfType(xCo - 1, yCo - 1, type)) possible = true;
+        if (IsCubeOfType(xCo - 1, yCo, type) && IsCubeOfType(xCo, yCo + 1, type) && IsCubeOfType(xCo - 1, yCo + 1, type)) possible = true;
+        if (IsCubeOfType(xCo + 1, yCo, type) && IsCubeOfType(xCo, yCo + 1, type) && IsCubeOfType(xCo + 1, yCo + 1, type)) possible = true;
+        if (IsCubeOfType(xCo + 1, yCo, type) && IsCubeOfType(xCo, yCo - 1, type) && IsCubeOfType(xCo + 1, yCo - 1, type)) possible = true;
 
 
 
-        return flag;
+        return possible;
     }
 
     #endregion
