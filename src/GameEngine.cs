@@ -105,21 +105,21 @@ public partial class GameEngine : MonoBehaviour
                     if (this._gameReinitFrameIndex == 1)
                     {
                         MusicManager.GetInstance().PlaySE(0x1f, 100, 3);
-                        GameObject obj2 = UnityEngine.Object.Instantiate<GameObject>(this.victorySpritePrefab);
+                        GameObject banner = UnityEngine.Object.Instantiate<GameObject>(this.victorySpritePrefab);
                         // Setting transform.parent keeps the world transform, so the local scale
                         // and position are assigned after reparenting. The banner starts at zero
                         // scale.
-                        obj2.transform.parent = this._powerPanel.transform;
-                        obj2.transform.localScale = new Vector3(0f, 0f, 0f);
+                        banner.transform.parent = this._powerPanel.transform;
+                        banner.transform.localScale = new Vector3(0f, 0f, 0f);
                         // Subtracting the power panel's own offset places the banner at (320, 420)
                         // in the panel's parent space, as long as the panel has unit scale. The z
                         // of -10 is also local to the panel.
-                        obj2.transform.localPosition = new Vector3(320f - this._powerPanel.transform.localPosition.x, 420f - this._powerPanel.transform.localPosition.y, -10f);
-                        SpriteUpInDownOut1 out2 = obj2.GetComponent(typeof(SpriteUpInDownOut1)) as SpriteUpInDownOut1;
-                        out2.SpriteName = "NoMatch1";
-                        out2.Depth = 0x22;
-                        out2.InYOffsetPos = 80;
-                        out2.LastTime = 0.8f;
+                        banner.transform.localPosition = new Vector3(320f - this._powerPanel.transform.localPosition.x, 420f - this._powerPanel.transform.localPosition.y, -10f);
+                        SpriteUpInDownOut1 bannerAnimation = banner.GetComponent(typeof(SpriteUpInDownOut1)) as SpriteUpInDownOut1;
+                        bannerAnimation.SpriteName = "NoMatch1";
+                        bannerAnimation.Depth = 0x22;
+                        bannerAnimation.InYOffsetPos = 80;
+                        bannerAnimation.LastTime = 0.8f;
                     }
                     // _gameReinitX drops to -1 after row 0, which ends the walk without clearing
                     // _gameReinitFlaging. Starting from row 8 on a board 9 columns wide, the walk
@@ -154,15 +154,15 @@ public partial class GameEngine : MonoBehaviour
                     if (this._gameNewReinitFrameIndex == 1)
                     {
                         MusicManager.GetInstance().PlaySE(0x1f, 100, 3);
-                        GameObject obj3 = UnityEngine.Object.Instantiate<GameObject>(this.victorySpritePrefab);
-                        obj3.transform.parent = this._powerPanel.transform;
-                        obj3.transform.localScale = new Vector3(0f, 0f, 0f);
-                        obj3.transform.localPosition = new Vector3(320f - this._powerPanel.transform.localPosition.x, 420f - this._powerPanel.transform.localPosition.y, -10f);
-                        SpriteUpInDownOut1 out3 = obj3.GetComponent(typeof(SpriteUpInDownOut1)) as SpriteUpInDownOut1;
-                        out3.SpriteName = "NoMatch1";
-                        out3.Depth = 0x22;
-                        out3.InYOffsetPos = 80;
-                        out3.LastTime = 0.8f;
+                        GameObject banner = UnityEngine.Object.Instantiate<GameObject>(this.victorySpritePrefab);
+                        banner.transform.parent = this._powerPanel.transform;
+                        banner.transform.localScale = new Vector3(0f, 0f, 0f);
+                        banner.transform.localPosition = new Vector3(320f - this._powerPanel.transform.localPosition.x, 420f - this._powerPanel.transform.localPosition.y, -10f);
+                        SpriteUpInDownOut1 bannerAnimation = banner.GetComponent(typeof(SpriteUpInDownOut1)) as SpriteUpInDownOut1;
+                        bannerAnimation.SpriteName = "NoMatch1";
+                        bannerAnimation.Depth = 0x22;
+                        bannerAnimation.InYOffsetPos = 80;
+                        bannerAnimation.LastTime = 0.8f;
                     }
                     // The shuffle runs exactly once, on frame 60, 59 frames after the banner
                     // appears. Because the test is == 60, it does not repeat as the index keeps
@@ -176,23 +176,23 @@ public partial class GameEngine : MonoBehaviour
                         // _currentWindowStartRow + 9, so row must be at least
                         // _currentWindowStartRow + 9. The scroll settle step sets row to exactly
                         // that.
-                        int[,] numArray = new int[this.row, this.colum];
+                        int[,] partnerMap = new int[this.row, this.colum];
                         this.reinitTryTimes++;
                         for (int i = this._currentWindowStartRow; i < (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW); i++)
                         {
                             for (int j = 0; j < this.colum; j++)
                             {
-                                numArray[i, j] = -1;
+                                partnerMap[i, j] = -1;
                                 if (this._cubeData[i, j] == null)
                                 {
-                                    numArray[i, j] = -2;
+                                    partnerMap[i, j] = -2;
                                 }
                                 else
                                 {
-                                    GameCube cube3 = this._cubeData[i, j].GetComponent(typeof(GameCube)) as GameCube;
-                                    if (!this.IsCubeCanReinit(cube3))
+                                    GameCube cube = this._cubeData[i, j].GetComponent(typeof(GameCube)) as GameCube;
+                                    if (!this.IsCubeCanReinit(cube))
                                     {
-                                        numArray[i, j] = -3;
+                                        partnerMap[i, j] = -3;
                                     }
                                 }
                             }
@@ -201,14 +201,14 @@ public partial class GameEngine : MonoBehaviour
                         {
                             for (int m = 0; m < this.colum; m++)
                             {
-                                if (numArray[k, m] != -2)
+                                if (partnerMap[k, m] != -2)
                                 {
-                                    if (numArray[k, m] != -3)
+                                    if (partnerMap[k, m] != -3)
                                     {
-                                        if (numArray[k, m] < 0)
+                                        if (partnerMap[k, m] < 0)
                                         {
-                                            GameCube cube4 = this._cubeData[k, m].GetComponent(typeof(GameCube)) as GameCube;
-                                            if (this.IsCubeCanReinit(cube4))
+                                            GameCube candidateCube = this._cubeData[k, m].GetComponent(typeof(GameCube)) as GameCube;
+                                            if (this.IsCubeCanReinit(candidateCube))
                                             {
                                                 // The partner search starts at a random cell of the
                                                 // window and walks forward. It wraps from the last
@@ -218,33 +218,33 @@ public partial class GameEngine : MonoBehaviour
                                                 // paired becomes the partner. The walk takes 9 *
                                                 // colum - 1 steps, one fewer than the window's cell
                                                 // count.
-                                                int num6 = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
-                                                int num7 = UnityEngine.Random.Range(0, this.colum);
-                                                bool flag2 = false;
+                                                int partnerRow = UnityEngine.Random.Range(this._currentWindowStartRow, this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW);
+                                                int partnerCol = UnityEngine.Random.Range(0, this.colum);
+                                                bool foundPartner = false;
                                                 for (int n = 0; n < ((9 * this.colum) - 1); n++)
                                                 {
-                                                    num7++;
-                                                    if (num7 >= this.colum)
+                                                    partnerCol++;
+                                                    if (partnerCol >= this.colum)
                                                     {
-                                                        num7 = 0;
-                                                        num6++;
-                                                        if (num6 >= (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
+                                                        partnerCol = 0;
+                                                        partnerRow++;
+                                                        if (partnerRow >= (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW))
                                                         {
-                                                            num6 = this._currentWindowStartRow;
+                                                            partnerRow = this._currentWindowStartRow;
                                                         }
                                                     }
-                                                    if ((num6 != k) || (num7 != m))
+                                                    if ((partnerRow != k) || (partnerCol != m))
                                                     {
-                                                        if (numArray[num6, num7] != -2)
+                                                        if (partnerMap[partnerRow, partnerCol] != -2)
                                                         {
-                                                            if (numArray[num6, num7] != -3)
+                                                            if (partnerMap[partnerRow, partnerCol] != -3)
                                                             {
-                                                                if (numArray[num6, num7] != -4)
+                                                                if (partnerMap[partnerRow, partnerCol] != -4)
                                                                 {
-                                                                    if (numArray[num6, num7] < 0)
+                                                                    if (partnerMap[partnerRow, partnerCol] < 0)
                                                                     {
-                                                                        cube4 = this._cubeData[num6, num7].GetComponent(typeof(GameCube)) as GameCube;
-                                                                        if (this.IsCubeCanReinit(cube4))
+                                                                        candidateCube = this._cubeData[partnerRow, partnerCol].GetComponent(typeof(GameCube)) as GameCube;
+                                                                        if (this.IsCubeCanReinit(candidateCube))
                                                                         {
                                                                             // Each paired cell stores its partner's cell as r *
                                                                             // row + c, and the move step decodes it with / row
@@ -253,9 +253,9 @@ public partial class GameEngine : MonoBehaviour
                                                                             // a pair are written together, so the pairing is
                                                                             // symmetric and each cube of the pair flies to the
                                                                             // other's cell.
-                                                                            numArray[num6, num7] = (k * this.row) + m;
-                                                                            numArray[k, m] = (num6 * this.row) + num7;
-                                                                            flag2 = true;
+                                                                            partnerMap[partnerRow, partnerCol] = (k * this.row) + m;
+                                                                            partnerMap[k, m] = (partnerRow * this.row) + partnerCol;
+                                                                            foundPartner = true;
                                                                             break;
                                                                         }
                                                                     }
@@ -264,7 +264,7 @@ public partial class GameEngine : MonoBehaviour
                                                         }
                                                     }
                                                 }
-                                                if (!flag2)
+                                                if (!foundPartner)
                                                 {
                                                     // When a cube finds no partner, both loop indices
                                                     // jump to 100 to cut the pairing pass short. Cells
@@ -279,20 +279,20 @@ public partial class GameEngine : MonoBehaviour
                                 }
                             }
                         }
-                        for (int num8 = this._currentWindowStartRow; num8 < (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW); num8++)
+                        for (int r = this._currentWindowStartRow; r < (this._currentWindowStartRow + VIEW_WINDOW_SIZE_ROW); r++)
                         {
-                            for (int num9 = 0; num9 < this.colum; num9++)
+                            for (int c = 0; c < this.colum; c++)
                             {
-                                if (numArray[num8, num9] >= 0)
+                                if (partnerMap[r, c] >= 0)
                                 {
-                                    GameCube cube5 = this._cubeData[num8, num9].GetComponent(typeof(GameCube)) as GameCube;
+                                    GameCube pairedCube = this._cubeData[r, c].GetComponent(typeof(GameCube)) as GameCube;
                                     // A cube moves only when the cell it points to is itself
                                     // paired. It takes the partner's grid coordinate and flies
                                     // there, so each pair swaps places.
-                                    if (numArray[numArray[num8, num9] / this.row, numArray[num8, num9] % this.row] >= 0)
+                                    if (partnerMap[partnerMap[r, c] / this.row, partnerMap[r, c] % this.row] >= 0)
                                     {
-                                        cube5.SetGameCoordinate(numArray[num8, num9] / this.row, numArray[num8, num9] % this.row);
-                                        cube5.StartReinitFly();
+                                        pairedCube.SetGameCoordinate(partnerMap[r, c] / this.row, partnerMap[r, c] % this.row);
+                                        pairedCube.StartReinitFly();
                                     }
                                 }
                             }
@@ -317,15 +317,15 @@ public partial class GameEngine : MonoBehaviour
                     // Target panel y for the current window is -_currentWindowStartRow *
                     // tileHeight. With start row 3 and tileHeight 80, the panel settles at y =
                     // -240.
-                    float num11 = -this._currentWindowStartRow * this.tileHeight;
+                    float targetY = -this._currentWindowStartRow * this.tileHeight;
                     // viewWindowSpeed is in units per second. At 240 and 60 fps, one frame moves
                     // the panel 4 units.
-                    float num12 = this.viewWindowSpeed * Time.deltaTime;
+                    float frameStep = this.viewWindowSpeed * Time.deltaTime;
                     // Eases the scroll. Within 150 units of the target, the speed drops by 2 per
                     // frame, but not below 100. Farther away, it rises by 2 per frame, up to 240.
                     // The change is applied per frame rather than per second, so the ramp is
                     // shorter at higher frame rates.
-                    if (Mathf.Abs((float) (this._gamePanel.transform.localPosition.y - num11)) <= 150f)
+                    if (Mathf.Abs((float) (this._gamePanel.transform.localPosition.y - targetY)) <= 150f)
                     {
                         this.viewWindowSpeed -= 2f;
                         if (this.viewWindowSpeed < 100f)
@@ -344,9 +344,9 @@ public partial class GameEngine : MonoBehaviour
                     // Snaps to the target once the remaining gap fits inside this frame's step.
                     // The panel therefore never overshoots, and the settle steps below run once
                     // per scroll.
-                    if (Mathf.Abs((float) (this._gamePanel.transform.localPosition.y - num11)) <= num12)
+                    if (Mathf.Abs((float) (this._gamePanel.transform.localPosition.y - targetY)) <= frameStep)
                     {
-                        this.SetViewWindowByY(num11);
+                        this.SetViewWindowByY(targetY);
                         this._viewWindowSlipping = false;
                         // gameInitFinished becomes true at the first settle and stays set
                         // afterwards.
@@ -388,7 +388,7 @@ public partial class GameEngine : MonoBehaviour
                         // of the scroll, not from the last match before it.
                         this.lastMatchTime = DateTime.Now;
                     }
-                    else if (this._gamePanel.transform.localPosition.y < num11)
+                    else if (this._gamePanel.transform.localPosition.y < targetY)
                     {
                         // Calls CheckPowerFruitFlyAgain once per row, when the panel's y crosses
                         // the -60 point within a tile on its way up. C# % keeps the sign of the
@@ -396,17 +396,17 @@ public partial class GameEngine : MonoBehaviour
                         // y = -138 gives -58, so the call fires with (int)(-150 / 80) = -1.
                         if ((this._gamePanel.transform.localPosition.y % this.tileHeight) <= -60f)
                         {
-                            if (((this._gamePanel.transform.localPosition.y + num12) % this.tileHeight) > -60f)
+                            if (((this._gamePanel.transform.localPosition.y + frameStep) % this.tileHeight) > -60f)
                             {
                                 this.CheckPowerFruitFlyAgain((int) (this._gamePanel.transform.localPosition.y / this.tileHeight));
                             }
                         }
-                        this.SetViewWindowByY(this._gamePanel.transform.localPosition.y + num12);
+                        this.SetViewWindowByY(this._gamePanel.transform.localPosition.y + frameStep);
                         this.ShowBottomArrow(-((int) (this._gamePanel.transform.localPosition.y / this.tileHeight)));
                     }
                     else
                     {
-                        this.SetViewWindowByY(this._gamePanel.transform.localPosition.y - num12);
+                        this.SetViewWindowByY(this._gamePanel.transform.localPosition.y - frameStep);
                         this.ShowBottomArrow(-((int) (this._gamePanel.transform.localPosition.y / this.tileHeight)));
                     }
                 }
@@ -518,15 +518,15 @@ public partial class GameEngine : MonoBehaviour
                     this._pendingFrameCount++;
                     if ((this._pendingFrameCount >= 6) && ((this._pendingFrameCount % 2) == 0))
                     {
-                        int num14 = (this._pendingFrameCount - 6) / 2;
-                        if ((num14 >= 0) && (num14 <= (this.row - 1)))
+                        int jumpRow = (this._pendingFrameCount - 6) / 2;
+                        if ((jumpRow >= 0) && (jumpRow <= (this.row - 1)))
                         {
-                            for (int num15 = 0; num15 < this.colum; num15++)
+                            for (int c = 0; c < this.colum; c++)
                             {
-                                if (this._cubeData[num14, num15] != null)
+                                if (this._cubeData[jumpRow, c] != null)
                                 {
-                                    GameCube cube6 = this._cubeData[num14, num15].GetComponent(typeof(GameCube)) as GameCube;
-                                    cube6.SniffStageJump();
+                                    GameCube rowCube = this._cubeData[jumpRow, c].GetComponent(typeof(GameCube)) as GameCube;
+                                    rowCube.SniffStageJump();
                                 }
                             }
                         }
@@ -602,12 +602,12 @@ public partial class GameEngine : MonoBehaviour
                     {
                         if ((this._gameInitFrameIndex % 1) == 0)
                         {
-                            for (int num16 = 0; num16 < this.colum; num16++)
+                            for (int cellIndex = 0; cellIndex < this.colum; cellIndex++)
                             {
                                 if (!StageManager.GetInstance().BackgroundBlockWall(this._gameInitIndexX, this._gameInitIndexY) && (!StageManager.GetInstance().BackgroundBlockBlankNoCube(this._gameInitIndexX, this._gameInitIndexY) && (!StageManager.GetInstance().BackgroundBlankNoCubeMud1(this._gameInitIndexX, this._gameInitIndexY) && (!StageManager.GetInstance().BackgroundBlankNoCubeMud2(this._gameInitIndexX, this._gameInitIndexY) && (!StageManager.GetInstance().BackgroundBlankNoCubeMud3(this._gameInitIndexX, this._gameInitIndexY) && !StageManager.GetInstance().BackgroundBlankNoCubeMud4(this._gameInitIndexX, this._gameInitIndexY))))))
                                 {
-                                    int num17;
-                                    int num18;
+                                    int bombCounterBase;
+                                    int bombCounter;
                                     // The cell type starts out random and is then overwritten by
                                     // every matching rule below in turn, so a later rule wins over
                                     // an earlier one.
@@ -916,29 +916,29 @@ public partial class GameEngine : MonoBehaviour
                                     // Bomb markers are read here for the type and counter base but
                                     // left in place. The same tests after instantiation set the
                                     // cube's counter and only then blank the cell.
-                                    if (StageManager.GetInstance().BackgroundBomb1(this._gameInitIndexX, this._gameInitIndexY, out num17))
+                                    if (StageManager.GetInstance().BackgroundBomb1(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
                                         x = 0x6f;
                                         this._stageBomb1Flag = true;
-                                        this._stageBomb1CounterBase = num17;
+                                        this._stageBomb1CounterBase = bombCounterBase;
                                     }
-                                    if (StageManager.GetInstance().BackgroundBomb2(this._gameInitIndexX, this._gameInitIndexY, out num17))
+                                    if (StageManager.GetInstance().BackgroundBomb2(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
                                         x = 0x88;
                                         this._stageBomb2Flag = true;
-                                        this._stageBomb2CounterBase = num17;
+                                        this._stageBomb2CounterBase = bombCounterBase;
                                     }
-                                    if (StageManager.GetInstance().BackgroundBomb3(this._gameInitIndexX, this._gameInitIndexY, out num17))
+                                    if (StageManager.GetInstance().BackgroundBomb3(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
                                         x = 0xa1;
                                         this._stageBomb3Flag = true;
-                                        this._stageBomb3CounterBase = num17;
+                                        this._stageBomb3CounterBase = bombCounterBase;
                                     }
-                                    if (StageManager.GetInstance().BackgroundBomb5(this._gameInitIndexX, this._gameInitIndexY, out num17))
+                                    if (StageManager.GetInstance().BackgroundBomb5(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
                                         x = 0xba;
                                         this._stageBomb5Flag = true;
-                                        this._stageBomb5CounterBase = num17;
+                                        this._stageBomb5CounterBase = bombCounterBase;
                                     }
                                     if (StageManager.GetInstance().BackgroundBlankFruitBug(this._gameInitIndexX, this._gameInitIndexY))
                                     {
@@ -1014,13 +1014,13 @@ public partial class GameEngine : MonoBehaviour
                                     {
                                         x = 6;
                                     }
-                                    GameObject obj4 = UnityEngine.Object.Instantiate<GameObject>(this.cubePrefab);
+                                    GameObject cubeObject = UnityEngine.Object.Instantiate<GameObject>(this.cubePrefab);
                                     // transform.parent keeps the world transform, so scale and
                                     // position are set in the panel's local space afterwards.
-                                    obj4.transform.parent = this._gamePanel.transform;
-                                    obj4.transform.localScale = new Vector3(1f, 1f, 1f);
-                                    obj4.transform.localPosition = this.GetCubePosition(this._gameInitIndexX, this._gameInitIndexY);
-                                    GameCube script = obj4.GetComponent(typeof(GameCube)) as GameCube;
+                                    cubeObject.transform.parent = this._gamePanel.transform;
+                                    cubeObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                                    cubeObject.transform.localPosition = this.GetCubePosition(this._gameInitIndexX, this._gameInitIndexY);
+                                    GameCube script = cubeObject.GetComponent(typeof(GameCube)) as GameCube;
                                     // The extra cells of a pan, bear or bowling block link to the
                                     // base cube at (x - 1, y), (x, y - 1) or (x - 1, y - 1), read
                                     // from cubesScriptReflection. The row-major build creates
@@ -1117,14 +1117,14 @@ public partial class GameEngine : MonoBehaviour
                                     {
                                         if (this._trappedFruit1 == null)
                                         {
-                                            this._trappedFruit1 = obj4;
+                                            this._trappedFruit1 = cubeObject;
                                             this._trappedFruit1Type = x;
                                             script.TrappedType = 1;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(1);
                                         }
                                         else
                                         {
-                                            this._trappedFruit2 = obj4;
+                                            this._trappedFruit2 = cubeObject;
                                             this._trappedFruit2Type = x;
                                             script.TrappedType = 1;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(2);
@@ -1140,14 +1140,14 @@ public partial class GameEngine : MonoBehaviour
                                     {
                                         if (this._trappedFruit1 == null)
                                         {
-                                            this._trappedFruit1 = obj4;
+                                            this._trappedFruit1 = cubeObject;
                                             this._trappedFruit1Type = x;
                                             script.TrappedType = 2;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(1);
                                         }
                                         else
                                         {
-                                            this._trappedFruit2 = obj4;
+                                            this._trappedFruit2 = cubeObject;
                                             this._trappedFruit2Type = x;
                                             script.TrappedType = 2;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(2);
@@ -1510,24 +1510,24 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     // Second read of the bomb markers: the counter goes onto the
                                     // cube, and only now is the cell blanked.
-                                    if (StageManager.GetInstance().BackgroundBomb1(this._gameInitIndexX, this._gameInitIndexY, out num18))
+                                    if (StageManager.GetInstance().BackgroundBomb1(this._gameInitIndexX, this._gameInitIndexY, out bombCounter))
                                     {
-                                        script.SetBombCounter(num18);
+                                        script.SetBombCounter(bombCounter);
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
-                                    if (StageManager.GetInstance().BackgroundBomb2(this._gameInitIndexX, this._gameInitIndexY, out num18))
+                                    if (StageManager.GetInstance().BackgroundBomb2(this._gameInitIndexX, this._gameInitIndexY, out bombCounter))
                                     {
-                                        script.SetBombCounter(num18);
+                                        script.SetBombCounter(bombCounter);
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
-                                    if (StageManager.GetInstance().BackgroundBomb3(this._gameInitIndexX, this._gameInitIndexY, out num18))
+                                    if (StageManager.GetInstance().BackgroundBomb3(this._gameInitIndexX, this._gameInitIndexY, out bombCounter))
                                     {
-                                        script.SetBombCounter(num18);
+                                        script.SetBombCounter(bombCounter);
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
-                                    if (StageManager.GetInstance().BackgroundBomb5(this._gameInitIndexX, this._gameInitIndexY, out num18))
+                                    if (StageManager.GetInstance().BackgroundBomb5(this._gameInitIndexX, this._gameInitIndexY, out bombCounter))
                                     {
-                                        script.SetBombCounter(num18);
+                                        script.SetBombCounter(bombCounter);
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (StageManager.GetInstance().BackgroundSpreadIce(this._gameInitIndexX, this._gameInitIndexY))
@@ -1655,8 +1655,8 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     // The cube is added to allCubes only after every attachment
                                     // above is in place.
-                                    this.allCubes.Add(obj4);
-                                    this.NotifyCubeBirth(obj4, x, this._gameInitIndexX, this._gameInitIndexY);
+                                    this.allCubes.Add(cubeObject);
+                                    this.NotifyCubeBirth(cubeObject, x, this._gameInitIndexX, this._gameInitIndexY);
                                 }
                                 else if ((StageManager.GetInstance().BackgroundBlockBlankNoCube(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankNoCubeMud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBlankNoCubeMud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundBlankNoCubeMud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankNoCubeMud4(this._gameInitIndexX, this._gameInitIndexY))))
                                 {
