@@ -325,7 +325,7 @@ public partial class GameEngine : MonoBehaviour
                     // frame, but not below 100. Farther away, it rises by 2 per frame, up to 240.
                     // The change is applied per frame rather than per second, so the ramp is
                     // shorter at higher frame rates.
-                    if (Mathf.Abs((float) (this._gamePanel.transform.localPosition.y - targetY)) <= 150f)
+                    if (Mathf.Abs(this._gamePanel.transform.localPosition.y - targetY) <= 150f)
                     {
                         this.viewWindowSpeed -= 2f;
                         if (this.viewWindowSpeed < 100f)
@@ -344,7 +344,7 @@ public partial class GameEngine : MonoBehaviour
                     // Snaps to the target once the remaining gap fits inside this frame's step.
                     // The panel therefore never overshoots, and the settle steps below run once
                     // per scroll.
-                    if (Mathf.Abs((float) (this._gamePanel.transform.localPosition.y - targetY)) <= frameStep)
+                    if (Mathf.Abs(this._gamePanel.transform.localPosition.y - targetY) <= frameStep)
                     {
                         this.SetViewWindowByY(targetY);
                         this._viewWindowSlipping = false;
@@ -611,49 +611,49 @@ public partial class GameEngine : MonoBehaviour
                                     // The cell type starts out random and is then overwritten by
                                     // every matching rule below in turn, so a later rule wins over
                                     // an earlier one.
-                                    int x = this.GenerateRandomType(this._gameInitIndexX, this._gameInitIndexY);
+                                    int cubeType = this.GenerateRandomType(this._gameInitIndexX, this._gameInitIndexY);
                                     // Tutorial stages that are not yet trained take the type from
                                     // their fixed stageN table instead of a random one.
                                     if ((UserManager.GetInstance().Stage == 1) && !MessageWindow.GetInstance().IsStageTrained(1))
                                     {
-                                        x = this.stage1[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage1[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     if ((UserManager.GetInstance().Stage == 2) && !MessageWindow.GetInstance().IsStageTrained(2))
                                     {
-                                        x = this.stage2[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage2[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     if ((UserManager.GetInstance().Stage == 4) && !MessageWindow.GetInstance().IsStageTrained(4))
                                     {
-                                        x = this.stage4[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage4[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     if ((UserManager.GetInstance().Stage == 6) && !MessageWindow.GetInstance().IsStageTrained(6))
                                     {
-                                        x = this.stage6[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage6[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     if ((UserManager.GetInstance().Stage == 0xe) && !MessageWindow.GetInstance().IsStageTrained(0xe))
                                     {
-                                        x = this.stage14[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage14[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     if ((UserManager.GetInstance().Stage == 0x15) && !MessageWindow.GetInstance().IsStageTrained(0x15))
                                     {
-                                        x = this.stage21[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage21[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     if ((UserManager.GetInstance().Stage == 0x1b) && !MessageWindow.GetInstance().IsStageTrained(0x1b))
                                     {
-                                        x = this.stage27[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage27[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     if ((UserManager.GetInstance().Stage == 0x17d) && !MessageWindow.GetInstance().IsStageTrained(0x17d))
                                     {
-                                        x = this.stage381[this._gameInitIndexX, this._gameInitIndexY];
+                                        cubeType = this.stage381[this._gameInitIndexX, this._gameInitIndexY];
                                     }
                                     // In StageMode 4 or diamond-gathering stages with no keys, the
                                     // cell at _nextDiamondPos on the topmost row becomes type
                                     // 0x40. It is added to the current count and taken off the
-                                    // remaining count. The x != 0x40 test keeps a cell already of
+                                    // remaining count. The cubeType != 0x40 test keeps a cell already of
                                     // that type from being counted again.
-                                    if (((StageManager.GetInstance().StageMode == 4) || StageManager.GetInstance().IsGatherDiamond()) && (((this._gameInitIndexX == StageManager.GetInstance().GetToppestRow()) && ((StageManager.GetInstance().GetStageKeyNum() <= 0) && (this._gameInitIndexY == this._nextDiamondPos))) && (x != 0x40)))
+                                    if (((StageManager.GetInstance().StageMode == 4) || StageManager.GetInstance().IsGatherDiamond()) && (((this._gameInitIndexX == StageManager.GetInstance().GetToppestRow()) && ((StageManager.GetInstance().GetStageKeyNum() <= 0) && (this._gameInitIndexY == this._nextDiamondPos))) && (cubeType != 0x40)))
                                     {
-                                        x = 0x40;
+                                        cubeType = 0x40;
                                         this._currentDiamondNum++;
                                         this._leftDiamondNum--;
                                     }
@@ -662,7 +662,7 @@ public partial class GameEngine : MonoBehaviour
                                     // further down no longer match this cell.
                                     if ((StageManager.GetInstance().BackgroundCloudWall1(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCloudWall1Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundCloudWall1Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundCloudWall1Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCloudWall1Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 0x60;
+                                        cubeType = 0x60;
                                         if (StageManager.GetInstance().BackgroundCloudWall1Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -686,7 +686,7 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     if ((StageManager.GetInstance().BackgroundCloudWall2(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCloudWall2Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundCloudWall2Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundCloudWall2Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCloudWall2Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 0x61;
+                                        cubeType = 0x61;
                                         if (StageManager.GetInstance().BackgroundCloudWall2Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -710,7 +710,7 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     if ((StageManager.GetInstance().BackgroundCloudWall3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCloudWall3Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundCloudWall3Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundCloudWall3Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCloudWall3Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 0x62;
+                                        cubeType = 0x62;
                                         if (StageManager.GetInstance().BackgroundCloudWall3Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -736,7 +736,7 @@ public partial class GameEngine : MonoBehaviour
                                     // type, then leave only the mud level or a blank.
                                     if ((StageManager.GetInstance().BackgroundMushroom1(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom1Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBlankMushroom1Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundBlankMushroom1Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom1Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 8;
+                                        cubeType = 8;
                                         if (StageManager.GetInstance().BackgroundBlankMushroom1Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -760,7 +760,7 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     if ((StageManager.GetInstance().BackgroundMushroom2(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom2Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBlankMushroom2Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundBlankMushroom2Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom2Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 9;
+                                        cubeType = 9;
                                         if (StageManager.GetInstance().BackgroundBlankMushroom2Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -784,7 +784,7 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     if ((StageManager.GetInstance().BackgroundMushroom3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom3Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBlankMushroom3Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundBlankMushroom3Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom3Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 10;
+                                        cubeType = 10;
                                         if (StageManager.GetInstance().BackgroundBlankMushroom3Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -808,7 +808,7 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     if ((StageManager.GetInstance().BackgroundMushroom4(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom4Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBlankMushroom4Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundBlankMushroom4Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom4Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 11;
+                                        cubeType = 11;
                                         if (StageManager.GetInstance().BackgroundBlankMushroom4Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -832,7 +832,7 @@ public partial class GameEngine : MonoBehaviour
                                     }
                                     if ((StageManager.GetInstance().BackgroundMushroom5(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom5Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBlankMushroom5Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundBlankMushroom5Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankMushroom5Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = BLOCKS_POWER_COLUM;
+                                        cubeType = BLOCKS_POWER_COLUM;
                                         if (StageManager.GetInstance().BackgroundBlankMushroom5Mud1(this._gameInitIndexX, this._gameInitIndexY))
                                         {
                                             StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
@@ -859,18 +859,18 @@ public partial class GameEngine : MonoBehaviour
                                     // them and clear them there.
                                     if ((StageManager.GetInstance().BackgroundFlower1(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundFlower1_Cube1(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundFlower1_Cube2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundFlower1_Cube3(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundFlower1_Cube4(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundFlower1_Cube5(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundFlower1_Cube6(this._gameInitIndexX, this._gameInitIndexY))))))))
                                     {
-                                        x = 0x24;
+                                        cubeType = 0x24;
                                     }
                                     if (StageManager.GetInstance().BackgroundPumpkin2(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x3d;
+                                        cubeType = 0x3d;
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     // A plain key consumes its marker and counts as one diamond
                                     // placed.
                                     if (StageManager.GetInstance().BackgroundKey(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x40;
+                                        cubeType = 0x40;
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                         GetInstance().CurrentDiamondNum++;
                                         this._leftDiamondNum--;
@@ -881,105 +881,105 @@ public partial class GameEngine : MonoBehaviour
                                     // blank or the mud level.
                                     if ((((StageManager.GetInstance().BackgroundKeyCloudChain1(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundKeyCloudChain2(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundKeyCloudChain3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundKeyCloudChain1Mud1(this._gameInitIndexX, this._gameInitIndexY))) || ((((StageManager.GetInstance().BackgroundKeyCloudChain1Mud2(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundKeyCloudChain1Mud3(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundKeyCloudChain1Mud4(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundKeyCloudChain2Mud1(this._gameInitIndexX, this._gameInitIndexY))) || (((StageManager.GetInstance().BackgroundKeyCloudChain2Mud2(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundKeyCloudChain2Mud3(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundKeyCloudChain2Mud4(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundKeyCloudChain3Mud1(this._gameInitIndexX, this._gameInitIndexY))) || ((StageManager.GetInstance().BackgroundKeyCloudChain3Mud2(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundKeyCloudChain3Mud3(this._gameInitIndexX, this._gameInitIndexY)) || StageManager.GetInstance().BackgroundKeyCloudChain3Mud4(this._gameInitIndexX, this._gameInitIndexY)))))))
                                     {
-                                        x = 0x40;
+                                        cubeType = 0x40;
                                         GetInstance().CurrentDiamondNum++;
                                         this._leftDiamondNum--;
                                         Debug.Log("BACKGROUND_KEY ++");
                                     }
                                     if (StageManager.GetInstance().BackgroundHoneyPot1(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x57;
+                                        cubeType = 0x57;
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (StageManager.GetInstance().BackgroundHoneyPot2(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x58;
+                                        cubeType = 0x58;
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (StageManager.GetInstance().BackgroundHoneyPot3(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x59;
+                                        cubeType = 0x59;
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if ((StageManager.GetInstance().BackgroundBlockEnemy3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundEnemy3Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundEnemy3Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundEnemy3Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundEnemy3Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 0x1a;
+                                        cubeType = 0x1a;
                                     }
                                     if ((StageManager.GetInstance().BackgroundBlockEnemy2(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundEnemy2Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundEnemy2Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundEnemy2Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundEnemy2Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 0x19;
+                                        cubeType = 0x19;
                                     }
                                     if ((StageManager.GetInstance().BackgroundBlockEnemy1(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundEnemy1Mud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundEnemy1Mud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundEnemy1Mud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundEnemy1Mud4(this._gameInitIndexX, this._gameInitIndexY))))
                                     {
-                                        x = 0x18;
+                                        cubeType = 0x18;
                                     }
                                     // Bomb markers are read here for the type and counter base but
                                     // left in place. The same tests after instantiation set the
                                     // cube's counter and only then blank the cell.
                                     if (StageManager.GetInstance().BackgroundBomb1(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
-                                        x = 0x6f;
+                                        cubeType = 0x6f;
                                         this._stageBomb1Flag = true;
                                         this._stageBomb1CounterBase = bombCounterBase;
                                     }
                                     if (StageManager.GetInstance().BackgroundBomb2(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
-                                        x = 0x88;
+                                        cubeType = 0x88;
                                         this._stageBomb2Flag = true;
                                         this._stageBomb2CounterBase = bombCounterBase;
                                     }
                                     if (StageManager.GetInstance().BackgroundBomb3(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
-                                        x = 0xa1;
+                                        cubeType = 0xa1;
                                         this._stageBomb3Flag = true;
                                         this._stageBomb3CounterBase = bombCounterBase;
                                     }
                                     if (StageManager.GetInstance().BackgroundBomb5(this._gameInitIndexX, this._gameInitIndexY, out bombCounterBase))
                                     {
-                                        x = 0xba;
+                                        cubeType = 0xba;
                                         this._stageBomb5Flag = true;
                                         this._stageBomb5CounterBase = bombCounterBase;
                                     }
                                     if (StageManager.GetInstance().BackgroundBlankFruitBug(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x1b;
+                                        cubeType = 0x1b;
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (((StageManager.GetInstance().BackgroundBugChain1(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBugChain2(this._gameInitIndexX, this._gameInitIndexY)) || StageManager.GetInstance().BackgroundBugChain3(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBugChain4(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBugChain5(this._gameInitIndexX, this._gameInitIndexY)))
                                     {
-                                        x = 0x1b;
+                                        cubeType = 0x1b;
                                     }
                                     if (StageManager.GetInstance().BackgroundBugMud1(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x1b;
+                                        cubeType = 0x1b;
                                         StageManager.GetInstance().SetBackgroundMud1(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (StageManager.GetInstance().BackgroundBugMud2(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x1b;
+                                        cubeType = 0x1b;
                                         StageManager.GetInstance().SetBackgroundMud2(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (StageManager.GetInstance().BackgroundBugMud3(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x1b;
+                                        cubeType = 0x1b;
                                         StageManager.GetInstance().SetBackgroundMud3(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (StageManager.GetInstance().BackgroundBugMud4(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x1b;
+                                        cubeType = 0x1b;
                                         StageManager.GetInstance().SetBackgroundMud4(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     // In bird-gathering stages, type 4 is replaced by the stage's
                                     // starting bird type.
-                                    if (StageManager.GetInstance().IsGatherBird() && (x == 4))
+                                    if (StageManager.GetInstance().IsGatherBird() && (cubeType == 4))
                                     {
-                                        x = StageManager.GetInstance().GetGatherBirtStartType();
+                                        cubeType = StageManager.GetInstance().GetGatherBirtStartType();
                                     }
                                     // These block kinds take their type straight from the layout
                                     // and are consumed at once.
                                     if (((StageManager.GetInstance().BackgroundFoamBlocksAll(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundWasher(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundSoap(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCandyBox(this._gameInitIndexX, this._gameInitIndexY))) || ((StageManager.GetInstance().BackgroundCandyPot(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBall(this._gameInitIndexX, this._gameInitIndexY)) || ((StageManager.GetInstance().BackgroundBallSpot(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundPiggy(this._gameInitIndexX, this._gameInitIndexY)) || ((StageManager.GetInstance().BackgroundUFO(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundHat(this._gameInitIndexX, this._gameInitIndexY)) || ((StageManager.GetInstance().BackgroundWindmill(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundEggy(this._gameInitIndexX, this._gameInitIndexY)) || StageManager.GetInstance().BackgroundEggyPot(this._gameInitIndexX, this._gameInitIndexY))))))
                                     {
-                                        x = StageManager.GetInstance().GetBackgroundBlockType(this._gameInitIndexX, this._gameInitIndexY);
+                                        cubeType = StageManager.GetInstance().GetBackgroundBlockType(this._gameInitIndexX, this._gameInitIndexY);
                                         StageManager.GetInstance().SetBackgroundBlank(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     // Bowling keeps its marker, so the top, right and top-right
@@ -987,32 +987,32 @@ public partial class GameEngine : MonoBehaviour
                                     // the base cube.
                                     if (StageManager.GetInstance().BackgroundBowlingAll(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = StageManager.GetInstance().GetBackgroundBlockType(this._gameInitIndexX, this._gameInitIndexY);
+                                        cubeType = StageManager.GetInstance().GetBackgroundBlockType(this._gameInitIndexX, this._gameInitIndexY);
                                     }
                                     if (StageManager.GetInstance().BackgroundWindmill5(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = 0x2f7;
+                                        cubeType = 0x2f7;
                                     }
                                     // Pan and bear cells take the layout's block type, with some
                                     // codes folded onto a shared type. Their markers remain for
                                     // the level and link steps after instantiation.
                                     if (StageManager.GetInstance().BackgroundPanAll(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBearAll(this._gameInitIndexX, this._gameInitIndexY))
                                     {
-                                        x = StageManager.GetInstance().GetBackgroundBlockType(this._gameInitIndexX, this._gameInitIndexY);
-                                        if (((x == 0x309) || (x == 0x30a)) || (x == 0x30b))
+                                        cubeType = StageManager.GetInstance().GetBackgroundBlockType(this._gameInitIndexX, this._gameInitIndexY);
+                                        if (((cubeType == 0x309) || (cubeType == 0x30a)) || (cubeType == 0x30b))
                                         {
-                                            x = 0x305;
+                                            cubeType = 0x305;
                                         }
-                                        if (x == 0x317)
+                                        if (cubeType == 0x317)
                                         {
-                                            x = 0x301;
+                                            cubeType = 0x301;
                                         }
                                     }
                                     // Any cube-6 chain forces type 6. The chain itself is attached
                                     // after the cube exists.
                                     if ((((((StageManager.GetInstance().BackgroundCube6Chain1(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCube6Chain2(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundCube6Chain3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCube6Chain4(this._gameInitIndexX, this._gameInitIndexY))) || (StageManager.GetInstance().BackgroundCube6Chain5(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundCube6CloudChain1(this._gameInitIndexX, this._gameInitIndexY))) || StageManager.GetInstance().BackgroundCube6CloudChain2(this._gameInitIndexX, this._gameInitIndexY)) || StageManager.GetInstance().BackgroundCube6CloudChain3(this._gameInitIndexX, this._gameInitIndexY)))
                                     {
-                                        x = 6;
+                                        cubeType = 6;
                                     }
                                     GameObject cubeObject = UnityEngine.Object.Instantiate<GameObject>(this.cubePrefab);
                                     // transform.parent keeps the world transform, so scale and
@@ -1118,22 +1118,22 @@ public partial class GameEngine : MonoBehaviour
                                         if (this._trappedFruit1 == null)
                                         {
                                             this._trappedFruit1 = cubeObject;
-                                            this._trappedFruit1Type = x;
+                                            this._trappedFruit1Type = cubeType;
                                             script.TrappedType = 1;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(1);
                                         }
                                         else
                                         {
                                             this._trappedFruit2 = cubeObject;
-                                            this._trappedFruit2Type = x;
+                                            this._trappedFruit2Type = cubeType;
                                             script.TrappedType = 1;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(2);
                                         }
                                         script.TrappedCredit = 0;
                                         script.Trapped = true;
-                                        if (x == StageManager.GetInstance().GetGatherBirtStartType())
+                                        if (cubeType == StageManager.GetInstance().GetGatherBirtStartType())
                                         {
-                                            x = 1;
+                                            cubeType = 1;
                                         }
                                     }
                                     else if (StageManager.GetInstance().BackgroundBlockTrappedInMudFruit(this._gameInitIndexX, this._gameInitIndexY))
@@ -1141,28 +1141,28 @@ public partial class GameEngine : MonoBehaviour
                                         if (this._trappedFruit1 == null)
                                         {
                                             this._trappedFruit1 = cubeObject;
-                                            this._trappedFruit1Type = x;
+                                            this._trappedFruit1Type = cubeType;
                                             script.TrappedType = 2;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(1);
                                         }
                                         else
                                         {
                                             this._trappedFruit2 = cubeObject;
-                                            this._trappedFruit2Type = x;
+                                            this._trappedFruit2Type = cubeType;
                                             script.TrappedType = 2;
                                             script.TargetTrappedCredit = StageManager.GetInstance().GetRescueCredit(2);
                                         }
                                         script.TrappedCredit = 0;
                                         script.Trapped = true;
-                                        if (x == StageManager.GetInstance().GetGatherBirtStartType())
+                                        if (cubeType == StageManager.GetInstance().GetGatherBirtStartType())
                                         {
-                                            x = 1;
+                                            cubeType = 1;
                                         }
                                     }
                                     script.SetGameCoordinate(this._gameInitIndexX, this._gameInitIndexY);
                                     script.StartMove(1f);
-                                    script.SetCubeType(x, false);
-                                    this.NotifyCubeBirth(script.gameObject, x, this._gameInitIndexX, this._gameInitIndexY);
+                                    script.SetCubeType(cubeType, false);
+                                    this.NotifyCubeBirth(script.gameObject, cubeType, this._gameInitIndexX, this._gameInitIndexY);
                                     // Frame chains are attached without clearing the layout,
                                     // unlike the block, cloud and mud chains below.
                                     if (StageManager.GetInstance().BackgroundFrameChain1(this._gameInitIndexX, this._gameInitIndexY))
@@ -1656,7 +1656,7 @@ public partial class GameEngine : MonoBehaviour
                                     // The cube is added to allCubes only after every attachment
                                     // above is in place.
                                     this.allCubes.Add(cubeObject);
-                                    this.NotifyCubeBirth(cubeObject, x, this._gameInitIndexX, this._gameInitIndexY);
+                                    this.NotifyCubeBirth(cubeObject, cubeType, this._gameInitIndexX, this._gameInitIndexY);
                                 }
                                 else if ((StageManager.GetInstance().BackgroundBlockBlankNoCube(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankNoCubeMud1(this._gameInitIndexX, this._gameInitIndexY)) || (StageManager.GetInstance().BackgroundBlankNoCubeMud2(this._gameInitIndexX, this._gameInitIndexY) || (StageManager.GetInstance().BackgroundBlankNoCubeMud3(this._gameInitIndexX, this._gameInitIndexY) || StageManager.GetInstance().BackgroundBlankNoCubeMud4(this._gameInitIndexX, this._gameInitIndexY))))
                                 {
