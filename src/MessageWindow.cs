@@ -3801,7 +3801,7 @@ private int magicStepIndex;
 		// when the shrink completes.
 		iTween.MoveTo(_window, iTween.Hash("position",new Vector3(0,-500,-85),"time", 0.3f, "islocal",true,"easetype", iTween.EaseType.easeInBack));		
 		
-		iTween.ScaleTo(_window, iTween.Hash("scale",new Vector3(0,0, 1),"time", 0.3f, "islocal",true, "easetype", iTween.EaseType.easeInBack,"onComplete", "OnHiddenWindowCloseComplete","onCompleteTarget", gameObject,"oncompleteparams", _window));
+		iTween.ScaleTo(_window, iTween.Hash("scale",new Vector3(0,0, 1),"time", 0.3f, "islocal",true, "easetype", iTween.EaseType.easeInBack,"onComplete", "OnMessageWindowCloseComplete","onCompleteTarget", gameObject,"oncompleteparams", _window));
 		
 
 	}
@@ -3810,8 +3810,9 @@ private int magicStepIndex;
 	/// Clears _window only after the object is destroyed, so IsMessageWindowOn stays true while it
 	/// leaves.
 	/// </summary>
-	private void OnHiddenWindowCloseComplete(GameObject w)
+	private void OnMessageWindowCloseComplete(GameObject w)
 	{
+		
 		if(_window==w)
 		{
 			_window = null;
@@ -3819,16 +3820,6 @@ private int magicStepIndex;
 		if(w!=null)
 		{
 			GameObject.Destroy(w);
-		}
-	}
-
-	private void OnMessageWindowCloseComplete()
-	{
-		
-		if(_window!=null)
-		{
-			GameObject.Destroy(_window);
-			_window = null;
 		}
 	}
 
