@@ -206,11 +206,17 @@ public partial class GameEngine : MonoBehaviour
 
     private void GenerateDiamondPos()
     {
+        System.Func<int, bool> noKey = c => StageManager.GetInstance().GetBackgroundBlockType(StageManager.GetInstance().GetToppestRow(), c) > 7 || StageManager.GetInstance().IsDiamondForbiddenBirthInColum(c) || StageManager.GetInstance().BackgroundBlockWall(StageManager.GetInstance().GetToppestRow(), c);
+        // With no column that takes one, the board starts without a key.
+        if (System.Linq.Enumerable.All(System.Linq.Enumerable.Range(0, colum), noKey))
+        {
+            _nextDiamondPos = -1;
+            return;
+        }
         _nextDiamondPos = UnityEngine.Random.Range(0, colum);
-        // Rerolls the column until the cell one row below the topmost row has a background type of
-        // 7 or less, is not a wall and allows diamonds. The loop never ends if no column
-        // qualifies.
-        while (StageManager.GetInstance().GetBackgroundBlockType(StageManager.GetInstance().GetToppestRow() - 1, _nextDiamondPos) > 7 || StageManager.GetInstance().IsDiamondForbiddenBirthInColum(_nextDiamondPos) || StageManager.GetInstance().BackgroundBlockWall(StageManager.GetInstance().GetToppestRow() - 1, _nextDiamondPos))
+        // Rerolls the column until the cell on the topmost row, where the key goes, has a
+        // background type of 7 or less, is not a wall and allows diamonds.
+        while (noKey(_nextDiamondPos))
         {
             _nextDiamondPos = UnityEngine.Random.Range(0, colum);
         }

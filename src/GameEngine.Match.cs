@@ -256,7 +256,7 @@ public partial class GameEngine : MonoBehaviour {
                         i = xCo;
                     }
                 }
-                for (i = xCo - 1; i >= 0; i--) {
+                for (i = xCo - 1; i >= _currentWindowStartRow; i--) {
                     if (IsCubeOfType(i, yCo, type)) {
                         PowerGenBulletFromTo(i, yCo, cubeScript);
                     } else {

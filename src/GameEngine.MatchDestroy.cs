@@ -167,9 +167,7 @@ public partial class GameEngine : MonoBehaviour
 						    k++;
 					    }
 					    k = xCo - 1;
-					    // This arm stops at row 0, not at the window start, unlike the row count
-					    // above.
-					    while (k >= 0)
+					    while (k >= CurrentWindowStartRow)
 					    {
 						    if (IsCubeOfType(k, yCo, _data[xCo, yCo]))
 						    {
@@ -308,7 +306,6 @@ public partial class GameEngine : MonoBehaviour
 		if( yCo < 0 || yCo >= colum )
 			return false;
 		i = xCo+1;
-		// This scan stops at the window end, but the backward scan below goes down to row 0.
 		while( i < (CurrentWindowStartRow + VIEW_WINDOW_SIZE_ROW) )
 		{
 			if( IsCubeOfType(i,yCo,_data[xCo,yCo]) )
@@ -322,7 +319,7 @@ public partial class GameEngine : MonoBehaviour
 			i++;
 		}
 		i = xCo - 1;
-		while( i >= 0 )
+		while( i >= CurrentWindowStartRow )
 		{
 			if( IsCubeOfType(i,yCo,_data[xCo,yCo]) )
 			{

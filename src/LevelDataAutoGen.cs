@@ -868,9 +868,8 @@ public partial class LevelDataAutoGen
                     _dataArrow[firstXCo, firstYCo] = DIRECTION_LEFT;
                     break;
                 case DIRECTION_UP:
-                    // Up and right are swapped when stored, and the closing step below writes up
-                    // for a larger row index, so stored values use their own direction scheme
-                    // rather than the DIRECTION_ constants as named.
+                    // Stored as the board's codes (StageData.FRAME_ARROW_*), in which up (a larger
+                    // row index) is 3 and right is 2: the generator's up and right swap.
                     _dataArrow[firstXCo, firstYCo] = DIRECTION_RIGHT;
                     break;
                 case DIRECTION_RIGHT:
@@ -886,6 +885,7 @@ public partial class LevelDataAutoGen
             while (true) {
                 int iiOutX;
                 int iiOutY;
+                int stepIn = ret;
                 ret = GetAdjsentForArrowExceptDirection(ret, outX, outY, out iiOutX, out iiOutY);
                 if (ret > 0) {
                     switch (ret) {
@@ -906,7 +906,7 @@ public partial class LevelDataAutoGen
                         xCo = outX;
                         yCo = outY;
                         if (iiOutX > outX) {
-                            _dataArrow[xCo, yCo] = DIRECTION_UP;
+                            _dataArrow[xCo, yCo] = StageData.FRAME_ARROW_UP;
                         } else if (iiOutX < outX) {
                             _dataArrow[xCo, yCo] = DIRECTION_DOWN;
                         } else if (iiOutY < outY) {
@@ -914,7 +914,7 @@ public partial class LevelDataAutoGen
                             _dataArrow[xCo, yCo] = DIRECTION_LEFT;
                         } else if (iiOutY > outY) {
                             //出口在右边
-                            _dataArrow[xCo, yCo] = DIRECTION_RIGHT;
+                            _dataArrow[xCo, yCo] = StageData.FRAME_ARROW_RIGHT;
                         }
                         break;
                     }
@@ -945,7 +945,7 @@ public partial class LevelDataAutoGen
                     xCo = outX;
                     yCo = outY;
                     _dataArrow[firstXCo, firstYCo] = _dataArrow[firstXCo, firstYCo] * 10000 + xCo * 100 + yCo;
-                    _dataArrow[xCo, yCo] = -(ret * 10000 + firstXCo * 100 + firstYCo);
+                    _dataArrow[xCo, yCo] = -(stepIn * 10000 + firstXCo * 100 + firstYCo);
                     break;
                 }
             }

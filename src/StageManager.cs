@@ -566,8 +566,7 @@ public partial class StageManager {
 			_stageStarts = new int[MapPanel.STAGE_NUM+1];
 			for(int i=1; i<=MapPanel.STAGE_NUM; i++)
 			{
-				// A missing star key reads as 1, not 0, so an unplayed stage reports one star.
-				_stageStarts[i] = PlayerPrefs.GetInt(STAR_RECORD_PREFIX + i.ToString(),1);
+				_stageStarts[i] = PlayerPrefs.GetInt(STAR_RECORD_PREFIX + i.ToString(),0);
 			}
 		}
 	}

@@ -22,9 +22,12 @@ public class VictoryClickScript : MonoBehaviour {
 
 		MessageWindow.GetInstance().StageVictoryClose();
 		
-		// At or past the last stage only a warning shows and the stage is not advanced.
+		// At or past the last stage the game is left for the map with a warning, and the stage
+		// is not advanced.
 		if( UserManager.GetInstance().Stage >= MapPanel.STAGE_NUM )
 		{
+			GameEngine.GetInstance().GameDestroy();
+			UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_BATTLE);
 			MessageWindow.GetInstance().ShowWarning("可以啊，已经通过所有关卡，新的版本会很快升级，请稍候！");
 			MainView.GetInstance().HideStagePassView(false);
 			return;

@@ -7,7 +7,7 @@ public class ChapterCompleteTests
 	[Fact]
 	public void Winning_the_last_stage_of_a_chapter_shows_the_chapter_complete_view_with_its_stars()
 	{
-		// Stage 21 ends chapter 2 (stages 14 to 21); 15 and 16 have 3 stars, the others 1 or the win's.
+		// Stage 21 ends chapter 2 (stages 14 to 21); 15 to 18 have 3 stars, 21 the win's, the others none.
 		TestGame.Start(SavedRecords.DataDir(("StageLockRecord21", 0), ("HighestStageRecord", 20), ("StageTrainedRecordPrefix21", 1),
 			("StarLockRecord15", 3), ("StarLockRecord16", 3), ("StarLockRecord17", 3), ("StarLockRecord18", 3)));
 		TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60", "click Stage21", "frames 120", "click PlayButtonObj", "frames 100");
@@ -16,7 +16,7 @@ public class ChapterCompleteTests
 		WinTests.MeetTargets(sm);
 		WinTests.PlayAMatch(sm);
 		while (Commands.Find("nextButton") == null) TestGame.Run("frames 30");
-		int mean = (4 * 3 + 3 * 1 + StageManager.StageStars(21)) / 8;
+		int mean = (4 * 3 + StageManager.StageStars(21)) / 8;
 
 		string shown = TestGame.Run("click nextButton", "frames 150", "show StagePass");
 		Assert.True(MainView.GetInstance().IsStagePassViewShow());
@@ -40,7 +40,7 @@ public class ChapterCompleteTests
 		TestGame.Start();
 		TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60");
 		for (int s = 6; s <= 13; s++) StageManager.SetStageStars(s, 3);
-		foreach (var (stage, chapter, stars) in new[] { (6, 1, 1), (7, 0, 0), (13, 0, 0), (14, 2, 3), (15, 0, 0) })
+		foreach (var (stage, chapter, stars) in new[] { (6, 1, 0), (7, 0, 0), (13, 0, 0), (14, 2, 3), (15, 0, 0) })
 		{
 			UserManager.GetInstance().Stage = stage;
 			UIManager.GetInstance().TweenToNextStageFlag = true;

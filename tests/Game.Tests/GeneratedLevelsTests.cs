@@ -123,4 +123,28 @@ public class GeneratedLevelsTests
 				}
 		}
 	}
+
+	// An arrow leads to the next cell of its path (1 left, 2 right, 3 up, 4 down, with the end cell
+	// in a path's start); a path's end leads back to its start (-(direction * 10000 + start)).
+	[Fact]
+	public void Every_generated_arrow_leads_on_to_another_cell_of_its_path()
+	{
+		TestGame.Start();
+		foreach (var (stage, plays) in new[] { (159, 0), (65, 1), (103, 2) })
+		{
+			UnityEngine.PlayerPrefs.SetInt(StageManager.STAGE_PLAY_TIMES_RECORD + stage, plays);
+			var a = Load(stage)._dataArrow;
+			for (int x = 0; x < 9; x++)
+				for (int y = 0; y < 8; y++)
+				{
+					int v = a[x, y], tx = x, ty = y;
+					if (v == 0) continue;
+					int step = v >= 10000 ? v / 10000 : v;
+					if (v < 0) (tx, ty) = (-v % 10000 / 100, -v % 100);
+					else if (step == 1 || step == 2) ty += step == 1 ? -1 : 1;
+					else if (step == 3 || step == 4) tx += step == 3 ? 1 : -1;
+					Assert.True((tx, ty) != (x, y) && tx >= 0 && tx < 9 && ty >= 0 && ty < 8 && a[tx, ty] != 0, "stage " + stage + " arrow " + v + " at " + x + "," + y);
+				}
+		}
+	}
 }

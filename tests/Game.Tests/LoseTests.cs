@@ -26,7 +26,7 @@ public class LoseTests
 		shown = TestGame.Run("click StageFailedWindow(Clone)/closeButton", "frames 100", "show");
 		Assert.Contains("views: map (1)", shown);
 		Assert.DoesNotContain("StageFailedWindow", shown);
-		Assert.Contains("Stage1/stageBg: StageStar1", shown);
+		Assert.Contains("Stage1/stageBg: StageOn", shown);
 		Assert.Contains("Stage2/stageBg: StageOff", shown);
 		Assert.DoesNotContain("error", shown);
 	}

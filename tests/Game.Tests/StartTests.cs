@@ -11,8 +11,8 @@ public class StartTests
 
 		string shown = TestGame.Run("frames 300", "show");
 		Assert.Contains("views: map (1), window DailyBonusWindow(Clone)", shown);
-		// An unplayed open stage reads one star (StageManager.InitRecords).
-		Assert.Contains("Stage1/stageBg: StageStar1", shown);
+		// An unplayed open stage has no stars.
+		Assert.Contains("Stage1/stageBg: StageOn", shown);
 		Assert.Contains("Stage2/stageBg: StageOff", shown);
 		Assert.Contains("Stage5/stageBg: StageOff", shown);
 		Assert.Contains("livesLabel: 5", shown);

@@ -101,4 +101,24 @@ public class SwapAndMatchTests
 		TestGame.Run("swap 1 2 down", "frames 200");
 		Assert.Equal("62", SavedRecords.Text("movesLabel"));
 	}
+
+	// Stage 20 is 19 rows high and opens on its top window (rows 10 to 18); a column of the
+	// colour below the window takes no part in a row match on the window's bottom row.
+	[Fact]
+	public void A_row_match_on_the_windows_bottom_row_clears_its_cubes_whatever_lies_below_the_window()
+	{
+		TestGame.Start(GeneratedLevelsTests.UpTo(20));
+		TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60", "click Stage20", "frames 120", "click PlayButtonObj", "frames 400", "click ReviewWindow(Clone)/closeButton", "frames 60");
+		Assert.Equal(10, Scene.Engine.CurrentWindowStartRow);
+		foreach (var (x, y) in new[] { (10, 0), (10, 1), (11, 2), (9, 2), (8, 2) })
+		{
+			GameCube c = Scene.Engine.GetCubeScriptWithTarget(x, y);
+			c.SetCubeType(2);
+			Scene.Engine.NotifyCubeTypeChangedNoCheck(x, y, 2, c);
+		}
+		GameCube swapped = TestBoard.Cube(11, 2);
+		TestGame.Run("swap 11 2 down", "frames 200");
+		Assert.True(swapped == null);
+		Assert.Equal(2, Scene.Engine.GetCubeScriptWithTarget(9, 2).GetCubeType());
+	}
 }

@@ -136,4 +136,18 @@ public class TargetsAndObstaclesTests
 		TestGame.Run("frames 2");
 		Assert.True(foam == null && mushroom == null);
 	}
+
+	// A key goes on the board's top row, in a column that can take it; with none, the stage starts without one.
+	[Fact]
+	public void A_key_stage_starts_with_its_key_on_the_top_row()
+	{
+		foreach (var (stage, keys) in new[] { (44, 1), (208, 1), (237, 0) })
+		{
+			TestGame.Start(GeneratedLevelsTests.UpTo(stage));
+			TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60", "click Stage" + stage, "frames 120", "click PlayButtonObj", "frames 600");
+			int top = StageManager.GetInstance().GetToppestRow();
+			Assert.Equal(keys, Enumerable.Range(0, 8).Count(y => CubeAt(top, y) != null && CubeAt(top, y).GetCubeType() == 64));
+			Assert.Equal(keys, Scene.Engine.CurrentDiamondNum);
+		}
+	}
 }

@@ -17,8 +17,8 @@ public class WinTests
 		string shown = TestGame.Run("key escape", "frames 60", "show StageVictoryWindow");
 		Assert.DoesNotContain("PauseWindow", shown);
 		Assert.Contains("usedMovesLabel: 1", shown);
-		// Three stars (any stage below 10) over the one star an unplayed stage reads: 200 - 50.
-		Assert.Contains("rewardCoinsLabel: 150", shown);
+		// Three stars (any stage below 10) on a first win: 200.
+		Assert.Contains("rewardCoinsLabel: 200", shown);
 		Assert.Contains("totalPlayedLabel: 1", shown);
 		Assert.Contains("star3: star3", shown);
 
@@ -30,7 +30,7 @@ public class WinTests
 		Assert.Contains("Stage1/stageBg: StageStar3", shown);
 		Assert.DoesNotContain("Stage2/stageBg: StageOff", shown);
 		Assert.Contains("stageLabel: Level 2", shown);
-		Assert.Contains("coinsLabel: 150", shown);
+		Assert.Contains("coinsLabel: 200", shown);
 		Assert.Contains("livesLabel: 5", shown);
 		Assert.DoesNotContain("error", shown);
 	}
@@ -81,6 +81,22 @@ public class WinTests
 		Assert.False(Scene.Engine.HaveMovingCubes());
 		Assert.True(sm.GetGatherNum(1) < sm.GetGatherTarget(1));
 		WaitFor("StageVictoryWindow(Clone)");
+	}
+
+	[Fact]
+	public void Next_after_a_win_of_the_last_stage_leaves_the_game_for_the_map()
+	{
+		TestGame.Start(GeneratedLevelsTests.UpTo(MapPanel.STAGE_NUM));
+		TestGame.Run("click DailyBonusWindow(Clone)/closeButton", "frames 60", "click Stage" + MapPanel.STAGE_NUM, "frames 120", "click PlayButtonObj", "frames 100");
+		while (Scene.Engine.IsInitState() || Scene.Engine.IsViewWindowMoving()) TestGame.Run("frames 10");
+		var sm = StageManager.GetInstance();
+		MeetTargets(sm);
+		PlayAMatch(sm);
+		WaitFor("StageVictoryWindow(Clone)");
+		string shown = TestGame.Run("frames 30", "click nextButton", "frames 200", "show");
+		Assert.Contains("views: map (1)", shown);
+		Assert.DoesNotContain("board (", shown);
+		Assert.Equal(MapPanel.STAGE_NUM, UserManager.GetInstance().Stage);
 	}
 
 	[Fact]
