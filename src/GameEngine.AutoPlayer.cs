@@ -224,12 +224,11 @@ public partial class GameEngine : MonoBehaviour
                         maxX = gridX2;
                     }
 
-                    // The upper bounds are exclusive, so rows minY-1 through maxY are covered. For
-                    // example, gridY 3 and 4 cover rows 2, 3 and 4. Cells off the board are
-                    // skipped by the bounds check.
-                    for (int r = (minY - 1); r < (maxY + 1); r++)
+                    // Rows minY-1 through maxY+1 and columns minX-1 through maxX+1 are covered, as
+                    // the swap itself clears. Cells off the board are skipped by the bounds check.
+                    for (int r = (minY - 1); r <= (maxY + 1); r++)
                     {
-                        for (int l = (minX - 1); l < (maxX + 1); l++)
+                        for (int l = (minX - 1); l <= (maxX + 1); l++)
                         {
                             if (r >= 0 && r < y_index && l >= 0 && l < x_index)
                             {
@@ -1027,8 +1026,8 @@ public partial class GameEngine : MonoBehaviour
             return;
         }
 
-        // On the call that flushes, the buffer is written and cleared, and the text passed in that
-        // call is not added to it.
+        outputLogBufferString+=s;
+        outputLogBufferString+="\n";
         if (outputLogBufferString.Length>OUTPUT_LOG_BUFFER_LEN)
         {
             logResultWriter = logResultFileInfo.AppendText();
@@ -1039,11 +1038,6 @@ public partial class GameEngine : MonoBehaviour
             logResultWriter.Dispose();
 
             outputLogBufferString=string.Empty;
-        }
-        else
-        {
-            outputLogBufferString+=s;
-            outputLogBufferString+="\n";
         }
     }
 

@@ -829,12 +829,12 @@ public partial class GameEngine : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Builds a border of particles every 60 UI units around the screen edge. The "vParticle"
-	/// lookup under _gameParticleObjs is meant to stop a second border from being built.
+	/// Builds a border of particles every 60 UI units around the screen edge, under GameView. The
+	/// "vParticle" lookup there stops a second border from being built.
 	/// </summary>
 	public void ShowVictoryParticle()
 	{
-		if(_gameParticleObjs.transform.Find("vParticle") != null)
+		if(GameView.GetInstance().transform.Find("vParticle") != null)
 			return ;
 		// The screen size is scaled into UI units, so positions are local to GameView. A
 		// half-height of 300 gives rows at 0, 60, … 300 on each side, mirrored above and below.

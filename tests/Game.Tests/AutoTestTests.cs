@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class AutoTestTests
@@ -22,5 +23,10 @@ public class AutoTestTests
 		string[] moves = File.ReadAllLines(Path.Combine(dir, "AutoTestLog.txt")).Where(l => l.Contains("--Trigger Move[")).ToArray();
 		Assert.True(moves.Length >= lines.Count(l => l.Contains("Moves[")) - 2, moves.Length + " moves logged");
 		Assert.Matches(@"^ +--Trigger Move\[\d,\d\] to \[\d,\d\]\.Score=\d+$", moves[0]);
+
+		// Every line passed to the log reaches it: each dump of the board's 9 rows comes whole.
+		string[] parts = File.ReadAllText(Path.Combine(dir, "AutoTestLog.txt")).Split("OutputTestArray enter ===================");
+		for (int i = 1; i < parts.Length - 1; i += 2)
+			Assert.Equal(9, Regex.Matches(parts[i], @"^(  [01])+$", RegexOptions.Multiline).Count);
 	}
 }

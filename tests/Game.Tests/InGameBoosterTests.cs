@@ -19,7 +19,7 @@ public class InGameBoosterTests
 	[Fact]
 	public void Boosters_on_the_bottom_banner_add_moves_or_clear_the_row_of_the_tapped_cube()
 	{
-		Play(("BoostCountRecordPrefix2", 2), ("BoostCountRecordPrefix5", 1));
+		Play(("BoostCountRecordPrefix2", 2), ("BoostCountRecordPrefix3", 1), ("BoostCountRecordPrefix5", 1));
 		int moves = int.Parse(SavedRecords.Text("movesLabel"));
 		TestGame.Run("click boost5", "frames 10");
 		Assert.Equal((moves + 3).ToString(), SavedRecords.Text("movesLabel"));
@@ -27,6 +27,12 @@ public class InGameBoosterTests
 
 		GameObject[] row = Row(3);
 		Assert.Contains("window TouchToUseWindow(Clone)", TestGame.Run("click boost2", "frames 30", "show"));
+		// The victory border around the screen is built once, however often a booster is picked.
+		Transform view = GameView.GetInstance().transform;
+		System.Func<int> border = () => Enumerable.Range(0, view.childCount).Count(i => view.GetChild(i).name == "vParticle");
+		int built = border();
+		TestGame.Run("click boost3", "frames 30", "click boost2", "frames 30");
+		Assert.True(built > 0 && border() == built);
 		string shown = TestGame.Run("tap 3 2", "frames 60", "show");
 		Assert.All(row, cube => Assert.True(cube == null));
 		Assert.DoesNotContain("TouchToUseWindow", shown);
