@@ -206,7 +206,8 @@ public partial class GameEngine : MonoBehaviour
 
     private void GenerateDiamondPos()
     {
-        System.Func<int, bool> noKey = c => StageManager.GetInstance().GetBackgroundBlockType(StageManager.GetInstance().GetToppestRow(), c) > 7 || StageManager.GetInstance().IsDiamondForbiddenBirthInColum(c) || StageManager.GetInstance().BackgroundBlockWall(StageManager.GetInstance().GetToppestRow(), c);
+        int top = StageManager.GetInstance().GetToppestRow();
+        System.Func<int, bool> noKey = c => StageManager.GetInstance().GetBackgroundBlockType(top, c) > 7 || StageManager.GetInstance().IsDiamondForbiddenBirthInColum(c) || StageManager.GetInstance().BackgroundBlockWall(top, c);
         // With no column that takes one, the board starts without a key.
         if (System.Linq.Enumerable.All(System.Linq.Enumerable.Range(0, colum), noKey))
         {

@@ -21,22 +21,19 @@ public class VictoryClickScript : MonoBehaviour {
 
 
 		MessageWindow.GetInstance().StageVictoryClose();
+		GameEngine.GetInstance().GameDestroy();
+		UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_BATTLE);
 		
-		// At or past the last stage the game is left for the map with a warning, and the stage
-		// is not advanced.
+		// At or past the last stage only a warning shows over the map and the stage is not
+		// advanced.
 		if( UserManager.GetInstance().Stage >= MapPanel.STAGE_NUM )
 		{
-			GameEngine.GetInstance().GameDestroy();
-			UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_BATTLE);
 			MessageWindow.GetInstance().ShowWarning("可以啊，已经通过所有关卡，新的版本会很快升级，请稍候！");
 			MainView.GetInstance().HideStagePassView(false);
 			return;
 		}
 		
 
-		GameEngine.GetInstance().GameDestroy();
-		UIManager.GetInstance().ShowView(UIManager.ViewConstants.VIEW_BATTLE);
-		
 		// Record the beaten stage before Stage is incremented; the map and player moves below go
 		// to HighestStage + 1, the new stage.
 		StageManager.HighestStage = UserManager.GetInstance().Stage;		
