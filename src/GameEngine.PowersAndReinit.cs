@@ -303,7 +303,7 @@ public partial class GameEngine : MonoBehaviour
                         gObj.name = "powerTag";
                         // The speed factor is the distance left in the direction of travel. Going
                         // right with stageColum 9, rightGap 0 and yCo 5 gives 9-1-0-5 = 3.
-                        scptObj.SetSpeedFactor(9 - xCo);
+                        scptObj.SetSpeedFactor(stageRow - 1 - topGap - xCo);
                     }
                     break;
                 }
@@ -629,7 +629,7 @@ public partial class GameEngine : MonoBehaviour
             GameCube cubeScript = (GameCube)obj.GetComponent(typeof(GameCube));
             if (cubeScript.GetCOX() == xCo && cubeScript.GetCOY() == yCo)
             {
-                cubeScript.Covered = false;
+                cubeScript.Covered = true;
             }
         }
     }
@@ -641,7 +641,7 @@ public partial class GameEngine : MonoBehaviour
             GameCube cubeScript = (GameCube)obj.GetComponent(typeof(GameCube));
             if (cubeScript.GetCOX() == xCo && cubeScript.GetCOY() == yCo)
             {
-                cubeScript.Covered = true;
+                cubeScript.Covered = false;
             }
         }
     }

@@ -607,6 +607,8 @@ public partial class GameEngine : MonoBehaviour
 				
 				return fruit;
 			}
+		} else {
+			return _cubeData[xCo, yCo];
 		}
 		
 		return null;
@@ -659,6 +661,8 @@ public partial class GameEngine : MonoBehaviour
 				
 				return fruit;
 			}
+		} else {
+			return _cubeData[xCo, yCo];
 		}
 		
 		return null;

@@ -1493,7 +1493,7 @@ public partial class LevelDataAutoGen
             }
             int count = 0;
             // Needs a 2x2 block of empty cells with this cell as its top-left. After 1000 steps
-            // the last cell tried is used anyway.
+            // without one the piece is left out.
             while (_data[xCo, yCo] != 0 ||
                 (xCo == row - 1) || (yCo == colum - 1) ||
                 _data[xCo + 1, yCo] != 0 || _data[xCo, yCo + 1] != 0 || _data[xCo + 1, yCo + 1] != 0) {
@@ -1511,6 +1511,9 @@ public partial class LevelDataAutoGen
                 if (count > 1000) {
                     break;
                 }
+            }
+            if (count > 1000) {
+                continue;
             }
             _data[xCo, yCo] = 765;
             _data[xCo + 1, yCo] = 767;
@@ -1548,6 +1551,9 @@ public partial class LevelDataAutoGen
                 if (count > 1000) {
                     break;
                 }
+            }
+            if (count > 1000) {
+                continue;
             }
             _data[xCo, yCo] = 769;
             _data[xCo + 1, yCo] = 770;

@@ -92,6 +92,14 @@ public class GeneratedLevelsTests
 			if (stage < 100) Assert.Equal(0, Count(sd._dataBorder, r, t => t != 0));
 			if (stage < 70) Assert.Equal(0, Count(sd._dataColor, r, t => t != 0));
 		}
+		// A bowling or pan piece with no free 2x2 block left is left out, not written past the playfield.
+		foreach (var (stage, plays) in new[] { (200, 5), (271, 5) })
+		{
+			UnityEngine.PlayerPrefs.SetInt(StageManager.STAGE_PLAY_TIMES_RECORD + stage, plays);
+			var sd = Load(stage);
+			int r = sd.GetStageRow();
+			Assert.Equal((3, 60, 1000), (sd._data[r, 0], sd._data[r, 1], sd._data[r, 2]));
+		}
 
 		// One board per stage, whatever the game's own draws; the next stage is another.
 		int[,] first = (int[,])Load(23)._data.Clone();
